@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace ZALVAREN.EddDtmSuite.Runtime
+{
+    [System.Serializable]
+    public class ImpedanceCurveShotCollection : List<ImpedanceCurveShot>
+    {
+    }
+}
