@@ -279,7 +279,7 @@ namespace FlowLinearisation.Flume
                             ((1 / (data.intermediateParameters[i - 1] - data.intermediateParameters[i - 2]) *
                               (intermediateParameter - data.intermediateParameters[i - 1])) *
                              (data.shapeCoeffizients[i - 1] - data.shapeCoeffizients[i - 2]));
-                    shapeCoefficient = shapeCoefficient - localIncreas;
+                    shapeCoefficient = shapeCoefficient + localIncreas;
                     break;
                 }
                 break;

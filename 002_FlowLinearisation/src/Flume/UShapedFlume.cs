@@ -334,7 +334,7 @@ namespace FlowLinearisation.Flume
                                       (intermediateParameter - data.intermediateParameters[i - 1])) *
                                      (data.shapeCoeffizients[i - 1] - data.shapeCoeffizients[i - 2]));
 
-                            shapeCoefficient = shapeCoefficient - localIncreas;
+                            shapeCoefficient = shapeCoefficient + localIncreas;
                             break;
                         }
                         break;

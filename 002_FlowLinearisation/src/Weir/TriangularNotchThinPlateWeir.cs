@@ -66,12 +66,12 @@ namespace FlowLinearisation.Weir
         }
 
         /// <summary>
-        /// A single local variable shadows the field, so the ErrorCode property is never set by
-        /// this check. The angle limits 20 and 100 match the table range.
+        /// The result is also kept in the ErrorCode property. The angle limits 20 and 100 match
+        /// the table range.
         /// </summary>
         public DimensionErrorCode CheckFlumeDimensions()
         {
-                var errorCode = DimensionErrorCode.noError;
+                errorCode = DimensionErrorCode.noError;
             if (notchAngleInGrad < 20)
                 errorCode = DimensionErrorCode.NotchAngelLessThan20;
 
