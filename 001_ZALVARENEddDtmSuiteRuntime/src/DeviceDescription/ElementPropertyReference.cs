@@ -38,7 +38,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
         /// <summary>
         /// Gets the value of the property
         /// </summary>
-        public override object GetValue(DtmContext context, Variables.InstanceVariables deviceData, Text.TextProvider dictionary, string blockType = null, int blockNo = 0, Parameters parameterList = null)
+        public override object GetValue(DtmContext context, Variables.InstanceVariables deviceData, Runtime.Text.TextProvider dictionary, string blockType = null, int blockNo = 0, Parameters parameterList = null)
             {
             Variables.InstanceVariable variable;
             // A positive blockNo restricts the lookup to that block type and number. A blockNo of

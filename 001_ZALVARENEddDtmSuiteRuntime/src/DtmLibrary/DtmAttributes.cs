@@ -8,7 +8,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     /// Attribute class for setting properties for DTM functions
     /// </summary>
     [AttributeUsage(AttributeTargets.Method)]
-    public class DtmFunctionAttribute : Attribute
+    public partial class DtmFunctionAttribute : Attribute
     {
         private string description;
 
@@ -58,7 +58,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     /// Attribute class for listing the used variables in the function
     /// </summary>
     [AttributeUsage(AttributeTargets.Method)]
-    public class UsedVariables : Attribute
+    public partial class UsedVariables : Attribute
     {
         private string list;
 
@@ -78,7 +78,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     /// Attribute class for listing the used functions
     /// </summary>
     [AttributeUsage(AttributeTargets.Method)]
-    public class UsedFunctions : Attribute
+    public partial class UsedFunctions : Attribute
     {
         private string list;
 

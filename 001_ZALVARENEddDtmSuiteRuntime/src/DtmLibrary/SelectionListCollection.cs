@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
+{
+    public class SelectionListCollection : List<SelectionList>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
+{
+    public partial class UsedFunctions
+    {
+        public UsedFunctions() : this("")
+        {
+        }
+    }
+}
