@@ -3,11 +3,7 @@ using System.IO;
 using System.Xml.Serialization;
 using System.IO.Compression;
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
-using ZALVAREN.EddDtmSuite.Runtime.GUI.Util;
 using ZALVAREN.EddDtmSuite.Runtime.Tank;
-using ZALVAREN.EddDtmSuite.Runtime.DMS;
-using ZALVAREN.EddDtmSuite.Runtime.Communication.Modbus;
-using ZALVAREN.EddDtmSuite.Runtime.Communication;
 
 
 
