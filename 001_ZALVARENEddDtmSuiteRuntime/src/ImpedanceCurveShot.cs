@@ -586,9 +586,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime
             return shot;
         }
         /// <summary>
-        /// Reads a block length and skips ahead by that much, but only if the stream holds enough
-        /// bytes. It returns false without seeking when the block would run past the end, or when
-        /// fileVersion is below 1.
+        /// Reads the block length string that Serialize writes (it counts the whole block) and
+        /// skips to the end of the block, but only if the stream holds enough bytes. It returns
+        /// false when the block would run past the end, or when fileVersion is below 1.
         /// </summary>
         public static bool PositinOfNextImpedanceCurveShot(FileStream stm, short fileVersion)
         {
@@ -596,10 +596,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime
             if (fileVersion >= 1)
             {
                 BinaryReader reader = new BinaryReader(stm);
-                int blockContentLength = reader.ReadInt32();
-                if (stm.Length >= stm.Position + blockContentLength)
+                long blockStart = stm.Position;
+                int blockContentLength = DtmLibrary.DtmMethodsBase.IntParse(reader.ReadString());
+                if (stm.Length >= blockStart + blockContentLength)
                 {
-                    stm.Seek(blockContentLength, SeekOrigin.Current);
+                    stm.Seek(blockStart + blockContentLength, SeekOrigin.Begin);
                     result = true;
                 }
                 else

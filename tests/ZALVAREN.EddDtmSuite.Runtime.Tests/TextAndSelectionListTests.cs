@@ -11,7 +11,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         {
             string dir = Directory.CreateTempSubdirectory().FullName;
             Directory.CreateDirectory(Path.Combine(dir, "xml"));
-            File.WriteAllText(Path.Combine(dir, "xml", "Texts_1031.xml"), "<Texts><Text Id=\"100\">Meter</Text><Text Id=\"101\">Fuss</Text></Texts>");
+            File.WriteAllText(Path.Combine(dir, "xml", "Texts_1031.xml"), "<Texts><Text Id=\"100\">Meter</Text><Text Id=\"101\">Fuss</Text><Text Id=\"102\">Output {0}</Text></Texts>");
             return new TextProvider(new DtmContext { DtmPath = dir, LanguageId = "1031" });
         }
 
@@ -22,6 +22,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
 
             Assert.Equal("Meter", texts.Text("100"));
             Assert.Equal("999", texts.Text("999"));
+            Assert.Equal("Output 2", texts.Text("102", "2"));
             Assert.Null(texts.GetTextCollection.GetText("999"));
             Assert.Equal("7", new TextProvider(new DtmContext { DtmPath = "/nonexistent" }).Text("7"));
         }

@@ -26,8 +26,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
 
         public EventHistory()
         {
-            // Version 3 is the format that serializeToXml writes. Deserialize rebuilds items only
-            // for version 2 or lower.
+            // Version 3 is the format that serializeToXml writes. Deserialize rebuilds items up to
+            // version 3.
             this.version = 3;
             this.items = new EventHistoryItem[0];
             deviceTypeNo = "";
@@ -404,7 +404,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
         /// <summary>
         /// Returns false for an empty string, malformed XML or a root element other than
         /// EventHistory. A missing or non-numeric version attribute, or a non-numeric lastUpdate,
-        /// throws from Parse. For version 3 and above, the existing items are kept unchanged.
+        /// throws from Parse. Above version 3, the existing items are kept unchanged.
         /// </summary>
         public bool Deserialize(string xml)
         {
@@ -449,7 +449,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
                 this.lastUpdate = 0;
             }
 
-            if (version <= 2)
+            if (version <= 3)
             {
                 int c = doc.DocumentElement.ChildNodes.Count;
                 this.items = new EventHistoryItem[c];

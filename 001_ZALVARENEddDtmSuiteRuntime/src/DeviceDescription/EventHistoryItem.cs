@@ -6,7 +6,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
     /// <summary>
     /// Base class for one logged event. Sorting orders items by EventDate.
     /// </summary>
-    public abstract class EventHistoryItem : IComparable
+    public abstract partial class EventHistoryItem : IComparable
     {
         public uint EventId { get; set; }
         public uint EventDate { get; set; }

@@ -24,7 +24,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription {
     /// </summary>
     public class FileOpenDialogInfo : FileDialogInfo {
 
-        public FileOpenDialogInfo(string pathParameterName, string captionText, string[] fileExtensions) :
+        public FileOpenDialogInfo(string pathParameterName, string captionText, params string[] fileExtensions) :
             base(captionText, fileExtensions) {
 
             PathParameterName = pathParameterName;
@@ -37,7 +37,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription {
     }
     public class FileSaveDialogInfo : FileDialogInfo {
 
-        public FileSaveDialogInfo(string captionText, string[] fileExtensions) :
+        public FileSaveDialogInfo(string captionText, params string[] fileExtensions) :
             base(captionText, fileExtensions) {
         }
     }

@@ -1,6 +1,5 @@
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
 using System.Collections.Generic;
-using ZALVAREN.EddDtmSuite.Runtime.Util;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {

@@ -5,10 +5,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 
     using ZALVAREN.EddDtmSuite.Runtime.Tank;
     using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
-    using ZALVAREN.EddDtmSuite.Runtime.Menu;
-    using ZALVAREN.EddDtmSuite.Runtime.ObjectInitialization;
-    using ZALVAREN.Library.Main.Unit;
-    using ZalvarenLibrary.FlumeFunctions;
     using Newtonsoft.Json;
 
     public partial class DtmMethodsBase : IFunctionCall
@@ -406,10 +402,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             // enum values.
             TankEnd.CapType cap = (TankEnd.CapType)arg.Variables.GetVariable("LinAssist_UpperEndSeries").ValueInt;
 
-            if (cap == TankEnd.CapType.Dgewölbt ||    // gewoelbt
+            if (cap == TankEnd.CapType.D6608    ||    // gewoelbt
                 cap == TankEnd.CapType.Dkugel  ||    // spherial
-                cap == TankEnd.CapType.Dklöpper  ||
-                cap == TankEnd.CapType.Dkorbbogen)
+                cap == TankEnd.CapType.Dkloepper ||
+                cap == TankEnd.CapType.Dkorb)
             {
                 return true;
             }
@@ -424,10 +420,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             TankEnd.CapType cap = (TankEnd.CapType)arg.Variables.GetVariable("LinAssist_LowerEndSeries").ValueInt;
 
-            if (cap == TankEnd.CapType.Dgewölbt ||    // gewoelbt
+            if (cap == TankEnd.CapType.D6608    ||    // gewoelbt
                 cap == TankEnd.CapType.Dkugel  ||    // spherial
-                cap == TankEnd.CapType.Dklöpper  ||
-                cap == TankEnd.CapType.Dkorbbogen)
+                cap == TankEnd.CapType.Dkloepper ||
+                cap == TankEnd.CapType.Dkorb)
             {
                 return true;
             }
@@ -442,10 +438,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             TankEnd.CapType cap = (TankEnd.CapType)arg.Variables.GetVariable("LinAssist_LowerEndSeries").ValueInt;
 
-            if (cap == TankEnd.CapType.Dgewölbt ||    // gewoelbt
+            if (cap == TankEnd.CapType.D6608    ||    // gewoelbt
                 cap == TankEnd.CapType.Dkugel  ||    // spherial
-                cap == TankEnd.CapType.Dklöpper  ||
-                cap == TankEnd.CapType.Dkorbbogen)
+                cap == TankEnd.CapType.Dkloepper ||
+                cap == TankEnd.CapType.Dkorb)
             {
                 return true;
             }
@@ -460,10 +456,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             TankEnd.CapType cap = (TankEnd.CapType)arg.Variables.GetVariable("LinAssist_UpperEndSeries").ValueInt;
 
-            if (cap == TankEnd.CapType.Dgewölbt ||    // gewoelbt
+            if (cap == TankEnd.CapType.D6608    ||    // gewoelbt
                 cap == TankEnd.CapType.Dkugel  ||    // spherial
-                cap == TankEnd.CapType.Dklöpper  ||
-                cap == TankEnd.CapType.Dkorbbogen)
+                cap == TankEnd.CapType.Dkloepper ||
+                cap == TankEnd.CapType.Dkorb)
             {
                 return true;
             }
@@ -480,7 +476,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 
             if (cap == TankEnd.CapType.Dkugel ||     // spherial
                 cap == TankEnd.CapType.Dkegel ||        // conical
-                cap == TankEnd.CapType.DschraegL)    // slopeL
+                cap == TankEnd.CapType.DSchraeg)    // slopeL
             {
                 return true;
             }
@@ -497,7 +493,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 
             if (cap == TankEnd.CapType.Dkugel ||     // spherial
                 cap == TankEnd.CapType.Dkegel ||        // conical
-                cap == TankEnd.CapType.DschraegL)    // slopeL
+                cap == TankEnd.CapType.DSchraeg)    // slopeL
             {
                 return true;
             }

@@ -733,7 +733,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         /// <summary>
         /// Imported items for import options.
         /// </summary>
-        public class ImportCheckItem
+        public partial class ImportCheckItem
         {
             public enum CompatibilityState : int
             {

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZALVAREN.Communicator.FlumeLin;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {

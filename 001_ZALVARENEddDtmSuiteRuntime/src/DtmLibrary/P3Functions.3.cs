@@ -1,17 +1,10 @@
-using FlumeLinearisation.Data;
 using System;
 using System.Collections;
-using ZALVAREN.EddDtmSuite.Runtime.DeviceCommunication.ProxyServer;
-using ZALVAREN.EddDtmSuite.Runtime.Device;
-using ZALVAREN.EddDtmSuite.Runtime.DeviceCommunication;
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
-using ZALVAREN.EddDtmSuite.Runtime.DictionaryDescription;
 using ZALVAREN.EddDtmSuite.Runtime.GUI;
-using ZALVAREN.EddDtmSuite.Runtime.ProcessImage;
 using ZALVAREN.EddDtmSuite.Runtime.Tank;
-using ZALVAREN.EddDtmSuite.Runtime.Util;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
-using ZALVAREN.EddDtmSuite.Runtime.Variables.InstanceVariables;
+using static ZALVAREN.EddDtmSuite.Runtime.Variables.InstanceVariables;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {

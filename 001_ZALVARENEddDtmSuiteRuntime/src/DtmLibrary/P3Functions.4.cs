@@ -1,18 +1,14 @@
 using System;
 using System.Collections.Generic;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
-using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary.VvoPskFunktions;
-using ZALVAREN.EddDtmSuite.Runtime.Variables.InstanceVariables;
-using ZALVAREN.EddDtmSuite.Runtime.CommunicationServer.Procedures.Common;
+using static ZALVAREN.EddDtmSuite.Runtime.Variables.InstanceVariables;
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
 using System.Threading;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
-using ZALVAREN.EddDtmSuite.Frontend.FrontendInterface;
-using ZALVAREN.EddDtmSuite.Runtime.CommunicationClient;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
-    public class P3Functions : DtmMethodsBase
+    public partial class P3Functions : DtmMethodsBase
     {
 
         #region "DTM-Funktionen"

@@ -1,5 +1,4 @@
 using System.Linq;
-using ZALVAREN.EddDtmSuite.Runtime.DtmClasses;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
 
@@ -915,7 +914,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         /// </summary>
         public static bool IsPuls(ZalvarenSubDeviceId id)
         {
-            if (id.MeasType == ZalvarenSubDeviceId.MeasuringTypes.pulse)
+            if (id.MeasType == ZalvarenSubDeviceId.MeasuringTypes.puls)
             {
                 return true;
             }

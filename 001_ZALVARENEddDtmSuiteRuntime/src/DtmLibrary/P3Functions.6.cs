@@ -1,13 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
-using ZALVAREN.EddDtmSuite.Utilities;
-using static ZALVAREN.EddDtmSuite.Runtime.DtmLibrary.MethodsBase;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
-using ZALVAREN.Linearisation;
-using ZALVAREN.Linearisation.Models;
-using ZALVAREN.Linearisation.Enums;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {

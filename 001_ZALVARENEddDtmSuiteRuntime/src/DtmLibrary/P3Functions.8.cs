@@ -413,8 +413,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary {
       // Despite the variable's name, this holds the numeric selection and not a parameter name.
       int simulationName = arg.Variables.GetVariable("Simulation_MeasuredValueSelection").ValueInt;
       // The free-entry value field is shown only during a running simulation and for selections
-      // that take a typed number. The list-valued selections 28, 29, 36 and 48 are absent here and
-      // handled by GenericSimulationListValueVisible.
+      // that take a typed number. The list-valued selections 28, 29, 36, 46 and 48 are absent
+      // here and handled by GenericSimulationListValueVisible.
       return
         (arg.Variables.GetVariable("Simulation_Active").ValueInt == 1) &&
         (simulationName == 0 ||
@@ -457,15 +457,12 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary {
           simulationName == 43 ||
           simulationName == 44 ||
           simulationName == 45 ||
-          simulationName == 46 ||
           simulationName == 47 ||
-          simulationName == 48 ||
           simulationName == 49 ||
           simulationName == 50 ||
           simulationName == 51 ||
           simulationName == 52 ||
-          simulationName == 53 ||
-          simulationName == 43
+          simulationName == 53
         );
     }
 
@@ -486,7 +483,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary {
       // Simulation_ValueList.
       return
         arg.Variables.GetVariable("Simulation_Active").ValueInt == 1 &&
-        (simulationName == 28 || simulationName == 29 || simulationName == 36 || simulationName == 48);
+        (simulationName == 28 || simulationName == 29 || simulationName == 36 || simulationName == 46 || simulationName == 48);
     }
 
     /// <summary>
@@ -676,7 +673,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary {
           simuUnit = arg.Variables.GetVariable("Units_DensityUnit_Unit").ValueInt;
           break;
         case 45:
-          simuUnit = arg.Variables.GetVariable("").ValueInt;
+          simuUnit = arg.Variables.GetVariable("Units_MassFlowUnit_Unit").ValueInt;
           break;
         case 50:
           simuUnit = arg.Variables.GetVariable("Units_MassFlowUnit_Unit").ValueInt;
@@ -742,7 +739,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary {
           case 29: // Schaltzusatnd 2
           case 36: // Sensorabdeckung: Festwert
           case 46: // Grenzstandfestwert: Festage
-          case 47:
           case 48: // Schaltstatus
             simuValue = arg.Variables.GetVariable("Simulation_ValueList").ValueDbl;
             break;

@@ -4,11 +4,9 @@ using System.Xml;
 using Newtonsoft.Json;
 
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
-using ZALVAREN.EddDtmSuite.Runtime.Variables.InstanceVariables;
-using ZALVAREN.EddDtmSuite.Runtime.Notification;
+using static ZALVAREN.EddDtmSuite.Runtime.Variables.InstanceVariables;
 using ZALVAREN.EddDtmSuite.Runtime.VariableData;
 
-using HartMsgTypes = ZALVAREN.EddDtmSuite.Runtime.DeviceDescription.MacroDefinition.HartMessageType;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {

@@ -28,6 +28,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             this.label = label;
         }
 
+        public SelctionListItem(string name, string label, bool visible) : this(name, label)
+        {
+            this.visible = visible;
+        }
+
         public SelctionListItem(int numValue, string label) : this(numValue.ToString(), label)
         {
         }

@@ -4,14 +4,7 @@ using System.Linq;
 using System.Xml;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
-using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription.Variables;
-using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription.Method;
-using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription.Ui;
-using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription.Device;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
-using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription.Variables.Write;
-using ZALVAREN.EddDtmSuite.Runtime.VisualComponents.Standard;
-using FlumeLinearisation;
 using DocumentationTopic = ZALVAREN.EddDtmSuite.Runtime.DeviceDescription.DeviceTestAssistantDocumentation.DocumentationTopic;
 using DocumentationItem = ZALVAREN.EddDtmSuite.Runtime.DeviceDescription.DeviceTestAssistantDocumentation.DocumentationItem;
 
@@ -23,7 +16,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     /// branches: 75 counts as NAMUR and 77, 78 and 79 count as the variants with a switching
     /// output.
     /// </summary>
-    public class SwingP4Functions : P3Functions
+    public partial class SwingP4Functions : P3Functions
     {
         #region "Private Types"
         /// <summary>
@@ -492,7 +485,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             else
             {
                 list.Items.AddExt(new SelctionListItem(1004, arg.Dictionary.Text("AuthorA_sId_210224_064753")));
-                // The value 5010 falls into the 4001 to 7000 branch of ResetInformationXml.
+                // 5010, the delivery status, is a parameter reset with value 10 in ResetInformationXml.
                 list.Items.AddExt(new SelctionListItem(5010, arg.Dictionary.Text("AuthorF_sId_131001_090346")));
             }
             return list;
@@ -2155,6 +2148,14 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 vvo3Index = P3Functions.Vvo3IndexNo(Vvo3Struct.EventStorageReset, context.DeviceTypeId);
                 paraNo    = 1;
+            }
+            else if (resetType == 5010)	// Auslieferungszustand
+            {
+                // The delivery status offered in ResetSelectionList is a parameter reset with
+                // value 10, re-read like the other parameter resets.
+                vvo3Index = P3Functions.Vvo3IndexNo(Vvo3Struct.ParameterReset, context.DeviceTypeId);
+                paraNo    = resetType - 5000;
+                upload    = 2;
             }
             else if (resetType > 4000)	// Schleppzeiger-Einzelwerte Reset
             {

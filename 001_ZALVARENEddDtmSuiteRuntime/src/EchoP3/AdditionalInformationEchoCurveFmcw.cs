@@ -37,7 +37,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.EchoP3
             VesselHeight = ByteArray.BytesToFloatVVO3(data, idx);
             idx += 4;
 
-            LevelEchoId = (UInt16)ByteArray.BytesToLongVVO3(data, idx, 2);
+            LevelEchoId = (UInt16)ByteArray.BytesToLongVVO3(data, idx, 2, false);
             idx += 2;
 
             LevelEchoStatus = data[idx];

@@ -16,7 +16,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.EchoP3
             // Layout is one version byte, a two-byte echo count, then that many echoes read back
             // to back.
             Version = data[idx++];
-            EchoCount = (UInt16)ByteArray.BytesToLongVVO3(data, idx, 2);
+            EchoCount = (UInt16)ByteArray.BytesToLongVVO3(data, idx, 2, false);
             idx += 2;
             // A count of zero leaves an empty array, and no echoes are read.
             Items = new Echo[EchoCount];

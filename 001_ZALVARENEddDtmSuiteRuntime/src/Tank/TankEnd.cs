@@ -371,6 +371,15 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
             bodentyp = TankEnd.CapType.D6608;
         }
 
+        /// <summary>
+        /// A DIN 6618 end has the shape of a DIN 6608 end; capType (D6608 or D6618) keeps which of
+        /// the two it is, so that the type stored for it comes back as given.
+        /// </summary>
+        public TankEndDin6608(TankEnd.CapType capType)
+        {
+            bodentyp = capType;
+        }
+
         public override void Initialize()
         {
             double d = innerDia + (2.0 * wallThk);

@@ -5,9 +5,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
-using ZALVAREN.EddDtmSuite.Runtime.Device.Methods;
-using ZALVAREN.EddDtmSuite.Runtime.Tank.Functions;
-using ZALVAREN.EddDtmSuite.Runtime.Tank.Flow;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.Tank
 {
@@ -678,7 +675,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
                     return new TankEndKloepper { H1 = dto.h1, Height = dto.height, InnerDia = dto.innerDia, WallThk = dto.wallThk };
                 case TankEnd.CapType.D6608:
                 case TankEnd.CapType.D6618:
-                    return new TankEndDin6608 { H1 = dto.h1, Height = dto.height, InnerDia = dto.innerDia, WallThk = dto.wallThk };
+                    return new TankEndDin6608(dto.capType) { H1 = dto.h1, Height = dto.height, InnerDia = dto.innerDia, WallThk = dto.wallThk };
                 case TankEnd.CapType.Dkorb:
                     return new TankEndKorbbogen { H1 = dto.h1, Height = dto.height, InnerDia = dto.innerDia, WallThk = dto.wallThk };
                 case TankEnd.CapType.Dflach:
@@ -781,7 +778,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
             // Codes 2 and 3 both map to the same DIN 6608 end class.
             if ((optTankEnd == 2) || (optTankEnd == 3))   // cap type DIN 6608
             {
-                tankEnd = new TankEndDin6608();
+                tankEnd = new TankEndDin6608((TankEnd.CapType)optTankEnd);
             }
             if (optTankEnd == 5)    // cap type flat bottom
             {
@@ -959,6 +956,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
         /// <param name="tankEnd">The tank end.</param>
         public static void GetVariablesFromTankEnd(string selection, InstanceVariables variables, TankEnd tankEnd)
         {
+            // The end-series codes are the CapType values (see GetTankEndFromVariables).
+            variables.GetVariable("LinAssist_" + selection + "EndSeries").ValueInt = (int)tankEnd.Bodentyp;
             if (tankEnd.Bodentyp == TankEnd.CapType.Dkloepper || tankEnd.Bodentyp == TankEnd.CapType.D6608 ||
                 tankEnd.Bodentyp == TankEnd.CapType.D6618 || tankEnd.Bodentyp == TankEnd.CapType.Dkorb)
             {
@@ -995,7 +994,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
         /// <param name="tankData">The tank geometry data.</param>
         public static void GetVariablesFromTank(InstanceVariables instData, DtmContext context, int blockNo, TankDefinitionBase tankData)
         {
-            UnitList unit = new UnitList("HART");
+            UnitList unit = new UnitList(context.TypeData.UnitTableSelection);
             if (tankData != null)
             {
                 if (tankData.TankType == TankDefinitionBase.TankTypes.TankCylSt)

@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 
@@ -35,6 +37,18 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Text
         public string Text(string id)
         {
             return texts.GetText(id) ?? id;
+        }
+
+        /// <summary>
+        /// The text of id with its placeholders {0}, {1} ... filled by args, e.g. the number of a
+        /// current output.
+        /// </summary>
+        public string Text(string id, params object[] args)
+        {
+            string text = Text(id);
+            for (int i = 0; i < args.Length; i++)
+                text = text.Replace("{" + i + "}", Convert.ToString(args[i], CultureInfo.InvariantCulture));
+            return text;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Variables
     /// number, and an optional hidden list. Only the XML-visible members survive
     /// Serialize/DeSerialize.
     /// </summary>
-    public class InstanceVariables
+    public partial class InstanceVariables
     {
         public enum InstanceDataStatusTypes
         {

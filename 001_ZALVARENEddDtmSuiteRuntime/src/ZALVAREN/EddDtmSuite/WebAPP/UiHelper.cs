@@ -1,5 +1,5 @@
 using System.Globalization;
-using ZALVAREN.EddDtmSuite.Editor.KnownProperty;
+using static ZALVAREN.EddDtmSuite.Editor.KnownProperty;
 using ZALVAREN.EddDtmSuite.Runtime;
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
@@ -37,9 +37,9 @@ namespace ZALVAREN.EddDtmSuite.WebAPP
 					}
 					break;
 
-				case PageElement.InputFieldType.Timeedit:
-				case PageElement.InputFieldType.Textbox:
-				case PageElement.InputFieldType.ComboBox:
+				case PageElement.InputFieldType.TimePicker:
+				case PageElement.InputFieldType.TextBox:
+				case PageElement.InputFieldType.ListBox:
 					if (par == null)
 					{
 						visible = false;

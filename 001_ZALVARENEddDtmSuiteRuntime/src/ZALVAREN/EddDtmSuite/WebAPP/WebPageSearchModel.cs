@@ -88,7 +88,7 @@ namespace ZALVAREN.EddDtmSuite.WebAPP
 			{
 				strBlockType = "";
 				Parameter parameter = this._parameterList.Items.GetItemByName(item.ID);
-				if (parameter == null && item.Type != PageElement.InputFieldType.CheckBox && item.Type != PageElement.InputFieldType.ListBox && item.Type != PageElement.InputFieldType.Wochentage && item.Type != PageElement.InputFieldType.Timeedit)
+				if (parameter == null && item.Type != PageElement.InputFieldType.CheckBox && item.Type != PageElement.InputFieldType.ListBox && item.Type != PageElement.InputFieldType.Wochentage && item.Type != PageElement.InputFieldType.TimePicker)
 				{
 					continue;
 				}

@@ -1,0 +1,75 @@
+// The frame's part: what an FDT frame application does to run a device function of this runtime.
+// dotnet run --project examples/DtmHost -- <DeviceTypeId> <FunctionNameSpace> <dataset.xml> <FunctionName> [Name=Value ...]
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ZALVAREN.EddDtmSuite.Runtime;
+using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
+using ZALVAREN.EddDtmSuite.Runtime.Text;
+using ZALVAREN.EddDtmSuite.Runtime.Variables;
+
+class Program
+{
+    static int Main(string[] args)
+    {
+        if (args.Length < 4)
+        {
+            Console.Error.WriteLine("usage: DtmHost <DeviceTypeId> <FunctionNameSpace> <dataset.xml> <FunctionName> [Name=Value ...]");
+            return 2;
+        }
+        DtmContext context = new DtmContext();
+        context.DeviceTypeId = args[0];
+        context.FunctionNameSpace = args[1];
+        context.DtmPath = AppContext.BaseDirectory;
+        DataResourceProviderBase.InitAll4Dtm(context);
+
+        string dataSetFile = args[2];
+        InstanceVariables variables = File.Exists(dataSetFile) ? InstanceVariables.DeSerialize(File.ReadAllText(dataSetFile)) : new InstanceVariables(true);
+        if (variables == null)
+        {
+            Console.Error.WriteLine("cannot read data set " + dataSetFile);
+            return 2;
+        }
+        Dictionary<InstanceVariable, string> before = new Dictionary<InstanceVariable, string>();
+        foreach (InstanceVariable variable in variables.Variables)
+            before[variable] = variable.ValueStr;
+
+        DtmMethodsBase functions = DtmMethodsBase.GetFunctionsByNamespace(context.FunctionNameSpace);
+        context.FunctionCall = functions;
+        DtmMethodArgument arg = new DtmMethodArgument(variables, context, new TextProvider(context));
+        for (int i = 4; i < args.Length; i++)
+        {
+            string[] edit = args[i].Split('=', 2);
+            InstanceVariable variable = edit.Length == 2 ? variables.GetVariable(edit[0]) : null;
+            if (variable == null)
+            {
+                Console.Error.WriteLine("no variable for edit " + args[i]);
+                return 2;
+            }
+            arg.PostEditOldValue = variable.ValueStr;
+            arg.ValueToCheck = edit[1];
+            variable.SetOfflineValue(edit[1]);
+            arg.Cause = DtmMethodArgument.MethodCause.postEdit;
+        }
+
+        object fallback = "<no result>";
+        object result = functions.InvokeFunction(args[3], arg, fallback);
+        if (result is SelectionList)
+        {
+            foreach (SelctionListItem item in ((SelectionList)result).Items)
+                Console.WriteLine(item.Name + "\t" + (item.LabelId != "" ? arg.Dictionary.Text(item.LabelId) : item.Label) + (item.Visible ? "" : "\t(hidden)"));
+        }
+        else
+        {
+            Console.WriteLine(result);
+        }
+        foreach (InstanceVariable variable in variables.Variables)
+        {
+            string old;
+            if (!before.TryGetValue(variable, out old) || old != variable.ValueStr)
+                Console.WriteLine("changed: " + variable.ID + " = " + variable.ValueStr);
+        }
+        File.WriteAllText(dataSetFile, variables.Serialize());
+        return functions.IsFunctionAvailable(args[3]) ? 0 : 1;
+    }
+}
