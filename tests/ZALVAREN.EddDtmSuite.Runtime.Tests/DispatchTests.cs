@@ -10,6 +10,16 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
     {
         [Theory]
         [InlineData("P3", typeof(P3Functions))]
+        [InlineData("P3Bar", typeof(P3BarFunctions))]
+        [InlineData("P3Bar1x", typeof(P3Bar1xFunctions))]
+        [InlineData("P3FMCW", typeof(P3FmcwFunctions))]
+        [InlineData("PulsP4", typeof(PulsP4Functions))]
+        [InlineData("Puls2x", typeof(P3PulsFlexFunctions))]
+        [InlineData("P3Trac", typeof(P3TracFunctions))]
+        [InlineData("protrac", typeof(ProTracFunctions))]
+        [InlineData("MetScanPrMethods", typeof(MetScanPrMethods))]
+        [InlineData("MetV2Functions", typeof(MetV2Functions))]
+        [InlineData("Plicsmobile2Functions", typeof(Plicsmobile2Functions))]
         [InlineData("SwingP4Functions", typeof(SwingP4Functions))]
         [InlineData("NoFamily", typeof(DtmMethodsBase))]
         public void NamespaceGivesItsFamilyOnce(string functionNameSpace, Type family)

@@ -139,6 +139,63 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         }
 
         [Fact]
+        public void DocumentationRecordRoundTripWithHash()
+        {
+            // A lying tank's record as a P3 device keeps it: the record's bytes, then the SHA-256 of
+            // the device's linearisation (adjustment and table) in hex.
+            var vars = LinAssistVariables();
+            vars.Variables.Add(new InstanceVariable("Level_AdjustmentData_MaxPhysicalValue", DT.Real) { ValueStr = "0.5" });
+            vars.Variables.Add(new InstanceVariableArray("LinTabY", DT.Real, 33) { ValueStr = "0" });
+            var context = Context("HART");
+            context.FunctionNameSpace = "P3";
+            var arg = new DtmMethodArgument(vars, context, null);
+            var tank = new TankDefinitionLy { InnerDia = 2000, CentralHeight = 5000, Angle = 2, bottom = new TankEndDin6608(TankEnd.CapType.D6618), top = new TankEndFlat() };
+            byte[] hash = DtmMethodsBase.GetFunctionsByNamespace("P3").GetHashOfLinearizationRelevantParameters(arg);
+            Assert.NotEqual(new byte[32], hash);
+            vars.Variables.Add(new InstanceVariable("LinearizationDocu_00", DT.Ascii) { ValueStr = ByteArray.BytesToHex(tank.GetBytesForLinearizationDocu(arg, 90, 10, 45, 5400).ToArray()) + ByteArray.BytesToHex(hash) });
+
+            Assert.Equal(1, TankDefinitionBase.ReadVariablesFromLinearizationDocu(arg));
+            var back = (TankDefinitionLy)TankDefinitionBase.GetTankFromVariables(vars, true, context);
+            Assert.Equal(("m", 2000.0, 5000.0, 2.0), (back.Unit, back.InnerDia, back.CentralHeight, back.Angle));
+            Assert.Equal((TankEnd.CapType.D6618, TankEnd.CapType.Dflach, 10.0, 90.0), (back.bottom.Bodentyp, back.top.Bodentyp, back.AbglHe_0, back.AbglHe_100));
+            Assert.Equal(5400.0, vars.GetVariable("LinAssist_EmptyDistance").ValueDbl);
+
+            // The adjustment changed after the record was written: the record is stale.
+            vars.GetVariable("Level_AdjustmentData_MaxPhysicalValue").ValueDbl = 0.6;
+            Assert.Equal(-1, TankDefinitionBase.ReadVariablesFromLinearizationDocu(arg));
+        }
+
+        [Theory]
+        [InlineData(242, true)]
+        [InlineData(245, true)]
+        [InlineData(243, false)]
+        public void McertChannelCalculatedThrough002(int type, bool valid)
+        {
+            // Trapezoidal flume (m), thin-plate rectangular weir (mm) and a U-flume whose approach is
+            // narrower than its throat.
+            var channel = type == 245
+                ? new TankDefinitionMcert { Unit = "mm", FlowMcertFlumeType = 245, FlowMcertApproachWidth = 1000, FlowMcertCrestWidth = 1000, FlowMcertCrestHeight = 300, FlowMcertMaxHeight = 600 }
+                : new TankDefinitionMcert { Unit = "m", FlowMcertFlumeType = type, FlowMcertSlope = 1, FlowMcertApproachWidth = type == 243 ? 0.3 : 2, FlowMcertThroatWidth = 0.5, FlowMcertHumpHeight = 0.1, FlowMcertThroatLength = 1.5, FlowMcertMinHeight = 0.05, FlowMcertMaxHeight = 0.6 };
+            Assert.Equal(valid, channel.Validate());
+            Assert.Equal(valid, channel.Calculate());
+            if (!valid)
+            {
+                Assert.Equal("approachDiameterHigherThanThroatDiameter", channel.GetError("FlowMcertFlumeType").MessageText);
+                return;
+            }
+            var reference = type == 245 ? (FlowLinearisation.FlowLinearisationInterface)new FlowLinearisation.Weir.RectangularThinPlateWeir(1, 1, 0.3, 0, 0.6)
+                : new FlowLinearisation.Flume.TrapezoidalFlume(1, 2, 0.5, 0.1, 1.5, 0.05, 0.6);
+            reference.Init();
+            float[,] table = reference.CalcLinearisationTable();
+            Assert.Equal(33, channel.Np);
+            Assert.Equal((100.0, 100.0, (double)table[16, 1]), (channel.Xp[32], channel.Yp[32], channel.Yp[16]));
+            Assert.InRange(channel.Yp[16], 10, 50);
+            // The frame's XML form (LinCurveDefinition root) gives the same table.
+            var fromXml = (TankDefinitionMcert)EddDtmSuite.GenericSerialization.DeSerializeObjectFromString(channel.Serialize(), typeof(LinCurveDefinition));
+            Assert.True(fromXml.Calculate() && fromXml.Yp[16] == channel.Yp[16]);
+        }
+
+        [Fact]
         public void RejectsImpossibleGeometry()
         {
             // Ends higher than the whole tank, a lying tank tilted by 30°, a cone end wider than the tank.

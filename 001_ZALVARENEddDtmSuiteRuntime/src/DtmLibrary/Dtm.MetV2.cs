@@ -5,7 +5,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     /// <summary>
     /// Library methods for DTM VEGAMET2xx
     /// </summary>
-    public class MetV2Functions : MetScanPrMethods
+    public partial class MetV2Functions : MetScanPrMethods
     {
         #region Summenz�hler
 

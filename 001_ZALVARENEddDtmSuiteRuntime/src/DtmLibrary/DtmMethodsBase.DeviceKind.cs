@@ -95,6 +95,27 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         }
 
         /// <summary>
+        /// The data set is of a device with WHG approval (overfill protection) switched on
+        /// (ApprovalWhg not 0); a data set without ApprovalWhg is not.
+        /// </summary>
+        [DtmFunction("WHG-Zulassung aktiv")]
+        [UsedVariables("ApprovalWhg")]
+        [UsedFunctions("")]
+        public bool IsWHG(DtmMethodArgument arg)
+        {
+            InstanceVariable approvalWhg = arg.Variables.GetVariable("ApprovalWhg");
+            return approvalWhg != null && approvalWhg.ValueInt != 0;
+        }
+
+        [DtmFunction("WHG-Zulassung nicht aktiv")]
+        [UsedVariables("ApprovalWhg")]
+        [UsedFunctions("IsWHG")]
+        public bool IsNotWHG(DtmMethodArgument arg)
+        {
+            return !IsWHG(arg);
+        }
+
+        /// <summary>
         /// The DTM is online with the device.
         /// </summary>
         [DtmFunction("DTM ist online")]

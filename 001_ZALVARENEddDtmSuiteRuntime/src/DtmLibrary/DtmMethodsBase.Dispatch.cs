@@ -15,6 +15,16 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         private static readonly Dictionary<string, Type> familyTypes = new Dictionary<string, Type>
         {
             { "P3", typeof(P3Functions) },
+            { "P3Bar", typeof(P3BarFunctions) },
+            { "P3Bar1x", typeof(P3Bar1xFunctions) },
+            { "P3FMCW", typeof(P3FmcwFunctions) },
+            { "PulsP4", typeof(PulsP4Functions) },
+            { "Puls2x", typeof(P3PulsFlexFunctions) },
+            { "P3Trac", typeof(P3TracFunctions) },
+            { "protrac", typeof(ProTracFunctions) },
+            { "MetScanPrMethods", typeof(MetScanPrMethods) },
+            { "MetV2Functions", typeof(MetV2Functions) },
+            { "Plicsmobile2Functions", typeof(Plicsmobile2Functions) },
             { "SwingP4Functions", typeof(SwingP4Functions) },
         };
 

@@ -827,6 +827,36 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             return "PA_FB3_StRev_Data";
         }
 
+        // The echo curve storage status. No data set of the tree shows these variables; the names
+        // follow the rule of the P3 names above, <VVO3 structure>_<member> (TrendStatus_RecordFirstTime_s
+        // for GetParNameTrendRecordFirstTimeS), with the structure EchoCurveStorageRecordingStatus
+        // of Vvo3Struct and the members the function names give.
+
+        public virtual string GetParNameEchoStorageActivationStatus()
+        {
+            return "EchoCurveStorageRecordingStatus_ActivationStatus";
+        }
+
+        public virtual string GetParNameEchoStorageFirstEchoCurveTimes()
+        {
+            return "EchoCurveStorageRecordingStatus_FirstEchoCurveTimes";
+        }
+
+        public virtual string GetParNameEchoStorageLastEchoCurveTimes()
+        {
+            return "EchoCurveStorageRecordingStatus_LastEchoCurveTimes";
+        }
+
+        public virtual string GetParNameEchoStorageNumberRecordedEchoCurve()
+        {
+            return "EchoCurveStorageRecordingStatus_NumberRecordedEchoCurve";
+        }
+
+        public virtual string GetParNameEchoStorageComparisonEchoCurveTime_s()
+        {
+            return "EchoCurveStorageRecordingStatus_ComparisonEchoCurveTime_s";
+        }
+
         public virtual string GetParNameSimulationTemperature()
         {
             return "";

@@ -203,7 +203,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public virtual byte[] GetHashOfLinearizationRelevantParameters(DtmMethodArgument arg)
         {
             // The base implementation always returns 32 zero bytes, the length of a SHA-256 hash.
-            // Derived classes override it to provide the real hash.
+            // P3Functions, whose families read the record back, overrides it with the real hash.
             return new byte[32];
         }
 

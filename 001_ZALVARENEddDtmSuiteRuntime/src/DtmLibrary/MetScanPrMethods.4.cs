@@ -1,5 +1,3 @@
-using FlumeLinearisation.Net.Standard.BaseClasses;
-using FlumeLinearisation.Net.Standard.Linearization;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
-using EDDInt = ZALVAREN.EddDtmSuite.Operation.Interfaces;
-using ZALVAREN.EddDtmSuite.Operation.DeviceHandling;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
-    public class MetV2Functions : MetScanPrMethods
+    public partial class MetV2Functions : MetScanPrMethods
     {
         #region eingebaut
 

@@ -1,15 +1,14 @@
 using System;
 using System.Collections.Generic;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
-using ZALVAREN.EddDtmSuite.Runtime.Variables.InstanceVariables;
+using static ZALVAREN.EddDtmSuite.Runtime.Variables.InstanceVariables;
 using ZALVAREN.EddDtmSuite.Runtime.Variables.FormatVariables;
-using FlumeLINData;
+using ZALVAREN.EddDtmSuite.Runtime.BlockCommunication;
 using Newtonsoft.Json.Linq;
-using ZALVAREN.EddDtmSuite.Runtime.DD;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
-	public class MetV2Functions : MetScanPrMethods
+	public partial class MetV2Functions : MetScanPrMethods
 	{
 		[DtmFunction("Seite Summenzähler: Summenzähler rücksetzen mit Digitaleingang/ zu Zeitpunkt")]
 		[UsedVariables("")]

@@ -1,6 +1,5 @@
 using System;
 using Newtonsoft.Json.Linq;
-using ZALVAREN.EddDtmSuite.Runtime.Configuration;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
 using System.Collections.Generic;

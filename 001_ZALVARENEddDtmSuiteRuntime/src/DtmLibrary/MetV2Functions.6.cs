@@ -1,14 +1,12 @@
 using System.Diagnostics.CodeAnalysis;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
-using ZALVAREN.EddDtmSuite.Runtime.Ioiq;
 using ZALVAREN.EddDtmSuite.Runtime.Tank;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
-using ZALVAREN.EddDtmSuite.Utility;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
   
-  public class MetV2Functions : MetScanPrMethods
+  public partial class MetV2Functions : MetScanPrMethods
   {  
     [DtmFunction("Anzahl Messwerte (Messwertseite 2) auf Parameter verteilen")]
     [UsedVariables("DisplayViewAb21SourceType,DisplayViewAb22SourceType,DisplayViewAb23SourceType,DisplayView2MeasCount")]

@@ -3,7 +3,7 @@ using ZALVAREN.EddDtmSuite.Runtime.Variables;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
-    public class MetV2Functions : MetScanPrMethods
+    public partial class MetV2Functions : MetScanPrMethods
     {
         public const int UserDefinedUnitNo = 245;
 

@@ -5,7 +5,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     /// <summary>
     /// Boolean Funktionen, welche grafische Parameter steuern
     /// </summary>
-    public class P3BarFunctions : P3Functions
+    public partial class P3BarFunctions : P3Functions
     {
         #region FF Devices
 
@@ -171,7 +171,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public SelectionList TrendRecordedValuesEventList(DtmMethodArgument arg)
         {
             var m_subdevice = new ZalvarenSubDeviceId(arg.Context.DeviceTypeId);
-            bool simpleFF = m_subdevice.BusType == ZalvarenBusType.FF;
+            bool simpleFF = m_subdevice.BusType == ZalvarenSubDeviceId.BusTypes.ff;
 
             // BitEnum list, so every value is a single bit that can be combined with others. For
             // example, FLOW 4194304 = 1 << 22 and PROCESS_PRESSURE 1048576 = 1 << 20.
@@ -200,7 +200,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public SelectionList TrendTriggeredValueEventList(DtmMethodArgument arg)
         {
             var m_subdevice = new ZalvarenSubDeviceId(arg.Context.DeviceTypeId);
-            bool simpleFF = m_subdevice.BusType == ZalvarenBusType.FF;
+            bool simpleFF = m_subdevice.BusType == ZalvarenSubDeviceId.BusTypes.ff;
 
             var list = new SelectionList();
             // These plain codes are the bit positions of the masks in

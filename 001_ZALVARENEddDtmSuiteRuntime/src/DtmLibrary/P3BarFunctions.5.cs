@@ -29,7 +29,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     - [ ] new
     - [ ] unchanged    
     */
-    public class P3BarFunctions : P3Functions
+    public partial class P3BarFunctions : P3Functions
     {
           //! Format info value for the jour unit
         /*!

@@ -1,6 +1,6 @@
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
-	public class P3BarFunctions : P3Functions
+	public partial class P3BarFunctions : P3Functions
 	{
 		public P3BarFunctions()
 		{

@@ -1,14 +1,11 @@
 using System;
 using System.Collections;
-using ZalvarenCmd;
-using ZalvarenCmd.Fdt;
-using ZalvarenCmd.Fdt.Scripting;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
     // functions for PULS, FLEX devices
-    public class P3PulsFlexFunctions : P3Functions
+    public partial class P3PulsFlexFunctions : P3Functions
     {
         /// <summary>
         /// UsedFunctions names the helpers this method calls. Keep it in step with the calls below

@@ -1,9 +1,7 @@
 using System;
 using System.IO.Compression;
-using ZALVAREN.EddDtmSuite.Generic;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary.BufferedData;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
-using ZALVAREN.VVOLib;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
@@ -11,7 +9,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     /// Device functions for the Puls and Flex families, overriding the common P3 behaviour where
     /// these devices differ.
     /// </summary>
-    public class P3PulsFlexFunctions : P3Functions
+    public partial class P3PulsFlexFunctions : P3Functions
     {
         /// <summary>
         /// Returns a List of all Counterparametres

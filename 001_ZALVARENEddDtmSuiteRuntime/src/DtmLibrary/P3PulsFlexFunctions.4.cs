@@ -1,73 +1,15 @@
 using System;
 using System.Collections;
-using ZALVAREN.ZalvarenDTMs.DtmLibrary;
 using ZALVAREN.EddDtmSuite.Runtime;
 using ZALVAREN.EddDtmSuite.Runtime.GUI;
-using ZALVAREN.EddDtmSuite.Runtime.GUI.Dialog;
-using ZALVAREN.EddDtmSuite.Runtime.GUI.TxB;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.BaseClasses;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.BaseClasses.MethodMorphing;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Communication;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.CommunicationFunctions;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.CommunicationInterpreter;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.CommunicationOeFunctions;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.CommunicationParameterIO;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.CommunicationParameterIO.CommunicationItems;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.CommunicationParameterIO.CommunicationItems.Arrays;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.CommunicationPreparation;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.CommunicationProtocoll;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.Actions;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.Actions.BaseClasses;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.Actions.BaseClasses.Morphing;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.Actions.BaseClasses.Morphing.Actions;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.Actions.BaseClasses.Morphing.Actions.DialogMorphingActions;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.Actions.BaseClasses.Morphing.Actions.GlobalAction;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.Actions.BaseClasses.Morphing.Actions.GraphActions;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.Actions.BaseClasses.Morphing.Actions.LeakageRateActions;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.ActionViews;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.BaseClasses;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.Editors;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.EventManager;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.EventManager.BaseClasses;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.EventManager.ButtonEvents;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.EventManager.GenericEvents;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.EventManager.MorphingEvents;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.GraphOeObjects;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.Plots;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.ToolTips;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.Gui.ToolTips.TooltipEvents;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.VariableNames;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.VariableNames.ApplicationSettingsIO;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.DeviceFunctions.VariableNames.DeviceSettingsIO;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.GeneralFunctions;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.GeneralFunctions.Communication;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.GeneralFunctions.Operations;
-using ZALVAREN.EddDtmSuite.Runtime.MethodsCodeFile.EddMethodsList.GeneralFunctions.Operations.Display;
-using ZALVAREN.EddDtmSuite.Runtime.Tools;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
-using ZALVAREN.EddDtmSuite.Runtime.Variables.BaseClasses;
-using ZALVAREN.EddDtmSuite.Runtime.Variables.BaseClasses.Boundaries;
-using ZALVAREN.EddDtmSuite.Runtime.Variables.ChildData;
-using ZALVAREN.EddDtmSuite.Runtime.Variables.ChildData.BaseClasses;
-using ZALVAREN.EddDtmSuite.Runtime.Variables.ChildData.EddVariableCache;
-using ZALVAREN.EddDtmSuite.Runtime.Variables.ChildData.ViewProperties;
-using ZALVAREN.EddDtmSuite.Runtime.Variables.ChildData.ViewProperties.BaseClasses;
-using ZALVAREN.LevelDTMs.LevelDtmLibrary;
-using ZALVAREN.Plus1DTMs.Plus1DtmLibrary;
-using ZALVAREN.ZalvarenDTMs.ZalvarenDtmLibrary;
-using ZALVAREN.ZalvarenDTMs.ZalvarenDtmLibrary.Helper.Hart;
-using ZALVAREN.ZalvarenDTMs.ZalvarenDtmLibrary.Helper.UcmP3;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
     /// <summary>
     /// Diese Klasse enthält alle Funktionen, der P3 Puls und Flex Geräte
     /// </summary>
-    public class P3PulsFlexFunctions : P3Functions
+    public partial class P3PulsFlexFunctions : P3Functions
     {
 
         #region PulsFlex Funktionen

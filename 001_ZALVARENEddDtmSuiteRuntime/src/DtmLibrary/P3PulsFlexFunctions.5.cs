@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using SD = ZALVAREN.EddDtmSuite.Runtime.Variables.InstanceVariables.InstanceDataStatusTypes;
 using Annotations = System.Diagnostics.CodeAnalysis.SuppressMessageAttribute;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
-using ZALVAREN.EddDtmSuite.Runtime.Utils;
 using ZALVAREN.EddDtmSuite.Runtime;
-using ZALVAREN.EddDtmSuite.Runtime.Information;
 
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
@@ -26,40 +24,40 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             // ProbeFlex_Type. The result is therefore the family of probes compatible with the
             // fitted one, not the full catalogue.
             SelectionList l = new SelectionList();
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(0, arg.Dictionary.Text("welsalio_sId_120119_085149")), IsProbeTypeGroup1, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(100, arg.Dictionary.Text("welsalio_sId_120119_091220")), IsProbeTypeGroup1, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(101, arg.Dictionary.Text("welsalio_sId_120119_091308")), IsProbeTypeGroup1, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(107, arg.Dictionary.Text("welsalio_sId_120119_091448")), IsProbeTypeGroup1, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(106, arg.Dictionary.Text("welsalio_sId_120119_091433")), IsProbeTypeGroup1, arg);
+            l.Items.AddExt(new SelctionListItem(0, arg.Dictionary.Text("welsalio_sId_120119_085149")), IsProbeTypeGroup1, arg);
+            l.Items.AddExt(new SelctionListItem(100, arg.Dictionary.Text("welsalio_sId_120119_091220")), IsProbeTypeGroup1, arg);
+            l.Items.AddExt(new SelctionListItem(101, arg.Dictionary.Text("welsalio_sId_120119_091308")), IsProbeTypeGroup1, arg);
+            l.Items.AddExt(new SelctionListItem(107, arg.Dictionary.Text("welsalio_sId_120119_091448")), IsProbeTypeGroup1, arg);
+            l.Items.AddExt(new SelctionListItem(106, arg.Dictionary.Text("welsalio_sId_120119_091433")), IsProbeTypeGroup1, arg);
             // Code 117 uses the same probe set as group 1, but it appears only on devices where
             // IsFlexRevision2 holds.
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(117, arg.Dictionary.Text("Welsalio_sId_141217_083241")), IsProbeTypeCable_dia_4mmVisible, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(4, arg.Dictionary.Text("welsalio_sId_120119_085308")), IsProbeTypeGroup2, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(114, arg.Dictionary.Text("welsalio_sId_120423_112720")), IsProbeTypeGroup2, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(116, arg.Dictionary.Text("welsalio_sId_120423_112836")), IsProbeTypeGroup2, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(112, arg.Dictionary.Text("welsalio_sId_120423_112621")), IsProbeTypeGroup3, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(115, arg.Dictionary.Text("welsalio_sId_120423_112751")), IsProbeTypeGroup3, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(5, arg.Dictionary.Text("welsalio_sId_120423_103347")), IsProbeTypeGroup4, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(102, arg.Dictionary.Text("welsalio_sId_120119_091322")), IsProbeTypeGroup4, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(103, arg.Dictionary.Text("welsalio_sId_120119_091404")), IsProbeTypeGroup4, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(109, arg.Dictionary.Text("welsalio_sId_120423_112454")), IsProbeTypeGroup4, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(108, arg.Dictionary.Text("welsalio_sId_120423_112227")), IsProbeTypeGroup4, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(6, arg.Dictionary.Text("welsalio_sId_120423_103448")), IsProbeTypeGroup5, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(104, arg.Dictionary.Text("welsalio_sId_120119_091350")), IsProbeTypeGroup5, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(105, arg.Dictionary.Text("welsalio_sId_120119_091417")), IsProbeTypeGroup5, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(110, arg.Dictionary.Text("welsalio_sId_120423_112523")), IsProbeTypeGroup5, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(111, arg.Dictionary.Text("welsalio_sId_120423_112550")), IsProbeTypeGroup5, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(1, arg.Dictionary.Text("welsalio_sId_120119_085208")), IsProbeTypeGroup6, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(2, arg.Dictionary.Text("welsalio_sId_120119_085221")), IsProbeTypeGroup7, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(3, arg.Dictionary.Text("welsalio_sId_120119_085242")), IsProbeTypeGroup8, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(113, arg.Dictionary.Text("welsalio_sId_120423_112647")), IsProbeTypeGroup9, arg);
+            l.Items.AddExt(new SelctionListItem(117, arg.Dictionary.Text("Welsalio_sId_141217_083241")), IsProbeTypeCable_dia_4mmVisible, arg);
+            l.Items.AddExt(new SelctionListItem(4, arg.Dictionary.Text("welsalio_sId_120119_085308")), IsProbeTypeGroup2, arg);
+            l.Items.AddExt(new SelctionListItem(114, arg.Dictionary.Text("welsalio_sId_120423_112720")), IsProbeTypeGroup2, arg);
+            l.Items.AddExt(new SelctionListItem(116, arg.Dictionary.Text("welsalio_sId_120423_112836")), IsProbeTypeGroup2, arg);
+            l.Items.AddExt(new SelctionListItem(112, arg.Dictionary.Text("welsalio_sId_120423_112621")), IsProbeTypeGroup3, arg);
+            l.Items.AddExt(new SelctionListItem(115, arg.Dictionary.Text("welsalio_sId_120423_112751")), IsProbeTypeGroup3, arg);
+            l.Items.AddExt(new SelctionListItem(5, arg.Dictionary.Text("welsalio_sId_120423_103347")), IsProbeTypeGroup4, arg);
+            l.Items.AddExt(new SelctionListItem(102, arg.Dictionary.Text("welsalio_sId_120119_091322")), IsProbeTypeGroup4, arg);
+            l.Items.AddExt(new SelctionListItem(103, arg.Dictionary.Text("welsalio_sId_120119_091404")), IsProbeTypeGroup4, arg);
+            l.Items.AddExt(new SelctionListItem(109, arg.Dictionary.Text("welsalio_sId_120423_112454")), IsProbeTypeGroup4, arg);
+            l.Items.AddExt(new SelctionListItem(108, arg.Dictionary.Text("welsalio_sId_120423_112227")), IsProbeTypeGroup4, arg);
+            l.Items.AddExt(new SelctionListItem(6, arg.Dictionary.Text("welsalio_sId_120423_103448")), IsProbeTypeGroup5, arg);
+            l.Items.AddExt(new SelctionListItem(104, arg.Dictionary.Text("welsalio_sId_120119_091350")), IsProbeTypeGroup5, arg);
+            l.Items.AddExt(new SelctionListItem(105, arg.Dictionary.Text("welsalio_sId_120119_091417")), IsProbeTypeGroup5, arg);
+            l.Items.AddExt(new SelctionListItem(110, arg.Dictionary.Text("welsalio_sId_120423_112523")), IsProbeTypeGroup5, arg);
+            l.Items.AddExt(new SelctionListItem(111, arg.Dictionary.Text("welsalio_sId_120423_112550")), IsProbeTypeGroup5, arg);
+            l.Items.AddExt(new SelctionListItem(1, arg.Dictionary.Text("welsalio_sId_120119_085208")), IsProbeTypeGroup6, arg);
+            l.Items.AddExt(new SelctionListItem(2, arg.Dictionary.Text("welsalio_sId_120119_085221")), IsProbeTypeGroup7, arg);
+            l.Items.AddExt(new SelctionListItem(3, arg.Dictionary.Text("welsalio_sId_120119_085242")), IsProbeTypeGroup8, arg);
+            l.Items.AddExt(new SelctionListItem(113, arg.Dictionary.Text("welsalio_sId_120423_112647")), IsProbeTypeGroup9, arg);
             // The items in the 200 range each belong to a single-member group, so each of them
             // lists only itself.
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(200, arg.Dictionary.Text("welsalio_sId_120119_091500")), IsProbeTypeGroup10, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(204, arg.Dictionary.Text("Welsalio_sId_141217_074132")), IsProbeTypeGroup14, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(201, arg.Dictionary.Text("welsalio_sId_120119_091514")),IsProbeTypeGroup11, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(202, arg.Dictionary.Text("welsalio_sId_120119_091527")), IsProbeTypeGroup12, arg);
-            l.Items.AddExt(new ZALVAREN.EddDtmSuite.Runtime.Information.SelctionListItem(203, arg.Dictionary.Text("welsalio_sId_120119_091544")), IsProbeTypeGroup13, arg);
+            l.Items.AddExt(new SelctionListItem(200, arg.Dictionary.Text("welsalio_sId_120119_091500")), IsProbeTypeGroup10, arg);
+            l.Items.AddExt(new SelctionListItem(204, arg.Dictionary.Text("Welsalio_sId_141217_074132")), IsProbeTypeGroup14, arg);
+            l.Items.AddExt(new SelctionListItem(201, arg.Dictionary.Text("welsalio_sId_120119_091514")),IsProbeTypeGroup11, arg);
+            l.Items.AddExt(new SelctionListItem(202, arg.Dictionary.Text("welsalio_sId_120119_091527")), IsProbeTypeGroup12, arg);
+            l.Items.AddExt(new SelctionListItem(203, arg.Dictionary.Text("welsalio_sId_120119_091544")), IsProbeTypeGroup13, arg);
             return l;
         }
 

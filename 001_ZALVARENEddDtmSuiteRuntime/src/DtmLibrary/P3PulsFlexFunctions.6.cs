@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using ZALVAREN.EddDtmSuite.Runtime.Hart;
-using ZALVAREN.EddDtmSuite.Runtime.Parameters;
 using ZALVAREN.EddDtmSuite.Runtime.Tank;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
-    public class P3PulsFlexFunctions:P3Functions
+    public partial class P3PulsFlexFunctions:P3Functions
     {
         #region P3-Library
 

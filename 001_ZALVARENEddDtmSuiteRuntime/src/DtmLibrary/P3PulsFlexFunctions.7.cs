@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using ZALVAREN.EddDtmSuite.Runtime.Device;
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
-using ZALVAREN.EddDtmSuite.Runtime.Diagrams;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary

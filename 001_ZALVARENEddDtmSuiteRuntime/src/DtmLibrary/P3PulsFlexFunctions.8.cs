@@ -1,14 +1,10 @@
 using System;
 using System.Collections;
-using Zalvaren.Instruments.FlumeLibrary.V02_02.Configuration;
 using ZALVAREN.EddDtmSuite.Runtime;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
-using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary.Tables;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription.Table;
-using Zalvaren.Instruments.Vvo3.ProcessData.Bundles;
-using Zalvaren.Instruments.Vvo3.Frame.Containers;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {

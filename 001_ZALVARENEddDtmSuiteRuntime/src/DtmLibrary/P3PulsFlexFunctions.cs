@@ -2,12 +2,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
     using System;
     using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
-    using ZALVAREN.EddDtmSuite.Runtime.Dictionary;
-    using ZALVAREN.EddDtmSuite.Runtime.FdcCommunication;
     using ZALVAREN.EddDtmSuite.Runtime.Variables;
 
 
-	public class P3PulsFlexFunctions : P3Functions
+	public partial class P3PulsFlexFunctions : P3Functions
 	{
         public P3PulsFlexFunctions() : base()
         {

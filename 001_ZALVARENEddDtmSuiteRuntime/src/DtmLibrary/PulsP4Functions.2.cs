@@ -1,13 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary.Product;
-using ZALVAREN.EddDtmSuite.Runtime.ProductLibrary.Language;
-using ZALVAREN.Product.Info;
-using ZALVAREN.Product.Info.DaD;
-using ZALVAREN.Common;
-using ZALVAREN.Product.Info.GeneratedProduct;
-using ZALVAREN.HART.Helper;
-using ZALVAREN.HART.Command;
 using Newtonsoft.Json.Linq;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary

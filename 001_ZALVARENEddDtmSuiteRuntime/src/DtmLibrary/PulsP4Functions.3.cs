@@ -9,7 +9,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     /// and unchanged.
     /// </summary>
     [Guid("BE1E8E04-BBBF-4B11-9556-A9A2EF0025C3")]
-    public class PulsP4Functions : P3FmcwFunctions
+    public partial class PulsP4Functions : P3FmcwFunctions
     {
 
         #region Setup Assist

@@ -1,11 +1,10 @@
-using RKDevDev;
+using ZALVAREN.EddDtmSuite.Runtime.Tank;
 using System;
 using System.Runtime.InteropServices;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary {
 
-    [Guid("BE1E8E04-BBBF-4B11-9556-A9A2EF0025C3")]
-    public class PulsP4Functions : P3FmcwFunctions {
+    public partial class PulsP4Functions : P3FmcwFunctions {
 
         /// <summary>
         /// Prüft, ob generell auf einen der möglichen Referenzpunkte des abgeglichenen Füllstands
@@ -145,11 +144,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary {
             // previous pass through the wizard never survives. Only selection 2 moves the
             // reference away from the zero point.
             arg.Variables.GetVariable("LinAssist_Gauge_Mode").ValueInt = 0; // start mit Nullpunkt als Bezugspunkt
-            LinearizationDataStorageV2 linDataStorage = new LinearizationDataStorageV2(arg);
             // Stored linearisation data is read after the reset and before the selection is
             // evaluated. The switch therefore sees whatever LinAssist_LinSelection holds at this
             // point.
-            linDataStorage.ReadVariablesFromLinearizationDocu();
+            TankDefinitionBase.ReadVariablesFromLinearizationDocu(arg);
 
             // Selections 0, 1, 3, 4 and any unknown value keep gauge mode 0. Only the online table
             // (2) starts from the high point of the curve.

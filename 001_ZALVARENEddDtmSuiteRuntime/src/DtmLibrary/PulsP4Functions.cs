@@ -4,8 +4,7 @@ using System.Runtime.InteropServices;
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
     // ReSharper disable once InconsistentNaming
-    [Guid("BE1E8E04-BBBF-4B11-9556-A9A2EF0025C3")]
-    public class PulsP4Functions : P3FmcwFunctions
+    public partial class PulsP4Functions : P3FmcwFunctions
     {
         [DtmFunction("Simulation bei der Wiederholungsprüfung stoppen")]
         [UsedVariables("ProofAssist_SimulationActive")]

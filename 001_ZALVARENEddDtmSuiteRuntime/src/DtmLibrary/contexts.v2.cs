@@ -6,7 +6,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     /// Wizard page initialisers that fill default values into the combined measurement block 3, its
     /// relay outputs and the device trend block. Values are written as offline values.
     /// </summary>
-    public class MetV2Functions : MetScanPrMethods
+    public partial class MetV2Functions : MetScanPrMethods
     {
         [DtmFunction("Default-Belegung der beiden Skalierungswerte")]
         [UsedVariables(@"FbScalingMax,FbScalingMin,FbApplicationType,FbScalingUnitSel,FbScalingUnitGroupSel,FbAdjustMaxPhysical,FbAdjustMinPhysical,FbUnitSel,FbScalingUserDefinedUnit")]

@@ -1,11 +1,12 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.Tank
 {
     /// <summary>
-    /// Flow channel definition that only holds its parameters. Initialize, Calculate, Validate and
-    /// ChangeValues do nothing, so no linearization table is built for it.
+    /// ISCO Parshall flume (an entry of xml/IscoParshalFlumes.xml, FlowChannelList): its discharge
+    /// formula "Q[..] = k * h[..]^exp" in FlowIscoFormula gives the table (Calculate).
     /// </summary>
     public class TankDefinitionIsco : TankDefinitionBase
     {
@@ -97,22 +98,33 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
         }
 
         /// <summary>
-        /// Calculates this instance.
+        /// Exponent of the flume's formula (the number after '^'); NaN where there is none.
+        /// </summary>
+        private double FormulaExponent()
+        {
+            double exponent;
+            int pos = (flowIscoFormula ?? "").LastIndexOf('^');
+            return pos >= 0 && double.TryParse(flowIscoFormula.Substring(pos + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out exponent) ? exponent : double.NaN;
+        }
+
+        /// <summary>
+        /// Calculates this instance: the pass points of the flume's formula.
         /// </summary>
         /// <returns><c>true</c> if this instance calculate; otherwise, <c>false</c>.</returns>
         public override bool Calculate()
         {
-            return true;
+            return CalculatePowerCurve(FormulaExponent());
         }
 
 
         /// <summary>
-        /// Validates this instance.
+        /// Validates this instance: the formula has an exponent above 0.
         /// </summary>
         /// <returns><c>true</c> if this instance validate; otherwise, <c>false</c>.</returns>
         public override bool Validate()
         {
-            return true;
+            valid = FormulaExponent() > 0;
+            return valid;
         }
 
         /// <summary>

@@ -1,13 +1,16 @@
 using System;
-
+using FlowLinearisation;
+using FlowLinearisation.Flume;
+using FlowLinearisation.Weir;
+using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
 
 
 namespace ZALVAREN.EddDtmSuite.Runtime.Tank
 {
     /// <summary>
-    /// Flow channel definition that only holds its parameters. The calculation, validation and
-    /// scaling overrides do nothing, so ChangeValues leaves every width, height and length
-    /// unscaled.
+    /// MCERT flow channel (flow channel types 241-246 of McertDefinitions): the inputs of the
+    /// matching FlowLinearisation class, lengths in Unit, the notch angle in degrees. Calculate
+    /// builds the 33-point table (level % of the range FlowMcertMinHeight..HTotal to flow %).
     /// </summary>
     public class TankDefinitionMcert : TankDefinitionBase
     {
@@ -18,6 +21,28 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
         {
             // The tank type set here is what callers use to tell this definition from the others.
             tankType = TankTypes.TankMcert;
+        }
+
+        /// <summary>
+        /// Flow channel type 241-246 (McertDefinitions.GetParameterList).
+        /// </summary>
+        [System.Xml.Serialization.XmlAttribute]
+        public int FlowMcertFlumeType { get; set; }
+
+        /// <summary>
+        /// Lowest flow depth of the table (0 %).
+        /// </summary>
+        [System.Xml.Serialization.XmlAttribute]
+        public Double FlowMcertMinHeight { get; set; }
+
+        /// <summary>
+        /// Highest flow depth of the table (100 %), the height of the channel (HTotal).
+        /// </summary>
+        [System.Xml.Serialization.XmlAttribute]
+        public Double FlowMcertMaxHeight
+        {
+            get { return hTotal; }
+            set { hTotal = value; }
         }
 
         /// <summary>
@@ -196,6 +221,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
             dto.flowMcertCrestWidth = flowMcertCrestWidth;
             dto.flowMcertCrestHeight = flowMcertCrestHeight;
             dto.flowMcertCrestLength = flowMcertCrestLength;
+            dto.flowMcertFlumeType = FlowMcertFlumeType;
+            dto.flowMcertMinHeight = FlowMcertMinHeight;
         }
 
         /// <summary>
@@ -213,39 +240,97 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
             flowMcertCrestWidth = dto.flowMcertCrestWidth;
             flowMcertCrestHeight = dto.flowMcertCrestHeight;
             flowMcertCrestLength = dto.flowMcertCrestLength;
+            FlowMcertFlumeType = dto.flowMcertFlumeType;
+            FlowMcertMinHeight = dto.flowMcertMinHeight;
 
         }
 
         /// <summary>
-        /// Calculates this instance.
+        /// The FlowLinearisation class of FlowMcertFlumeType with the lengths in m; null for
+        /// another type.
+        /// </summary>
+        private FlowLinearisationInterface CreateChannel()
+        {
+            // Without a unit the values count in mm, as in the Unit setter.
+            UnitList units = new UnitList("HART");
+            double f = String.IsNullOrEmpty(unit) ? 0.001 : units.ConvertUnit(1, units.UnitNo(unit), 45);
+            double min = FlowMcertMinHeight * f, max = hTotal * f;
+            switch (FlowMcertFlumeType)
+            {
+                case 241: return new RectangularFlume(flowMcertApproachWidth * f, flowMcertThroatWidth * f, flowMcertHumpHeight * f, flowMcertThroatLength * f, min, max);
+                case 242: return new TrapezoidalFlume(flowMcertSlope, flowMcertApproachWidth * f, flowMcertThroatWidth * f, flowMcertHumpHeight * f, flowMcertThroatLength * f, min, max);
+                case 243: return new UShapedFlume(flowMcertApproachWidth * f, flowMcertThroatWidth * f, flowMcertHumpHeight * f, flowMcertThroatLength * f, min, max);
+                case 244: return new TriangularNotchThinPlateWeir(flowMcertNotchAngle, min, max);
+                case 245: return new RectangularThinPlateWeir(flowMcertApproachWidth * f, flowMcertCrestWidth * f, flowMcertCrestHeight * f, min, max);
+                case 246: return new RectangularBroadCrestedWeir(flowMcertCrestHeight * f, flowMcertCrestLength * f, flowMcertCrestWidth * f, min, max);
+                default: return null;
+            }
+        }
+
+        /// <summary>
+        /// Builds the 33 pass points (level % to flow %) from the FlowLinearisation class of the
+        /// channel type; false where the dimensions are rejected or the table can't be built.
         /// </summary>
         /// <returns><c>true</c> if this instance calculate; otherwise, <c>false</c>.</returns>
         public override bool Calculate()
         {
-            // Always reports success without building a table, so any linearization points keep
-            // whatever values they already had.
+            if (!Validate())
+                return false;
+            FlowLinearisationInterface channel = CreateChannel();
+            float[,] table;
+            try
+            {
+                channel.Init();
+                table = channel.CalcLinearisationTable();
+            }
+            catch (ArithmeticException)
+            {
+                return false;
+            }
+            np = table.GetLength(0);
+            xp = new double[np];
+            yp = new double[np];
+            for (int i = 0; i < np; i++)
+            {
+                xp[i] = table[i, 0];
+                yp[i] = table[i, 1];
+            }
             return true;
         }
 
 
         /// <summary>
-        /// Validates this instance.
+        /// Valid when the channel type is one of 241-246 and its CheckFlumeDimensions finds no
+        /// error; the error code is kept in ValidationResult.
         /// </summary>
         /// <returns><c>true</c> if this instance validate; otherwise, <c>false</c>.</returns>
         public override bool Validate()
         {
-            // Always returns true, so any parameter values are accepted, including negative ones
-            // and zero.
-            return true;
+            FlowLinearisationInterface channel = CreateChannel();
+            validationResult.Clear();
+            DimensionErrorCode error = channel == null ? DimensionErrorCode.noError : channel.CheckFlumeDimensions();
+            if (channel == null || error != DimensionErrorCode.noError)
+                validationResult.Add(new ErrorMessage("FlowMcertFlumeType", channel == null ? FlowMcertFlumeType.ToString() : error.ToString()));
+            valid = validationResult.Count == 0;
+            return valid;
         }
 
         /// <summary>
-        /// change the tank dimension by factor
+        /// change the tank dimension by factor (the lengths and heights; slope and notch angle
+        /// have no unit)
         /// </summary>
         /// <param name="dFactor"></param>
         public override void ChangeValues(double dFactor)
         {
-            
+            flowMcertApproachWidth *= dFactor;
+            flowMcertThroatWidth *= dFactor;
+            flowMcertHumpHeight *= dFactor;
+            flowMcertThroatLength *= dFactor;
+            flowMcertCrestWidth *= dFactor;
+            flowMcertCrestHeight *= dFactor;
+            flowMcertCrestLength *= dFactor;
+            FlowMcertMinHeight *= dFactor;
+            hTotal *= dFactor;
         }
     }
 }

@@ -527,6 +527,22 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
 
             return phi;
         }
+
+        /// <summary>
+        /// Pass points of a discharge formula Q = k * h^exponent over the level in %: 33 points,
+        /// flow % = 100 * (level % / 100)^exponent (k drops out). False for an exponent not above 0.
+        /// </summary>
+        protected bool CalculatePowerCurve(double exponent)
+        {
+            valid = exponent > 0;
+            np = valid ? 33 : 0;
+            for (int i = 0; i < np; i++)
+            {
+                xp[i] = 100.0 * i / 32;
+                yp[i] = 100.0 * Math.Pow(i / 32.0, exponent);
+            }
+            return valid;
+        }
         #endregion volume calculation helper
 
         #region Serialize linearize VarDocu
@@ -1188,6 +1204,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
         public double flowMcertCrestWidth;
         public double flowMcertCrestHeight;
         public double flowMcertCrestLength;
+        public int flowMcertFlumeType;
+        public double flowMcertMinHeight;
         public TankEndDto bottom = new TankEndDto();
         public TankEndDto top = new TankEndDto();
         public TankDefinitionSegmentDto[] segments = new TankDefinitionSegmentDto[0];
@@ -1357,21 +1375,22 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
         }
 
         /// <summary>
-        /// Calculates the tank part for this class.
+        /// Calculates the tank part for this class: the pass points of Q = K * h^Exp.
         /// </summary>
         /// <returns> flag true on success</returns>
         public override bool Calculate()
         {
-            return true;
+            return CalculatePowerCurve(flowLinFormulaExponentExp);
         }
 
         /// <summary>
-        /// Validates the parameter of a specific tank.
+        /// Validates the parameter of a specific tank: factor and exponent above 0.
         /// </summary>
         /// <returns> flag true on success</returns>
         public override bool Validate()
         {
-            return true;
+            valid = flowLinFormulaFactorK > 0 && flowLinFormulaExponentExp > 0;
+            return valid;
         }
 
         /// <summary>

@@ -700,7 +700,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Variables
     /// access. Short XML attribute names (Mo, St, VS, DT, BN, BT) are paired with long ignored
     /// names that share the same field.
     /// </summary>
-    public class InstanceVariable
+    public partial class InstanceVariable
     {
         public static string PositiveInfinite = "Infinity";
         public static string NegativeInfinite = "-Infinity";
