@@ -6,7 +6,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     using global::System.Linq;
     using global::System.Reflection;
     using global::ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
-    using global::ZALVAREN.EddDtmSuite.Runtime.GUI.Util;
     using global::ZALVAREN.EddDtmSuite.Runtime.Tank;
     using global::ZALVAREN.EddDtmSuite.Runtime.Text;
     using global::ZALVAREN.EddDtmSuite.Runtime.Variables;
@@ -56,9 +55,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             IEnumerable<MethodInfo> declaredMethods = typeInfo.GetDeclaredMethods(name);
             if (declaredMethods == null)
                 return (string)null;
-            // Only the first overload with this name is used; adding a second overload of a
-            // generator makes the choice depend on reflection order.
-            MethodInfo methodInfo = declaredMethods.FirstOrDefault<MethodInfo>();
+            // The first overload whose parameters take the arguments below (a prefix of this list)
+            // is used, so overloads with other parameter types are never chosen.
+            Type[] argumentTypes = { typeof(InstanceVariables), typeof(DtmContext), typeof(string), typeof(int), typeof(List<OverlayPictureSource>), typeof(string), typeof(PictureLabelInfos), typeof(bool) };
+            MethodInfo methodInfo = declaredMethods.FirstOrDefault<MethodInfo>(m => m.GetParameters().All(p => p.Position < argumentTypes.Length && p.ParameterType == argumentTypes[p.Position]));
             if ((object)methodInfo == null)
                 return (string)null;
             // The argument list is chosen by parameter count alone, so a generator must take its

@@ -51,5 +51,53 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     return arg.Variables.GetVariable("DensityUnitSel").ValueInt;
             }
         }
+
+        /// <summary>
+        /// Suffix of the standard pictures of the detector a device type number (the last three
+        /// digits of SubDeviceType) belongs to, as the ProTrac picture generators of PagePictureFiles
+        /// group them: 202/211 "_ST31", 203/210 "_MT31", 196/197/204/206/209 "_MT32" and the fiber
+        /// detectors 200/201/222/223 "_Fiber". Another number gets the plain picture ("").
+        /// </summary>
+        [DtmFunction("Bildendung der Standardbilder zum Gerätetyp")]
+        [UsedVariables("")]
+        [UsedFunctions("")]
+        public string GetStandardPicExtFromDevType(string deviceTypeNo)
+        {
+            switch (deviceTypeNo)
+            {
+                case "202":
+                case "211":
+                    return "_ST31";
+                case "203":
+                case "210":
+                    return "_MT31";
+                case "196":
+                case "197":
+                case "204":
+                case "206":
+                case "209":
+                    return "_MT32";
+                case "200":
+                case "201":
+                case "222":
+                case "223":
+                    return "_Fiber";
+                default:
+                    return "";
+            }
+        }
+
+        /// <summary>
+        /// The fault relay is set with RelayValueSel (device, temperature, three count-rate
+        /// sources, X-ray) where the data set holds it; a device whose description has only the
+        /// shorter RelayValueSel2 (device, count rate, X-ray) is set with that one.
+        /// </summary>
+        [DtmFunction("Auswahl Relaiswert sichtbar")]
+        [UsedVariables("RelayValueSel")]
+        [UsedFunctions("")]
+        public bool RelayValueSelVisible(DtmMethodArgument arg)
+        {
+            return arg.Variables.Exists("RelayValueSel");
+        }
     }
 }
