@@ -50,6 +50,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Equal("new", current.GetVariable("Tag").ValueStr);
             Assert.Equal(InstanceVariables.InstanceDataStatusTypes.validModified, current.GetVariable("Tag").Status);
             Assert.Null(current.GetVariable("Other"));
+            import.Variables.Add(new InstanceVariable("FirmwareVersion", InstanceVariables.InstanceDataTypes.Version) { ValueInt = 1040001 });
+            Assert.Equal(new DeviceVersionInfo(1040001, true).ToString(), new DtmMethodsBase().getImportValue("FirmwareVersion", import, null));
+            Assert.Equal("---", new DtmMethodsBase().getImportValue("Missing", import, null));
         }
 
         /// <summary>A family whose post-edit function notes the argument it was called with.</summary>

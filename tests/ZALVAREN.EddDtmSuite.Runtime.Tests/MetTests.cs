@@ -149,6 +149,66 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Equal(3, set.GetVariable("HartScanAddrStart").ValueInt);
         }
 
+        // The start passes no parameter description (DocumentationUtil and BlockBuilder need one)
+        // and no block number, so the named block functions run here.
+        [Fact]
+        public void ConfigurationPageBuildsEachPointOfTheTypeAndDeactivateReleasesOne()
+        {
+            var set = DataSet(("SubDeviceType", "162140"), ("DeviceType", "2142"), ("MaxEbCount", "17"), ("MaxFbCount", "3"), ("MaxAbCount", "8"),
+                ("MaxMbCount", "0"), ("MaxTbCount", "0"), ("MaxStromCount", "0"), ("MaxRelaisCount", "0"), ("FirmwareVersion", "2005000"), ("FbList", "00"));
+            var arg = Met8xx(set);
+            new BlockBuilder(set, arg.ParameterList).CreateBlock(1, new BlockDefFbStandardMet8xx("1", "A"));
+            var met = DtmMethodsBase.GetFunctionsByNamespace("MetV2Functions");
+
+            // A two-channel type running a one-channel application also gets point 2: second
+            // current input, output 3 (AppNo 2 of xml/Application_Met-v2G1.xml).
+            met.InvokeFunction("PostEditConfigurationMet8xx", arg, null);
+            Assert.Equal(("03", 16, 17, 2), (set.GetVariable("FbList").ValueStr, Int(set, "FbSourceBlock", "FB", 1), Int(set, "FbSourceBlock", "FB", 2), Int(set, "AbSourceBlock", "AB", 3)));
+            arg.BlockNo = 1;
+            met.InvokeFunction("DeActivateMst", arg, null);
+            Assert.Equal(("02", 255), (set.GetVariable("FbList").ValueStr, Int(set, "FbSourceType", "FB", 1)));
+        }
+
+        [Theory]
+        [InlineData("2141", 1, "1 2 3 9 10 5 8 | 0 1 2 8 3 9 10")]
+        [InlineData("2142", 10, "1 2 3 130 131 132 9 10 5 129 8 133 128 136 | 0 1 8 3")]
+        public void ApplicationListsFollowTheChannelsAndThePumpStation(string deviceType, int application1, string expected)
+        {
+            var set = DataSet(("SubDeviceType", "162140"), ("DeviceType", deviceType), ("FirmwareVersion", "2005000"));
+            var arg = Met8xx(set);
+            new BlockBuilder(set, arg.ParameterList).CreateBlock(1, new BlockDefFbStandardMet8xx("1", "A"));
+            set.GetVariable("FbApplicationType", "FB", 1).ValueInt = application1;
+            var met = new MetV2Functions();
+
+            Assert.Equal(expected, string.Join(" | ", new[] { met.Application1List(arg), met.Application2List(arg) }
+                .Select(l => string.Join(" ", l.Items.Select(i => i.NumValue)))));
+        }
+
+        [Fact]
+        public void LinTableEditConvertsPercentAndHeightOfADistanceAdjustment()
+        {
+            // MET391 point 1: a distance sensor (type 4) adjusted 5 m at min to 1 m at max, scaled 10 to 30.
+            var set = DataSet(("GenericTableLinTableEditMode", "0"));
+            var block = new Block(1) { BlockType = "FB" };
+            foreach (var (name, value) in new[] { ("FbSensorType", "4"), ("FbType", "2"), ("FbUnitSel", "45"), ("FbAdjustMinPhysical", "5"),
+                ("FbAdjustMaxPhysical", "1"), ("FbScalingMin", "10"), ("FbScalingMax", "30") })
+                block.Variables.Add(new InstanceVariable(name, DT.Real, 1, "FB") { ValueStr = value });
+            set.Groups["FB"].Blocks.Add(block);
+            foreach (var (name, value) in new[] { ("GenericTableLtPercent", "50"), ("GenericTableLtLinPercent", "25"), ("GenericTableLtHeight", "0"), ("GenericTableLtScaled", "0") })
+                set.Variables.Add(new InstanceVariable(name, DT.Real) { ValueStr = value });
+            var arg = new DtmMethodArgument(set, new DtmContext { DeviceTypeId = "160391" }, Texts, 1, Description());
+            var functions = DtmMethodsBase.GetFunctionsByNamespace("MetScanPrMethods");
+
+            functions.InvokeFunction("PostEditGenericTableLinTableEdit", arg, null);
+            Assert.Equal((2.0, 15.0), (set.GetVariable("GenericTableLtHeight").ValueDbl, set.GetVariable("GenericTableLtScaled").ValueDbl));
+            // Back from height and scaled value to the two percentages.
+            set.GetVariable("GenericTableLinTableEditMode").ValueInt = 1;
+            set.GetVariable("GenericTableLtHeight").ValueDbl = 3;
+            set.GetVariable("GenericTableLtScaled").ValueDbl = 20;
+            functions.InvokeFunction("PostEditGenericTableLinTableEdit", arg, null);
+            Assert.Equal((75.0, 50.0), (set.GetVariable("GenericTableLtPercent").ValueDbl, set.GetVariable("GenericTableLtLinPercent").ValueDbl));
+        }
+
         [Theory]
         [InlineData("MetScanPrMethods", "160391", "FlowMeasurementAllowed", true)]
         [InlineData("MetScanPrMethods", "160624", "FlowMeasurementAllowed", false)]

@@ -20,7 +20,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             var set = new InstanceVariables(true);
             for (int i = 0; i < nameValuePairs.Length; i += 2)
             {
-                set.Variables.Add(new InstanceVariable((string)nameValuePairs[i], InstanceVariables.InstanceDataTypes.Int) { ValueInt = (int)nameValuePairs[i + 1] });
+                set.Variables.Add(new InstanceVariable((string)nameValuePairs[i], InstanceVariables.InstanceDataTypes.Int) { ValueStr = System.Convert.ToString(nameValuePairs[i + 1], System.Globalization.CultureInfo.InvariantCulture) });
             }
             var context = new DtmContext { DeviceTypeId = deviceTypeId, TypeData = new DeviceTypeRelatedData() };
             return new DtmMethodArgument(set, context, new TextProvider(""));
@@ -107,6 +107,110 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             var bar1x = new P3Bar1xFunctions();
             Assert.Equal(display, bar1x.DisplayVisible(arg));
             Assert.Equal(switchingOutput, bar1x.IsThreeWireVersion(arg));
+        }
+
+        [Theory]
+        [InlineData(2, "45", "PhysicalPressureAndHeightValues_Value2", "PhysicalPressureAndHeightValues_Unit2")]
+        [InlineData(0, "7", "PhysicalPressureAndHeightValues_Value1", "PhysicalPressureAndHeightValues_Unit1")]
+        public void PressureSimulationOfThePhysicalValueTakesValueAndUnitOfTheApplication(int application, string unit, string valueName, string unitName)
+        {
+            var arg = Arg("51180", "ApplicationConfigPressure_ActiveApplication", application, "SensorSystemConfig_IsSlaveActive", 0, "DeviceUnits_PhysicalValueUnit", unit,
+                "Simulation_Active", 0, "Simulation_MeasuredValueSelection", 0, "Simulation_Unit", 57, "Simulation_Value", 0, valueName, 1.75, unitName, unit);
+            new P3BarFunctions().InvokeFunction("PostEditSimulationMeasuredValueSelection", arg, null);
+            Assert.Equal(unit, arg.Variables.GetVariable("Simulation_Unit").ValueStr);
+            Assert.Equal(1.75, arg.Variables.GetVariable("Simulation_Value").ValueDbl);
+        }
+
+        [Theory]
+        [InlineData(0, 12)]
+        [InlineData(2, 57)]
+        public void PressureTrendTriggerUnitFollowsTheTriggeredValue(int triggeredValue, int unit)
+        {
+            var arg = Arg("51180", "DeviceUnits_PhysicalValueUnit", 12, "TrendBaseRecordSettings_TriggeredValue", triggeredValue, "TrendTriggerUnit", 0);
+            new P3BarFunctions().InvokeFunction("SetTrendTriggerUnitCode", arg, null);
+            Assert.Equal(unit, arg.Variables.GetVariable("TrendTriggerUnit").ValueInt);
+        }
+
+        [Theory]
+        [InlineData(3, new[] { "96", "94" })]
+        [InlineData(0, new[] { "8", "7", "11", "12", "237", "6", "4", "5", "1", "2" })]
+        public void PressureAdjustmentUnitsAreDensityUnitsForDensityAndPressureUnitsForPressure(int application, string[] units)
+        {
+            var arg = Arg("51180", "ApplicationConfigPressure_ActiveApplication", application, "SensorSystemConfig_IsSlaveActive", 1);
+            Assert.Equal(units, new P3BarFunctions().PhysicalUnitList(arg).Items.Select(i => i.Name).ToArray());
+        }
+
+        [Theory]
+        [InlineData(3, 0)]
+        [InlineData(2, 2)]
+        public void SwingOutputModeChoosesDryRunProtectionOrDensityMonitoring(int outputMode, int switchSetting)
+        {
+            var arg = Arg("1011110", "ConfigurationOutputMode_Mode", outputMode, "MinMaxSwitch_SwitchSetting", 1);
+            new SwingP4Functions().InvokeFunction("PostEditConfigurationOutputMode", arg, null);
+            Assert.Equal(switchSetting, arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueInt);
+        }
+
+        [Theory]
+        [InlineData(75, "AuthorA_sId_250430_122306")]
+        [InlineData(76, "AuthorA_sId_250430_122325")]
+        [InlineData(77, "AuthorA_sId_250430_122343")]
+        public void SwingSwitchSettingsHaveOneTextPerVariant(int variant, string dryRunLabel)
+        {
+            var items = new SwingP4Functions().MinMaxSwitchSettingList(Arg("1011110", "ElectronicsInformation_ElectronicsVariant", variant)).Items;
+            Assert.Equal(new[] { "0", "1" }, items.Select(i => i.Name).ToArray());
+            Assert.Equal(dryRunLabel, items[0].Label);
+        }
+
+        [Theory]
+        [InlineData(InstanceVariables.InstanceDataStatusTypes.allDataLoaded, 12.4)]
+        [InlineData(InstanceVariables.InstanceDataStatusTypes.defaultData, 0)]
+        public void SwingCurrentSimulationStartsFromTheLoadedCurrent(InstanceVariables.InstanceDataStatusTypes status, double expected)
+        {
+            var arg = Arg("1011110", "Simulation_MeasuredValueSelection", 4, "CurrentValue_Value", 12.4, "SimulationCurrentOutput_Value", 0);
+            arg.Variables.GetVariable("CurrentValue_Value").Status = status;
+            new SwingP4Functions().InvokeFunction("PostEditSimulationEnabled", arg, null);
+            Assert.Equal(expected, arg.Variables.GetVariable("SimulationCurrentOutput_Value").ValueDbl);
+        }
+
+        [Theory]
+        [InlineData("1011110", "ChangeCounterCustomerParameter,ChangeCounterLinTable,ChangeCounterLabParameter")]
+        [InlineData("1012110", "ChangeCounterCustomerParameter,ChangeCounterLinTable,ChangeCounterLabParameter,PA_FB1_StRev_Data,PA_FB2_StRev_Data,PA_FB3_StRev_Data,PA_TB1_StRev_Data")]
+        public void SwingParameterChangeCountersFollowTheBus(string deviceTypeId, string counters)
+        {
+            Assert.Equal(counters, new SwingP4Functions().InvokeFunction("GetChangeCounterList", Arg(deviceTypeId), null));
+        }
+
+        [Theory]
+        [InlineData(11, 3, 45964.0)]
+        [InlineData(13, 3, 0.0)]
+        public void SwingCalibrationDateIsBuiltFromItsPartsAndAnImpossibleDateGivesZero(int month, int day, double oaDate)
+        {
+            var arg = Arg("1011110", "CalibrationDate_CalibrationYear", 2025, "CalibrationDate_CalibrationMonth", month, "CalibrationDate_CalibrationDay", day, "CalibrationDate", 45000);
+            var swing = new SwingP4Functions();
+            swing.InvokeFunction("PostReadCalibrationDate", arg, null);
+            Assert.Equal(oaDate, arg.Variables.GetVariable("CalibrationDate").ValueDbl);
+            Assert.False(swing.RealTimeClockAvailable(arg));
+        }
+
+        [Theory]
+        [InlineData(1, 0, "Covered", "Current")]
+        [InlineData(0, 1, "Uncovered", "Closed")]
+        [InlineData(0, 0, "Uncovered", "Opened")]
+        public void SwingStatusTellsSensorCoverageAndTheSwitchingOutputOfItsVariant(int coverage, int switching, string sensor, string output)
+        {
+            var arg = Arg("1011110", "CoverageState_CoverageState", coverage, "SwitchingState_Value", switching, "ElectronicsInformation_ElectronicsVariant", coverage == 1 ? 75 : 77);
+            Assert.Equal(sensor, SwingP4Functions.GetStateAtSensor(arg));
+            Assert.Equal(output, SwingP4Functions.GetStateOfOutput(arg));
+        }
+
+        [Theory]
+        [InlineData(75, 1, true)]
+        [InlineData(75, 0, false)]
+        [InlineData(77, 1, false)]
+        public void SwingHartBurstModeNeedsAHartVariantWithHartSwitchedOn(int variant, int busTypeId, bool visible)
+        {
+            var arg = Arg("1011110", "ElectronicsInformation_ElectronicsVariant", variant, "BusTypeId", busTypeId);
+            Assert.Equal(visible, new SwingP4Functions().InvokeFunction("HartBurstmodeVisible", arg, null));
         }
     }
 }

@@ -6,7 +6,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     {
         /// <summary>
         /// The value of a variable of data (an imported or the current data set) as the import
-        /// check shows it: its text, "---" where data does not hold the variable, as an
+        /// check shows it: its text, a firmware version (data type Version) in the dotted form the
+        /// P3 families show the current one in, "---" where data does not hold the variable, as an
         /// ImportCheckItem shows a value it has not got.
         /// </summary>
         public string getImportValue(string variableName, InstanceVariables data, DtmMethodArgument arg)
@@ -15,6 +16,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             if (variable == null)
             {
                 return "---";
+            }
+            if (variable.DataType == InstanceVariables.InstanceDataTypes.Version)
+            {
+                return new DeviceVersionInfo(variable.ValueInt, true).ToString();
             }
             return variable.ValueStr;
         }

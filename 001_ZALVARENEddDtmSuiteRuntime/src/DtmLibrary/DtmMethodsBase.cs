@@ -262,6 +262,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             string ScalingUnitStr = ul.Unit(scalingUnit);
             lengthUnit = ul.GetHartUnit(arg.Variables.GetVariable("LinAssist_VesselTypeUnit").ValueInt);            
             tank = TankDefinitionBase.GetTankFromVariables(arg.Variables, false, arg.Context);
+            // A standing cylinder checks its ends against the total height only once they are initialised.
+            tank.Initialize();
             bool validationOk = tank.Validate();
             
             if (validationOk)
