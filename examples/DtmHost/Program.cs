@@ -21,6 +21,11 @@ class Program
         context.DeviceTypeId = args[0];
         context.FunctionNameSpace = args[1];
         context.DtmPath = AppContext.BaseDirectory;
+        // The frame's device type data: the platform and the unit table (PROFIBUS/FF or HART codes).
+        ZalvarenSubDeviceId subDeviceId = new ZalvarenSubDeviceId(context.DeviceTypeId);
+        context.Plattform = subDeviceId.Plattform;
+        bool fieldbus = subDeviceId.BusType == ZalvarenSubDeviceId.BusTypes.pb || subDeviceId.BusType == ZalvarenSubDeviceId.BusTypes.ff;
+        context.TypeData.UnitTableSelection = fieldbus ? "PB" : "HART";
         DataResourceProviderBase.InitAll4Dtm(context);
 
         string dataSetFile = args[2];

@@ -44,6 +44,20 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.False(functions.IsFunctionAvailable("NoSuchFunction"));
         }
 
+        public class HidingFamily : DtmMethodsBase
+        {
+            public new bool SILProofTestFunctionAvailable(DtmMethodArgument arg)
+            {
+                return true;
+            }
+        }
+
+        [Fact]
+        public void AFamilysOwnFunctionWinsOverTheOneItHides()
+        {
+            Assert.Equal(true, new HidingFamily().InvokeFunction("SILProofTestFunctionAvailable", new DtmMethodArgument(), null));
+        }
+
         [Fact]
         public void StartPathRunsAPostEditThatChangesVariables()
         {

@@ -97,7 +97,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             data.GetVariable("Distance").Status = InstanceVariables.InstanceDataStatusTypes.validModified;
             DocumentationUtil.EvaluateDynamicVariableValue(arg, "Distance", data.GetVariable("Distance"), parameters.Items.GetItemByName("Distance"), ref value, ref unit, null);
             Assert.Equal("---", value);
-            Assert.Equal("7059", DocumentationUtil.FormattedVariableValue("CurrentLimits", arg));
+            Assert.Equal("Linearised", DocumentationUtil.FormattedVariableValue("CurrentLimits", arg));
             Assert.Equal("---", DocumentationUtil.FormattedVariableValue("NotDescribed", arg));
         }
 

@@ -212,5 +212,19 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.False(cone.Validate());
             Assert.NotNull(cone.GetError("EndDia"));
         }
+
+        [Fact]
+        public void AssistantRejectsEndsHigherThanTheTank()
+        {
+            // Standing cylinder 0.3 m high and 1 m wide with two Klöpper ends (0.19 m each).
+            var vars = LinAssistVariables();
+            foreach (string nv in "VesselType=1 VesselTypeUnit=45 VesselSizeInnerDiameter=1 VesselSizeInnerHeight=0.3 EmptyDistance=1".Split(' '))
+                vars.GetVariable("LinAssist_" + nv.Split('=')[0]).ValueStr = nv.Split('=')[1];
+            var arg = new DtmMethodArgument(vars, Context("HART"), null);
+            TankDefinitionBase tank = null; GUI.LinTabManagerPlicsLightBase ltm = null; double empty = 0; float scale = 0, max = 0, min = 0; int unit = 0, sUnit = 41, format = 1, aUnit = 45;
+            Assert.False(DtmMethodsBase.InitTankCalcDataV2(arg, ref tank, ref empty, ref unit, ref ltm, ref scale, ref max, ref min, ref sUnit, ref format, ref aUnit));
+            Assert.Null(ltm);
+            Assert.Equal("Welsalio_sId_151013_154942", tank.GetError("TotalHeight").MessageText);
+        }
     }
 }

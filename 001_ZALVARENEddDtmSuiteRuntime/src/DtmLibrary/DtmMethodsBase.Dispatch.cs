@@ -51,19 +51,23 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             }
         }
 
+        /// <summary>
+        /// Where a family hides a function of its base with one of the same name, the family's
+        /// own (the most derived) is taken.
+        /// </summary>
         private MethodInfo FindFunction(string name, object dtmMethodArgument)
         {
-            if (string.IsNullOrEmpty(name))
+            MethodInfo found = null;
+            if (string.IsNullOrEmpty(name) || !(dtmMethodArgument == null || dtmMethodArgument is DtmMethodArgument))
                 return null;
             foreach (MethodInfo method in GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
             {
-                if (method.Name != name)
-                    continue;
                 ParameterInfo[] parameters = method.GetParameters();
-                if (parameters.Length == 1 && parameters[0].ParameterType == typeof(DtmMethodArgument) && (dtmMethodArgument == null || dtmMethodArgument is DtmMethodArgument))
-                    return method;
+                if (method.Name == name && parameters.Length == 1 && parameters[0].ParameterType == typeof(DtmMethodArgument)
+                    && (found == null || method.DeclaringType.IsSubclassOf(found.DeclaringType)))
+                    found = method;
             }
-            return null;
+            return found;
         }
 
         public bool IsFunctionAvailable(string name)

@@ -717,11 +717,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         // The names the families read and write through these functions. Where the P3 families
         // share a name, the base gives it; where each family has its own, the base gives "".
 
-        public virtual string GetParNameGlobalChangeCounter()
-        {
-            return "ParameterModificationInfo_GlobalChangeCounter";
-        }
-
         public virtual string GetParNameGlobalChangeYear()
         {
             return "ParameterModificationInfo_GlobalChangeYear";

@@ -9,6 +9,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     /// </summary>
     public partial class P3Functions
     {
+        public virtual string GetParNameGlobalChangeCounter()
+        {
+            return "ParameterModificationInfo_GlobalChangeCounter";
+        }
+
         #region Trend
 
         [DtmFunction("Parametername für die aufgezeichneten Messwerte des Gerätetrends")]
