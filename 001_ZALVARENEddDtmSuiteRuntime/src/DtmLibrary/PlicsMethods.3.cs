@@ -1,7 +1,5 @@
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
-using ZALVAREN.EddDtmSuite.Runtime.Querying;
-using ZALVAREN.EddDtmSuite.Runtime.Sdd;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
@@ -53,9 +51,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     MSel.Items.Add(new SelctionListItem(5, arg.Dictionary.Text("3405"))); //auf F�llstand kalibrieren
                     MSel.Items.Add(new SelctionListItem(13, arg.Dictionary.Text("3410"))); //Temperatur simulieren                    
                     MSel.Items.Add(new SelctionListItem(7, arg.Dictionary.Text("3346"))); //Adresse auf die Werkseinstellung zur�cksetzen
-                    // Sensor reset, option 3, needs at least the Bediener access level. Lower
+                    // Sensor reset, option 3, needs at least the ServiceEbene1 access level. Lower
                     // levels get the list without it.
-                    if (arg.Context.DtmUser >= DtmUserAccessLevel.Bediener)//check if service user
+                    if (arg.Context.DtmUser >= DtmContext.DtmUsers.ServiceEbene1)//check if service user
                     {
                         MSel.Items.Add(new SelctionListItem(3, arg.Dictionary.Text("3377"))); //Geber Reset (Neustart des Geber-Programms)
                     }
@@ -68,7 +66,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     MSel.Items.Add(new SelctionListItem(1, arg.Dictionary.Text("4550"))); //Kalibrierung auf Werkseinstellung zur�cksetzen
                     MSel.Items.Add(new SelctionListItem(5, arg.Dictionary.Text("3405"))); //auf F�llstand kalibrieren
                     MSel.Items.Add(new SelctionListItem(7, arg.Dictionary.Text("3346"))); //Adresse auf die Werkseinstellung zur�cksetzen
-                    if (arg.Context.DtmUser >= DtmUserAccessLevel.Bediener)//check if service user
+                    if (arg.Context.DtmUser >= DtmContext.DtmUsers.ServiceEbene1)//check if service user
                     {
                         MSel.Items.Add(new SelctionListItem(3, arg.Dictionary.Text("3377"))); //Geber Reset (Neustart des Geber-Programms)
                     }

@@ -1,7 +1,5 @@
 using System;
 
-using ZALVAREN.EddDtmSuite.Runtime.DataTypes;
-using ZALVAREN.EddDtmSuite.Runtime.Tables;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
@@ -11,7 +9,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 	/// from a ZalvarenSubDeviceId, built either from the context's DeviceTypeId or from the
 	/// SubDeviceType variable, depending on the method.
 	/// </summary>
-	public class PlicsMethods: DtmMethodsBase
+	public partial class PlicsMethods: DtmMethodsBase
 	{
 		public PlicsMethods()
 		{
@@ -58,7 +56,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 			{
 				header = arg.Dictionary.Text("2224") + ": " +
 					DocumentationUtil.FormattedVariableValue(arg.Variables.GetVariable("ApplicationType"),arg.Context, arg.Variables,
-					arg.ParameterList.Items.GetItemByName("ApplicationType"),arg.Dictionary,ReturnTypes.value,"");
+					arg.ParameterList.Items.GetItemByName("ApplicationType"),arg.Dictionary,arg.BlockNo,"");
 			}
 	
 			return header;

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DD_Export_Library;
-using ZALVAREN.VVOpenSource.FlumeLinearisation.Net.Standard;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 {
@@ -16,7 +14,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     \sa DtmFunctionType
     ******************************************************************************/
 
-    public class PlicsMethods : DtmMethodsBase
+    public partial class PlicsMethods : DtmMethodsBase
     {
         /******************************************************************//**
         \brief Methode zum Erstellen der Secondary Value 2 Auswahlliste
