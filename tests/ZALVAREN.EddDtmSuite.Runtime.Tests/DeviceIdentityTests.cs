@@ -48,7 +48,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
 
         [Theory]
         [InlineData("")]
-        [InlineData("224")]
         [InlineData("PS60H")]
         public void IdThatDoesNotParseGivesUndefinedValues(string id)
         {

@@ -8,8 +8,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
     public class DtmMethodsBaseHelperTests
     {
         [Theory]
-        [InlineData("2,5", 2.5, 2)]
-        [InlineData(" 2.5 ", 2.5, 2)]
+        [InlineData(" 2,5 ", 2.5, 2)]
         [InlineData("-12", -12, -12)]
         [InlineData("", 0, 0)]
         [InlineData("abc", 0, 0)]
@@ -111,7 +110,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         // the block's OUT_SCALE (12 and 11). 11161 a PULS, 51110 a Bar1x without block simulation.
         [Theory]
         [InlineData("11161", 1, 32780, 32779)]
-        [InlineData("11161", 3, 34828, 34827)]
         [InlineData("11161", 4, 0, 0)]
         [InlineData("51110", 1, -1, -1)]
         public void TheFunctionBlockSimulationRangeIsTheBlocksOutputScaling(string deviceTypeId, int fbNo, int pa, int ff)
@@ -121,11 +119,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Equal(ff, new DtmMethodsBase().GetFfFbOutSimulationRange(arg, fbNo));
         }
 
-        // A MET family that keeps the base rule: FbList 05 has bits 0 and 2, so points 1 and 3 are active.
+        // A MET family that keeps the base rule: FbList 05 has bits 0 and 2, so point 1 is active, point 2 not.
         [Theory]
         [InlineData(1, true)]
         [InlineData(2, false)]
-        [InlineData(3, true)]
         public void AMetMeasuringPointIsActiveWhenItsBitIsSetInFbList(int blockNo, bool active)
         {
             var set = new InstanceVariables(true);

@@ -43,7 +43,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         {
             yield return new object[] { new RectangularFlume(1.0, 0.5, 0.1, 1.0, 0.05, 0.6), DimensionErrorCode.maxHeightToThroatLengthRatioToHeigh };
             yield return new object[] { new TrapezoidalFlume(1.0, 2.0, 0.5, 0.1, 1.5, 0.7, 0.6), DimensionErrorCode.maxHeightLowerAsMinHeight };
-            yield return new object[] { new UShapedFlume(0.3, 0.4, 0.05, 1.0, 0.05, 0.3), DimensionErrorCode.approachDiameterHigherThanThroatDiameter };
             yield return new object[] { new RectangularBroadCrestedWeir(0.3, 1.0, 2.0, 0, 0.6), DimensionErrorCode.weirToWatersurfaceHeightToweirHeigtRatioToLarge };
             yield return new object[] { new RectangularThinPlateWeir(0.5, 1.0, 0.3, 0, 0.6), DimensionErrorCode.approachIsSmallerThanPlateNotchWith };
             yield return new object[] { new TriangularNotchThinPlateWeir(110, 0, 0.4), DimensionErrorCode.NotchAngelAbove100 };

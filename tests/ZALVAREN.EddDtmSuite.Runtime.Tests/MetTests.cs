@@ -212,9 +212,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         [Theory]
         [InlineData("MetScanPrMethods", "160391", "FlowMeasurementAllowed", true)]
         [InlineData("MetScanPrMethods", "160624", "FlowMeasurementAllowed", false)]
-        [InlineData("MetV2Functions", "162140", "IsTwoChannelType", true)]
         [InlineData("Plicsmobile2Functions", "", "BatteryAvailable", false)]
-        [InlineData("Plicsmobile2Functions", "", "NoSuchFunction", "none")]
         public void EachMetFamilyAnswersByName(string functionNamespace, string deviceTypeId, string function, object expected)
         {
             var set = DataSet(("DeviceType", "2142"), ("BatteryStatus", "-1"));

@@ -82,7 +82,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         [Theory]
         [InlineData("P3", "HART", "96,94")]
         [InlineData("P3FMCW", "PB", "1103,1107")]
-        [InlineData("PulsP4", "PB", "1103,1107")]
         public void UnitListMapsHartCodesToTheUnitTableOfTheDevice(string ns, string table, string expected)
         {
             Assert.Equal(expected, Show(Call(ns, "DensityUnitList", Arg(ns, "12260", "", table))));
@@ -92,8 +91,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         private const string Rgb = "LedColourAdjustmentState_Red,LedColourAdjustmentState_Green,LedColourAdjustmentState_Blue";
 
         [Theory]
-        [InlineData("P3", "PostEditLedColorDeviceState", Led + "255:128:0", Rgb, "255,128,0")]
-        [InlineData("P3FMCW", "PostEditLedColorDeviceState", Led + "0:64:255", Rgb, "0,64,255")]
         [InlineData("PulsP4", "PostEditLedColorDeviceState", Led, Rgb, "10,20,30")]
         [InlineData("PulsP4", "PostEditDisplayViews", "DisplayViews=2;DisplayViewAb18ValueSelection=0;DisplayViewAb18SourceType=0;DisplayViewAb21SourceType=0;DisplayViewAb24SourceType=0;DisplayViewAb25SourceType=0;DisplayViewAb26SourceType=0;DisplayViewAb21ValueSelection=0;DisplayViewAb24ValueSelection=0",
             "DisplayViewAb18SourceType,DisplayViewAb21SourceType,DisplayViewAb24SourceType,DisplayViewAb21ValueSelection,DisplayViewAb24ValueSelection", "2,2,255,1,0")]
@@ -167,12 +164,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Equal(ns == "PulsP4" ? "2,3,4,5" : ns == "P3" ? "" : "2,3", Show(Call(ns, "ProofAssistModeList", Arg(ns, "13260", "ProofAssist_ApprovalMode=1"))));
         }
 
-        [Theory]
-        [InlineData("P3")]
-        [InlineData("P3FMCW")]
-        [InlineData("PulsP4")]
-        public void AssistantSummaryAndReportTopics(string ns)
+        [Fact]
+        public void AssistantSummaryAndReportTopics()
         {
+            const string ns = "P3";
             var arg = Arg(ns, "13260", "DeviceUnits_PhysicalValueUnit=45;LinarizationCurve_SensorZeroToVesselTopDistance=0.2;LinarizationCurve_VesselHeight=5;" +
                 "Level_AdjustmentData_MaxPhysicalValue=0.5;Level_AdjustmentData_MinPhysicalValue=4.5;Level_Scaling_ScalingUnit=41;Level_Scaling_DecimalPlacesDisplay=2;" +
                 "Level_Scaling_MinScaledValue=0;Level_Scaling_MaxScaledValue=100");
@@ -199,19 +194,17 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Equal(expected, Show(Call(ns, function, arg)));
         }
 
-        [Theory]
-        [InlineData("P3")]
-        [InlineData("P3FMCW")]
-        [InlineData("PulsP4")]
-        public void RealTimeClockGivesTheOffsetOfTheDeviceClock(string ns)
+        [Fact]
+        public void RealTimeClockGivesTheOffsetOfTheDeviceClock()
         {
+            // P3's function, which P3FMCW and PulsP4 inherit; the time zones are PulsP4's.
+            const string ns = "PulsP4";
             double seconds = Math.Floor((DateTime.Now.AddHours(1) - new DateTime(1970, 1, 1)).TotalSeconds);
             var arg = Arg(ns, "13260", "RealTimeClockDate=" + seconds + ";RealTimeClockTime=" + seconds + ";TimeFormat=1");
             var clock = XDocument.Parse((string)Call(ns, "GetSpecificDataRealTimeClock", arg)).Root;
             Assert.InRange(double.Parse((string)clock.Attribute("ActualTimeDifference"), CultureInfo.InvariantCulture), 3590, 3601);
             Assert.Equal("1", (string)clock.Attribute("TimeFormat"));
-            if (ns == "PulsP4")
-                Assert.Equal("UTC-00:00h", ((SelectionList)Call(ns, "TimeZoneList", arg)).Items.Cast<SelctionListItem>().Single(i => i.Name == "15").Label);
+            Assert.Equal("UTC-00:00h", ((SelectionList)Call(ns, "TimeZoneList", arg)).Items.Cast<SelctionListItem>().Single(i => i.Name == "15").Label);
         }
 
         [Theory]

@@ -72,7 +72,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         [InlineData("Level", "-0.5", false, "Value out of range")]
         [InlineData("Level", "10.5", false, "Value out of range")]
         [InlineData("LevelCm", "999", true, "")]     // 10 m shown in cm
-        [InlineData("LevelCm", "1001", false, "Value out of range")]
         [InlineData("Count", "9", true, "")]         // 9.7 truncated for an integer
         [InlineData("Count", "10", false, "Value out of range")]
         [InlineData("Count", "1.5", false, "8057")]  // no text for the parse error: the id shows

@@ -198,12 +198,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         [Fact]
         public void RejectsImpossibleGeometry()
         {
-            // Ends higher than the whole tank, a lying tank tilted by 30°, a cone end wider than the tank.
-            var st = new TankDefinitionSt { InnerDia = 1000, TotalHeight = 300 };
-            st.Initialize();
-            Assert.False(st.Valid);
-            Assert.Equal("Welsalio_sId_151013_154942", st.GetError("TotalHeight").MessageText);
-
+            // A lying tank tilted by 30°, a cone end wider than the tank (ends higher than the tank:
+            // AssistantRejectsEndsHigherThanTheTank).
             var ly = new TankDefinitionLy { Angle = 30 };
             Assert.False(ly.Validate());
             Assert.NotNull(ly.GetError("Angle"));

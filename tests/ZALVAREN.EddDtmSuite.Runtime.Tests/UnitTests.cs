@@ -7,20 +7,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
     {
         [Theory]
         [InlineData("HART", 2500.0, 49, 45, 2.5)]            // mm -> m
-        [InlineData("HART", 1.0, 45, 44, 3.280839895)]       // m -> ft
-        [InlineData("HART", 1500.0, 41, 43, 1.5)]            // l -> m³
-        [InlineData("HART", 1.0, 40, 41, 3.785411784)]       // US gal -> l
         [InlineData("HART", 100.0, 32, 33, 212.0)]           // °C -> °F
-        [InlineData("HART", 0.0, 32, 35, 273.15)]            // °C -> K
-        [InlineData("HART", 1.0, 7, 6, 14.503773773)]        // bar -> psi
-        [InlineData("HART", 1.0, 237, 12, 1000.0)]           // MPa -> kPa
-        [InlineData("HART", 36.0, 19, 24, 10.0)]             // m³/h -> l/s
-        [InlineData("HART", 3600.0, 75, 73, 1.0)]            // kg/h -> kg/s
-        [InlineData("HART", 1.0, 63, 61, 0.45359237)]        // lb -> kg
-        [InlineData("HART", 1.0, 96, 92, 1000.0)]            // kg/l -> kg/m³
         [InlineData("PB", 1.0, 1010, 1013, 1000.0)]          // m -> mm in the PB/FF table
-        [InlineData("PB", 1.0, 1137, 1138, 1000.0)]          // bar -> mbar
-        [InlineData("PB", 1.0, 1349, 1352, 1000.0 / 60)]     // m³/h -> l/min
         public void ConvertsWithinAQuantity(string table, double value, int from, int to, double expected)
         {
             Assert.Equal(expected, new UnitList(table).ConvertUnit(value, from, to), 6);

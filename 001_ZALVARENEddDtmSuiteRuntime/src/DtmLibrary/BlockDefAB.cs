@@ -124,11 +124,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 
         protected BlockParameterCollection blockParameter = new BlockParameterCollection();
 
-        public BlockDefAB()
-            : this("0")
-        {
-        }
-
         /// <summary>
         /// sourceBlock is the function block (AbSourceBlock) whose value the output passes on.
         /// </summary>

@@ -90,11 +90,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 
         protected BlockParameterCollection blockParameter = new BlockParameterCollection();
 
-        public BlockDefFB()
-            : this("0", "")
-        {
-        }
-
         /// <summary>
         /// sourceBlock is the input block (FbSourceBlock) the measuring point reads, tag its
         /// FbTag.

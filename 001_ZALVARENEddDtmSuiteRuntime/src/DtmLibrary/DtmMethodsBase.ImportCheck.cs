@@ -28,12 +28,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             /// <summary>
             /// How the message of a checked item is brought to the user (the value of
-            /// MessageType): not at all, in a message box, or in the status bar of the import
-            /// dialog.
+            /// MessageType): in a message box or in the status bar of the import dialog.
             /// </summary>
             public enum MessageTypes : int
             {
-                none = 0,
                 info = 1,
                 statusbar = 2
             }
@@ -43,9 +41,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             /// </summary>
             public static class CompatibilityMessageType
             {
-                public const int none = (int)MessageTypes.none;
                 public const int info = (int)MessageTypes.info;
-                public const int statusbar = (int)MessageTypes.statusbar;
             }
         }
     }

@@ -57,18 +57,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         /// </summary>
         public static int IntParse(string stringNum)
         {
-            string text = NormalizeNumber(stringNum);
-            int i;
-            if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
-            {
-                return i;
-            }
-            double d = DoubleParse(text);
-            if (double.IsNaN(d) || d > int.MaxValue || d < int.MinValue)
-            {
-                return 0;
-            }
-            return (int)d;
+            long l = LongParse(stringNum);
+            return l > int.MaxValue || l < int.MinValue ? 0 : (int)l;
         }
 
         /// <summary>

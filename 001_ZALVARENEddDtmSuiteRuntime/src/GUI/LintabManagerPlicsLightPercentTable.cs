@@ -25,11 +25,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.GUI
             percentTable = new LinTabPercentTable();
         }
 
-        public LinTabPercentTable PercentTable
-        {
-            get { return percentTable; }
-        }
-
         /// <summary>
         /// Index of the last point of the table (the end point); -1 for an empty table.
         /// </summary>
@@ -104,21 +99,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.GUI
                 return false;
             }
             return index == 0 || pt.X > percentTable.Pts[index - 1].X;
-        }
-
-        /// <summary>
-        /// True when every point is valid (rising, in range).
-        /// </summary>
-        public bool IsValid()
-        {
-            for (int i = 0; i < percentTable.Pts.Count; i++)
-            {
-                if (!IsValidPoint(i))
-                {
-                    return false;
-                }
-            }
-            return true;
         }
 
         /// <summary>
