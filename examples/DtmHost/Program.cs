@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using ZALVAREN.EddDtmSuite.Runtime;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
 using ZALVAREN.EddDtmSuite.Runtime.Text;
@@ -24,6 +25,7 @@ class Program
         // The frame's device type data: the platform and the unit table (PROFIBUS/FF or HART codes).
         ZalvarenSubDeviceId subDeviceId = new ZalvarenSubDeviceId(context.DeviceTypeId);
         context.Plattform = subDeviceId.Plattform;
+        context.DtmFamily = subDeviceId.FamilyName;
         bool fieldbus = subDeviceId.BusType == ZalvarenSubDeviceId.BusTypes.pb || subDeviceId.BusType == ZalvarenSubDeviceId.BusTypes.ff;
         context.TypeData.UnitTableSelection = fieldbus ? "PB" : "HART";
         DataResourceProviderBase.InitAll4Dtm(context);
@@ -64,6 +66,11 @@ class Program
             foreach (SelctionListItem item in ((SelectionList)result).Items)
                 Console.WriteLine(item.Name + "\t" + (item.LabelId != "" ? arg.Dictionary.Text(item.LabelId) : item.Label) + (item.Visible ? "" : "\t(hidden)"));
         }
+        else if (result is Array)
+        {
+            foreach (object item in (Array)result)
+                Console.WriteLine(item);
+        }
         else
         {
             Console.WriteLine(result);
@@ -74,7 +81,7 @@ class Program
             if (!before.TryGetValue(variable, out old) || old != variable.ValueStr)
                 Console.WriteLine("changed: " + variable.ID + " = " + variable.ValueStr);
         }
-        File.WriteAllText(dataSetFile, variables.Serialize());
+        File.WriteAllText(dataSetFile, variables.Serialize(), Encoding.Unicode);
         return functions.IsFunctionAvailable(args[3]) ? 0 : 1;
     }
 }

@@ -44,6 +44,17 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.False(functions.IsFunctionAvailable("NoSuchFunction"));
         }
 
+        [Fact]
+        public void AnInheritedStaticFunctionIsFoundByName()
+        {
+            InstanceVariables variables = InstanceVariables.DeSerialize("<InstanceVariables><Variables><InstanceVariable ID=\"LinearizationDocu\" VS=\"1\" /></Variables></InstanceVariables>");
+            DtmMethodArgument arg = new DtmMethodArgument(variables, new DtmContext { DeviceTypeId = "31181", FunctionNameSpace = "P3" }, new TextProvider(new DtmContext()));
+
+            DtmMethodsBase.GetFunctionsByNamespace("P3").InvokeFunction("ClearLinearizationDocu", arg, null);
+
+            Assert.Equal(new string('0', 64), variables.GetVariable("LinearizationDocu").ValueStr);
+        }
+
         public class HidingFamily : DtmMethodsBase
         {
             public new bool SILProofTestFunctionAvailable(DtmMethodArgument arg)

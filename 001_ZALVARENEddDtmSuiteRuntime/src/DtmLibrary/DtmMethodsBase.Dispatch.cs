@@ -60,7 +60,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             MethodInfo found = null;
             if (string.IsNullOrEmpty(name) || !(dtmMethodArgument == null || dtmMethodArgument is DtmMethodArgument))
                 return null;
-            foreach (MethodInfo method in GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
+            foreach (MethodInfo method in GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy))
             {
                 ParameterInfo[] parameters = method.GetParameters();
                 if (method.Name == name && parameters.Length == 1 && parameters[0].ParameterType == typeof(DtmMethodArgument)
