@@ -133,10 +133,16 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Equal((2, (ushort)2, 7.25f, 55.5f), (echoes.Items.Length, echoes.Items[1].Id, echoes.Items[1].Distance, echoes.Items[1].Amplitude));
             Assert.Equal(((ushort)2, 10f, 9f, 7.25f, 2f), (info.LevelEchoId, info.VesselHeight, info.FocusRangeEnd, info.Distance, info.AddRange));
 
-            // A block shorter than its fixed fields is refused without moving the index.
+            // A block shorter than its fixed fields (FMCW 30, pulse 22 bytes) is refused without
+            // moving the index; an echo list that ends inside an echo is refused.
             int at = 23;
-            Assert.False(new AdditionalInformationEchoCurveFmcw(EchoDataItem.CurveTypes.EchoCurve).Read(bytes.Take(40).ToArray(), ref at));
+            Assert.False(new AdditionalInformationEchoCurveFmcw(EchoDataItem.CurveTypes.EchoCurve).Read(bytes.Take(52).ToArray(), ref at));
             Assert.Equal(23, at);
+            at = 0;
+            Assert.False(new AdditionalInformationEchoCurvePuls(EchoDataItem.CurveTypes.EchoCurve).Read(new byte[21], ref at));
+            Assert.False(new EchoDataFmcw(EchoDataItem.CurveTypes.EchoCurve).Read(bytes.Take(22).ToArray(), ref at));
+            at = 0;
+            Assert.False(new EchoDataPuls(EchoDataItem.CurveTypes.EchoCurve).Read(new byte[] { 1, 1, 0, 1 }, ref at));
         }
     }
 }

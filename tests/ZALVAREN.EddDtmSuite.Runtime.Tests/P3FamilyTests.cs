@@ -129,6 +129,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         }
 
         [Fact]
+        public void SimulationFormatFollowsTheUnit()
+        {
+            // Decimals per unit from the standard 3: m keeps 3, mm none.
+            Assert.Equal("3,0", Run("P3", "31181", "SimulationFormat", "Simulation_Unit=45") + "," + Run("P3", "31181", "SimulationFormat", "Simulation_Unit=49"));
+        }
+
+        [Fact]
         public void TrendSummaryCarriesTheTrendSettingsOfTheDataSet()
         {
             var arg = Arg("P3", "31181", string.Join(";", "SampleTime_ms=1000,ValueDifference=0.5,RecordMode=1,StopMemoryFull=0,RecordedValues=12,TriggeredValue=8".Split(',').Select(v => "TrendBaseRecordSettings_" + v)

@@ -140,6 +140,15 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Equal(units, new P3BarFunctions().PhysicalUnitList(arg).Items.Select(i => i.Name).ToArray());
         }
 
+        [Fact]
+        public void PressureTemperatureScalingGroupStartsAtItsFirstUnit()
+        {
+            // Scaling quantity 6 of SkalierungMessgroesse is temperature: the unit becomes °C.
+            var arg = Arg("51180", "UnitGroup_ScalingUnitGroup", 6, "Scaling_ScalingUnit", 45);
+            new P3BarFunctions().InvokeFunction("PostEditScalingUnitGroup", arg, null);
+            Assert.Equal(32, arg.Variables.GetVariable("Scaling_ScalingUnit").ValueInt);
+        }
+
         [Theory]
         [InlineData(3, 0)]
         [InlineData(2, 2)]

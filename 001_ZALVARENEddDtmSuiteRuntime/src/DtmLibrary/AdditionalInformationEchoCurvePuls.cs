@@ -29,11 +29,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         }
 
         /// <summary>
-        /// Needs the 19 fixed bytes, else nothing is read and false is returned.
+        /// Needs the 22 fixed bytes, else nothing is read and false is returned.
         /// </summary>
         public override bool Read(byte[] data, ref int idx)
         {
-            if (idx + 19 > data.Length)
+            if (idx + 22 > data.Length)
             {
                 return false;
             }

@@ -577,8 +577,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         }
 
         /// <summary>
-        /// Firmware version as text: FirmwareVersion written as DeviceVersionInfo does; "" without
-        /// the variable.
+        /// Firmware version as text: FirmwareVersion written as DeviceVersionInfo does (four parts on
+        /// the P3 platform); "" without the variable.
         /// </summary>
         [DtmFunction("Firmwareversion als Text")]
         [UsedVariables("FirmwareVersion")]
@@ -590,7 +590,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 return "";
             }
-            return new DeviceVersionInfo(firmware.ValueStr).ToString();
+            return new DeviceVersionInfo(firmware.ValueStr, arg.Context.Plattform == "P3").ToString();
         }
 
         public virtual string GetStatusText(DtmMethodArgument arg, int statusNo)
@@ -635,12 +635,106 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         }
 
         /// <summary>
-        /// Decimal places for values in unit mehX: the standard count dzpStandard, where the
-        /// family has no count per unit.
+        /// Formatierung der angegebenen Einheit.
         /// </summary>
+        /// <param name="mehX">Einheit.</param>
+        /// <returns>Formatierung.</returns>
+        [DtmFunction("Formatierung für die angegebene Einheit")]
+        [UsedVariables("")]
         public virtual int FormatInfo(DtmMethodArgument arg, int mehX, int dzpStandard)
         {
-            return dzpStandard;
+            int dzp = 0;
+            int dzp4 = 4; // für 4 geltende Nachkommastellen
+            int dzp2 = 2;
+            int dzp4Std = 4;
+            // A non-zero standard decimal count replaces the base of 4 for the "Std" units and for
+            // unit 153; the other units always use the base of 4.
+            if (dzpStandard != 0)   // bei DZP-Standardeinheit
+            {
+                dzp2 = dzpStandard;
+                dzp4Std = dzpStandard;
+            }
+            // AFO_D_#6347
+            switch (mehX)
+            {
+                case 8:
+                    dzp = (dzp4 - 2);
+                    break;
+                case 7:
+                    dzp = dzp4;
+                    break;
+                case 6:
+                    dzp = dzp4;
+                    break;
+                case 11:
+                    dzp = (dzp4 - 4);
+                    break;
+                case 12:
+                    dzp = (dzp4 - 1);
+                    break;
+                case 237:
+                    dzp = dzp4;
+                    break;
+                case 1:
+                    dzp = (dzp4 - 1);
+                    break;
+                case 3:
+                    dzp = (dzp4 - 1);
+                    break;
+                case 4:
+                    dzp = (dzp4 - 3);
+                    break;
+                case 2:
+                    dzp = dzp4;
+                    break;
+                case 5:
+                    dzp = (dzp4 - 1);
+                    break;
+                case 9:
+                    dzp = (dzp4 - 3);
+                    break;
+                case 10:
+                    dzp = (dzp4);
+                    break;
+                case 153:
+                    dzp = (dzp2);
+                    break;
+                case 49:
+                    dzp = (dzp4Std - 3);
+                    break;
+                case 48:
+                    dzp = (dzp4Std - 2);
+                    break;
+                case 45:
+                case 242:
+                    dzp = (dzp4Std);
+                    break;
+                case 47:
+                    dzp = (dzp4Std - 1);
+                    break;
+                case 44:
+                    dzp = (dzp4Std);
+                    break;
+                case 57:
+                    dzp = 2;
+                    break;
+                case 106:
+                    dzp = 2;
+                    break;
+                case 39:
+                    dzp = 3;
+                    break;
+                default:
+                    dzp = (dzp4);
+                    break;
+            }
+            // Subtracting from a small standard base can go negative, for example a base of 2 for
+            // unit 49 gives -1, so the result is clamped to 0.
+            if (dzp < 0)
+            {
+                dzp = 0;
+            }
+            return dzp;
         }
 
         /// <summary>

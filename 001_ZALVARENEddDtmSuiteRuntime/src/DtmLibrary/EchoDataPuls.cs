@@ -22,7 +22,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             for (int c = 0; c < Items.Length; c++)
             {
                 Echo echo = new Echo();
-                echo.Read(data, ref idx);
+                if (!echo.Read(data, ref idx))
+                {
+                    return false;
+                }
                 Items[c] = echo;
             }
 

@@ -54,7 +54,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         /// <summary>
         /// Scaling units of one unit group, as HART codes converted to the unit table of the device
         /// and limited for SIL devices: 0 without dimension (none, mA, %), 1 mass, 2 volume,
-        /// 3 length, 4 pressure, 5 volume flow. The lists are those of the P3 devices (PulsP4
+        /// 3 length, 4 pressure, 5 volume flow, 6 temperature. The lists are those of the P3 devices (PulsP4
         /// adds a user-defined unit). Any other group gives an empty list.
         /// </summary>
         [DtmFunction("Liste der Skalierungseinheiten einer Einheitengruppe")]
@@ -83,6 +83,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     break;
                 case 5:
                     hartUnits = new[] { 24, 17, 138, 25, 73, 28, 131, 19, 29, 80, 81, 82, 22, 16, 136, 235, 23, 26, 15, 130, 27, 132, 133, 134, 135, 137, 18, 30, 31 };
+                    break;
+                case 6:
+                    hartUnits = new[] { 32, 33, 35 };
                     break;
                 default:
                     return sl;

@@ -11,9 +11,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.EchoP3
         {
 
 
-            // Needs more than the 24 fixed bytes of version, length and fields, else nothing is
-            // read and false is returned.
-            if (idx + 23 >= data.Length)
+            // Needs the 30 fixed bytes of version, length and fields, else nothing is read and
+            // false is returned.
+            if (idx + 30 > data.Length)
             {
                 return false;
             }
