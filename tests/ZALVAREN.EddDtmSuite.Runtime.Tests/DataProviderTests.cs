@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 using Xunit;
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
 using ZALVAREN.EddDtmSuite.Runtime.Tank;
+using ZALVAREN.EddDtmSuite.Runtime.Text;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.Tests
@@ -45,6 +47,46 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Null(VariableHandling.LoadDeviceErrorCodes(other));
             Assert.Null(other.PictureInfos.GetData());
             Assert.Null(other.EventListEnums.GetData());
+        }
+
+        /// <summary>A context of DeviceTypeId whose xml/ holds the given file.</summary>
+        static DtmContext Loaded(string file, string content)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(dir, "xml"));
+            File.WriteAllText(Path.Combine(dir, "xml", file), content);
+            var co = new DtmContext { DtmPath = dir, DeviceTypeId = DeviceTypeId, FunctionNameSpace = "P3" };
+            DataResourceProviderBase.InitAll4Dtm(co);
+            co.DeviceErrorCodes.GetData();   // the providers read on first use
+            co.ModbusRegister.GetData();
+            Directory.Delete(dir, true);
+            return co;
+        }
+
+        [Fact]
+        public void StatusTextAndCategoryComeFromAnErrorCodeFileWithNamurCategories()
+        {
+            var co = Loaded("DeviceErrorCodes_FlexG3.xml", "<DeviceErrorCodes><Items><DeviceErrorCode Category='Failure' ErrorCode='36' LabelId='TXT_F036' />" +
+                "<DeviceErrorCode Category='MaintenanceRequired' ErrorCode='52' LabelId='TXT_M052' /></Items></DeviceErrorCodes>");
+            var arg = new DtmMethodArgument(new InstanceVariables(true), co, new TextProvider("no texts"));
+            var p3 = DtmMethodsBase.GetFunctionsByNamespace("P3");
+
+            Assert.Equal("TXT_F036", p3.GetStatusText(arg, 36));
+            Assert.Equal(DeviceErrorCode.enErrorCategories.MaintenanceRequired, p3.GetDeviceErrorCode(arg, 52).Category);
+            // No status bit set: the main state stands with the category of the NAMUR state.
+            Assert.Equal(DeviceErrorCode.enErrorCategories.Failure, p3.GetErrorList(arg, new byte[] { 0 }, 77, 4).Single().Category);
+        }
+
+        [Fact]
+        public void ModbusRegisterIsFoundByNameAndByAddress()
+        {
+            var co = Loaded("ModbusRegister.json", "{ \"Registers\": [ { \"Name\": \"PppRetry\", \"Address\": 2100, \"DataType\": \"UINT16\", \"Quantity\": 1 }," +
+                " { \"Name\": \"Level\", \"Address\": 2102, \"DataType\": \"FLOAT\", \"Quantity\": 2 } ] }");
+            var map = (ModbusRegister)co.ModbusRegister.GetData();
+
+            Assert.Equal(2100, map.GetItemByName("PppRetry").Address);
+            Assert.Equal("Level", map.GetItemByAddress(2102).Name);
+            Assert.Null(map.GetItemByAddress(2101));
         }
 
         /// <summary>Stands in for the family's device functions: names the change counters.</summary>

@@ -7,17 +7,19 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
 {
     public class DtmMethodsBaseHelperTests
     {
-        [Theory]
-        [InlineData(" 2,5 ", 2.5, 2)]
-        [InlineData("-12", -12, -12)]
-        [InlineData("", 0, 0)]
-        [InlineData("abc", 0, 0)]
-        public void NumberTextsParseWithCommaOrDotAndGiveZeroWhenUnreadable(string text, double number, int whole)
+        // The frame passes no default (SOFTDTMFW-83): a parameter without Default goes back to 0.
+        [Fact]
+        public void ResetToDefaultGivesZeroWhereNeitherTheParameterNorTheCallHasADefault()
         {
-            Assert.Equal(number, DtmMethodsBase.DoubleParse(text));
-            Assert.Equal((float)number, DtmMethodsBase.FloatParse(text));
-            Assert.Equal(whole, DtmMethodsBase.IntParse(text));
-            Assert.Equal(whole, DtmMethodsBase.LongParse(text));
+            var set = new InstanceVariables(true);
+            set.Variables.Add(new InstanceVariable("Level", InstanceVariables.InstanceDataTypes.Real) { ValueDbl = 4.5 });
+            var parameters = new Parameters();
+            parameters.Items.Add(new Parameter { Name = "Level", DtmDataType = InstanceVariables.InstanceDataTypes.Real });
+
+            new DtmMethodsBase().SetParameterToDefaultValue(new DtmMethodArgument(set, null, null, 0, parameters), "Level", "");
+
+            Assert.Equal(0, set.GetVariable("Level").ValueDbl);
+            Assert.Equal(InstanceVariables.InstanceDataStatusTypes.defaultData, set.GetVariable("Level").Status);
         }
 
         [Theory]

@@ -8,6 +8,7 @@ using ZALVAREN.EddDtmSuite.Runtime.Text;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
 using ZALVAREN.EddDtmSuite.WebAPP;
 using DT = ZALVAREN.EddDtmSuite.Runtime.Variables.InstanceVariables.InstanceDataTypes;
+using St = ZALVAREN.EddDtmSuite.Runtime.Variables.InstanceVariables.InstanceDataStatusTypes;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.Tests
 {
@@ -35,6 +36,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Par("SensorMax", "Real", Const("UnitCode", "tInt", "7")) +
             Par("Height", "Real", Const("UnitCode", "tInt", "45") + "<ElementPropertyReference Name='RangeMax' VariableReference='SensorMax' />") +
             Par("ProofTest", "Int", Const("LabelId", "tString", "TXT_PROOF")) +
+            Par("PppRetry", "Int", Const("RangeMin", "tString", "0") + Const("RangeMax", "tString", "10")) +
             "</Items></Parameters>");
 
         static readonly Pages Pages = Read<Pages>("<Pages><Items>" +
@@ -69,7 +71,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
 
         [Theory]
         [InlineData("Level", "10", true, "")]
-        [InlineData("Level", "-0.5", false, "Value out of range")]
+        [InlineData("Level", "-0,5", false, "Value out of range")]   // "," as the decimal separator
+        [InlineData("Level", "abc", false, "8057")]
         [InlineData("Level", "10.5", false, "Value out of range")]
         [InlineData("LevelCm", "999", true, "")]     // 10 m shown in cm
         [InlineData("Count", "9", true, "")]         // 9.7 truncated for an integer
@@ -88,6 +91,19 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Equal(message, checker.ErrorMessage);
             if (name == "LevelCm")
                 Assert.Equal("Range: 0...1000", checker.GetRangeValueText(parameter, 0));
+        }
+
+        // Text that is not a number fails the check as one out of range does, and marks the variable invalid.
+        [Theory]
+        [InlineData("abc", false, St.invalidModified)]
+        [InlineData("3", true, St.validModified)]
+        public void PppRetryIsValidatedAgainstTheRangeOfItsParameter(string value, bool ok, St status)
+        {
+            var data = Data(("PppRetry", DT.Int, "2"));
+            var arg = new DtmMethodArgument(data, new DtmContext(), Texts(), 0, Description) { ValueToCheck = value };
+
+            Assert.Equal(ok, DtmMethodsBase.GetFunctionsByNamespace("MetScanPrMethods").InvokeFunction("ValidationPppRetry", arg, null));
+            Assert.Equal(status, data.GetVariable("PppRetry").Status);
         }
 
         static WebPageSearchModel Search(bool silApproval, out NavMenuItem root)

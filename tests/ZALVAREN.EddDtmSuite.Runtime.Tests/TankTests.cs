@@ -207,6 +207,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             var cone = new TankDefinitionSt { bottom = new TankEndCone { EndDia = 1200 } };
             Assert.False(cone.Validate());
             Assert.NotNull(cone.GetError("EndDia"));
+
+            // A segment height that is not a number is refused and leaves the height as it was.
+            var segment = new TankSegmentCylinder(1000, 1000);
+            Assert.False(segment.SetProperty(TankSegment.Properties.h, "abc"));
+            Assert.Equal(1000, segment.Height);
         }
 
         [Fact]

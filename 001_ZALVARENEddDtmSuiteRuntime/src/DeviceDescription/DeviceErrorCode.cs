@@ -11,11 +11,16 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
     public class DeviceErrorCode : IComparable<DeviceErrorCode>
     {
         /// <summary>
-        /// NAMUR NE 107 category of the status; 0 is no category.
+        /// NAMUR NE 107 categories, numbered as the device reports its NAMUR state (1 C, 2 M, 3 S,
+        /// 4 F); 0 is no category.
         /// </summary>
         public enum enErrorCategories
         {
-            None = 0
+            None = 0,
+            FunctionCheck = 1,
+            MaintenanceRequired = 2,
+            OutOfSpecification = 3,
+            Failure = 4
         }
 
         private enErrorCategories category;

@@ -24,17 +24,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         /// <summary>
         /// Number text as written in data sets and description files: "," and "." are both taken
         /// as the decimal separator, so "2,5" and "2.5" give 2.5 whatever the culture. Leading and
-        /// trailing blanks are ignored; an empty or unreadable text gives 0.
+        /// trailing blanks are ignored; an empty text gives 0, a text that is not a number throws
+        /// FormatException as double.Parse does.
         /// </summary>
         public static double DoubleParse(string stringNum)
         {
             string text = NormalizeNumber(stringNum);
-            double d;
-            if (text.Length == 0 || !double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
-            {
-                return 0;
-            }
-            return d;
+            return text.Length == 0 ? 0 : double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -43,17 +39,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public static float FloatParse(string stringNum)
         {
             string text = NormalizeNumber(stringNum);
-            float f;
-            if (text.Length == 0 || !float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out f))
-            {
-                return 0;
-            }
-            return f;
+            return text.Length == 0 ? 0 : float.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
-        /// Whole number text ("153", " -2 "); an empty or unreadable text gives 0. A text with a
-        /// decimal part ("12.0", "12,7") gives its whole part, as a cast of the double would.
+        /// Whole number text ("153", " -2 "); an empty text gives 0, a text that is not a number
+        /// throws FormatException. A text with a decimal part ("12.0", "12,7") gives its whole
+        /// part, as a cast of the double would.
         /// </summary>
         public static int IntParse(string stringNum)
         {

@@ -63,6 +63,30 @@ namespace ZALVAREN.EddDtmSuite.Runtime.GUI
         }
 
         /// <summary>
+        /// Height of the vessel.
+        /// </summary>
+        public float VesselH
+        {
+            get { return vesselH; }
+        }
+
+        /// <summary>
+        /// Fading-out zone below the vessel top: no level above VesselH - FadingOutH1 is measured.
+        /// </summary>
+        public float FadingOutH1
+        {
+            get { return fadingOutH1; }
+        }
+
+        /// <summary>
+        /// Fading-out zone above the vessel bottom: no level below FadingOutH2 is measured.
+        /// </summary>
+        public float FadingOutH2
+        {
+            get { return fadingOutH2; }
+        }
+
+        /// <summary>
         /// Height above the vessel bottom for 0 %.
         /// </summary>
         public float Level0Height

@@ -13,6 +13,14 @@ namespace ZALVAREN.EddDtmSuite.Runtime.GUI
         {
         }
 
+        /// <summary>
+        /// Distance from the sensor reference to the vessel bottom (the empty distance).
+        /// </summary>
+        public float MaxDistance
+        {
+            get { return maxDistance; }
+        }
+
         public void SetMaxDistance(float distance)
         {
             maxDistance = distance;

@@ -13,6 +13,14 @@ namespace ZALVAREN.EddDtmSuite.Runtime.GUI
         {
         }
 
+        /// <summary>
+        /// Height of the sensor above the vessel bottom.
+        /// </summary>
+        public float SensorPosition
+        {
+            get { return sensorPosition; }
+        }
+
         public void SetSensorPosition(float height)
         {
             sensorPosition = height;
