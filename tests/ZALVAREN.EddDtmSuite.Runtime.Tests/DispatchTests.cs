@@ -18,6 +18,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         [InlineData("P3Trac", typeof(P3TracFunctions))]
         [InlineData("protrac", typeof(ProTracFunctions))]
         [InlineData("MetScanPrMethods", typeof(MetScanPrMethods))]
+        [InlineData("PlicsMethods", typeof(PlicsMethods))]
         [InlineData("MetV2Functions", typeof(MetV2Functions))]
         [InlineData("Plicsmobile2Functions", typeof(Plicsmobile2Functions))]
         [InlineData("SwingP4Functions", typeof(SwingP4Functions))]

@@ -23,6 +23,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             { "P3Trac", typeof(P3TracFunctions) },
             { "protrac", typeof(ProTracFunctions) },
             { "MetScanPrMethods", typeof(MetScanPrMethods) },
+            { "PlicsMethods", typeof(PlicsMethods) },
             { "MetV2Functions", typeof(MetV2Functions) },
             { "Plicsmobile2Functions", typeof(Plicsmobile2Functions) },
             { "SwingP4Functions", typeof(SwingP4Functions) },
