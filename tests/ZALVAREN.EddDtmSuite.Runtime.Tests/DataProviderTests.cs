@@ -47,15 +47,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Null(other.EventListEnums.GetData());
         }
 
-        /// <summary>Stands in for the family's device functions: names the change counters.</summary>
-        class Functions : IFunctionCall
-        {
-            public object InvokeFunction(string name, object dtmMethodArgument, object defaultReturn)
-            {
-                return name == "GetChangeCounterList" ? "ChangeCounterLinTable" : defaultReturn;
-            }
-        }
-
         const string Description =
             "<Parameters><Items>" +
             "<Parameter Name='Tag'><PropertyList><ElementPropertyConst Name='Default' ConstValue='new' /></PropertyList></Parameter>" +
@@ -71,7 +62,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         public void LoadDevDataCompletesADataSetFromTheParameterDescription()
         {
             var parameters = (Parameters)new XmlSerializer(typeof(Parameters)).Deserialize(new StringReader(Description));
-            var co = new DtmContext { FunctionCall = new Functions() };
+            // MET v2 counts ChangeCounterLinTable among its change counters.
+            var co = new DtmContext { FunctionNameSpace = "MetV2Functions" };
+            co.FunctionCall = DtmMethodsBase.GetFunctionsByNamespace(co.FunctionNameSpace);
             var set = new InstanceVariables(true);
             set.Variables.Add(new InstanceVariable("Tag", InstanceVariables.InstanceDataTypes.Ascii) { ValueStr = "kept" });
 

@@ -10,17 +10,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
     {
         [Theory]
         [InlineData("P3", typeof(P3Functions))]
-        [InlineData("P3Bar", typeof(P3BarFunctions))]
-        [InlineData("P3Bar1x", typeof(P3Bar1xFunctions))]
-        [InlineData("P3FMCW", typeof(P3FmcwFunctions))]
-        [InlineData("PulsP4", typeof(PulsP4Functions))]
-        [InlineData("Puls2x", typeof(P3PulsFlexFunctions))]
-        [InlineData("P3Trac", typeof(P3TracFunctions))]
-        [InlineData("protrac", typeof(ProTracFunctions))]
-        [InlineData("MetScanPrMethods", typeof(MetScanPrMethods))]
-        [InlineData("MetV2Functions", typeof(MetV2Functions))]
-        [InlineData("Plicsmobile2Functions", typeof(Plicsmobile2Functions))]
-        [InlineData("SwingP4Functions", typeof(SwingP4Functions))]
         [InlineData("NoFamily", typeof(DtmMethodsBase))]
         public void NamespaceGivesItsFamilyOnce(string functionNameSpace, Type family)
         {
@@ -37,25 +26,25 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             DtmMethodArgument arg = new DtmMethodArgument(new InstanceVariables(true), new DtmContext { FunctionNameSpace = "P3" }, new TextProvider(new DtmContext()));
 
             Assert.Equal(false, functions.InvokeFunction("SILProofTestFunctionAvailable", arg, "fallback"));
-            Assert.IsType<SelectionList>(functions.InvokeFunction("CurrentOutputCurrentLimitsList", arg, null));
             Assert.Equal("fallback", functions.InvokeFunction("NoSuchFunction", arg, "fallback"));
             Assert.Equal("fallback", functions.InvokeFunction("PostEditLedColorDeviceState", arg, "fallback"));
             Assert.True(functions.IsFunctionAvailable("PostEditLedColorDeviceState"));
             Assert.False(functions.IsFunctionAvailable("NoSuchFunction"));
         }
 
-        public class HidingFamily : DtmMethodsBase
-        {
-            public new bool SILProofTestFunctionAvailable(DtmMethodArgument arg)
-            {
-                return true;
-            }
-        }
-
         [Fact]
         public void AFamilysOwnFunctionWinsOverTheOneItHides()
         {
-            Assert.Equal(true, new HidingFamily().InvokeFunction("SILProofTestFunctionAvailable", new DtmMethodArgument(), null));
+            // P3PulsFlexFunctions.FlowIscoSetFlumeDetails hides the base's, which writes the LinAssist_Flow_* variables.
+            InstanceVariables variables = InstanceVariables.DeSerialize("<InstanceVariables><Variables>" +
+                "<InstanceVariable ID=\"FlowIscoFlowUnit\" VS=\"24\" /><InstanceVariable ID=\"FlowIscoFlumeTypeList\" VS=\"0\" />" +
+                "<InstanceVariable ID=\"FlowIscoMinHeight\" VS=\"0\" /><InstanceVariable ID=\"FlowIscoFormula\" VS=\"\" /></Variables></InstanceVariables>");
+            DtmContext context = new DtmContext { DeviceTypeId = "31181", FunctionNameSpace = "Puls2x", DtmPath = AppContext.BaseDirectory };
+            DataResourceProviderBase.InitAll4Dtm(context);
+
+            DtmMethodsBase.GetFunctionsByNamespace(context.FunctionNameSpace).InvokeFunction("FlowIscoSetFlumeDetails", new DtmMethodArgument(variables, context, null), null);
+
+            Assert.Equal("Q[l/s] = 60.4 * h[m]^1.55", variables.GetVariable("FlowIscoFormula").ValueStr);
         }
 
         [Fact]

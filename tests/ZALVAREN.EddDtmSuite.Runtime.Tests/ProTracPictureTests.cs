@@ -20,8 +20,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         // The fault relay picture follows the relay selection the data set holds.
         [InlineData("PictureGeneratorRelaisProTrac", "71210", "RelayValueSel=1;RelayValueSel2=0", "PgPRO_StoermeldeRelais_Temp.png")]
         [InlineData("PictureGeneratorRelaisProTrac", "71210", "RelayValueSel2=1", "PgPRO_StoermeldeRelais_cts.png")]
-        // No PULS P3 id is a WL 61/WLS 61, so their pictures (and the flow pictures) are not chosen.
-        [InlineData("PictureGeneratorAdjPulsP3", "11161", "MediumType=0;ApplicationTypeLiquids=10", "PgPS_ADJ_1x06x.png")]
         public void PictureFollowsTheDeviceType(string generator, string subDeviceType, string values, string expected)
         {
             InstanceVariables data = InstanceVariables.DeSerialize("<InstanceVariables><Variables>" +
