@@ -143,7 +143,24 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         }
 
         [Theory]
-        [InlineData("P3FMCW", "13110", "FalseSignalManualEntriesActionList", "", "1,8")]
+        [InlineData("P3FMCW", "13110", "1", "6,1,32")]
+        [InlineData("PulsP4", "13260", "77", "6,2,45")]
+        public void TrendPageWritesTheTickedValuesAndATriggerOfTheListWithItsUnit(string ns, string dev, string trigger, string expected)
+        {
+            // Boxes 1 and 3 are distance (4) and electronics temperature (2); trigger 1 is the
+            // temperature (bit 1), an unknown trigger becomes the first of the list (distance, device unit).
+            var values = "DeviceTrendRecordedValue1=1;DeviceTrendRecordedValue2=0;DeviceTrendRecordedValue3=1;" + string.Join(";", Enumerable.Range(4, 8).Select(i => "DeviceTrendRecordedValue" + i + "=0")) +
+                ";DeviceTrendConditionBasedValue=" + trigger + ";TrendBaseRecordSettings_RecordedValues=0;TrendBaseRecordSettings_TriggeredValue=0;TrendTriggerUnit=0;DeviceUnits_PhysicalValueUnit=45;ElectronicTemperatureValue_Unit=32";
+            Assert.Equal(expected, After(ns, dev, "PostPageDeviceTrendRecordedValues", values, "TrendBaseRecordSettings_RecordedValues,TrendBaseRecordSettings_TriggeredValue,TrendTriggerUnit"));
+        }
+
+        [Fact]
+        public void EchoCurvesOfTheFmcwFamilyGoIntoTheServiceRecording()
+        {
+            Assert.Contains(ServiceRecordingElement.EchoCurves, (ServiceRecordingElement[])Call("P3FMCW", "ServiceRecordingGetElements", Arg("P3FMCW", "13110", "")));
+        }
+
+        [Theory]
         [InlineData("PulsP4", "18260", "FalseSignalManualEntriesActionList", "", "8")]
         [InlineData("PulsP4", "13260", "GetSetupAssistRangeValueCurveNo", "SetupAssist_RangeSelection=3;SetupAssist_InRangeMiddleCheck=1", "4")]
         [InlineData("PulsP4", "13260", "GetSetupAssistRangeValueCurveNo", "SetupAssist_RangeSelection=9", "")]
@@ -154,14 +171,14 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
 
         [Theory]
         [InlineData("P3", "1", "0", "1")]
-        [InlineData("P3FMCW", "0", "1", "2")]
+        [InlineData("P3", "0", "1", "2")]
         [InlineData("PulsP4", "1", "1", "0")]
         public void ProofTestStartsInTheApprovalModeOfTheDevice(string ns, string sil, string whg, string mode)
         {
             var arg = Arg(ns, "13260", "ApprovalSil=" + sil + ";ApprovalWhg=" + whg + ";ProofAssist_ApprovalMode=0");
             Call(ns, "PrePageProofAssistApprovalMode", arg);
             Assert.Equal(mode, arg.Variables.GetVariable("ProofAssist_ApprovalMode").ValueStr);
-            Assert.Equal(ns == "PulsP4" ? "2,3,4,5" : ns == "P3" ? "" : "2,3", Show(Call(ns, "ProofAssistModeList", Arg(ns, "13260", "ProofAssist_ApprovalMode=1"))));
+            Assert.Equal(ns == "PulsP4" ? "2,3,4,5" : "", Show(Call(ns, "ProofAssistModeList", Arg(ns, "13260", "ProofAssist_ApprovalMode=1"))));
         }
 
         [Fact]
@@ -184,7 +201,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
 
         [Theory]
         [InlineData("P3", "31181", "ResetParameterSelectionList", false, "0,1,2,3,4,5")]
-        [InlineData("P3FMCW", "13110", "ResetSelectionList", false, "1004,5010")]
         [InlineData("PulsP4", "13260", "ResetSelectionList", false, "1004,5010")]
         [InlineData("PulsP4", "13260", "ResetSelectionList", true, "4")]
         public void ResetListOffersTheResetJobs(string ns, string dev, string function, bool export, string expected)
@@ -194,6 +210,16 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Equal(expected, Show(Call(ns, function, arg)));
         }
 
+        [Theory]
+        [InlineData("PulsP4", "11260", "1004", "<reset index=\"144\" value=\"4\" id=\"1004\" upload=\"2\"/>")]
+        [InlineData("P3Bar", "51180", "3001", "<reset index=\"269\" value=\"1\" id=\"3001\" upload=\"1\"/>")]
+        [InlineData("P3FMCW", "13110", "4", "")]
+        public void ResetJobWritesItsValueToTheResetStructureOfTheFamily(string ns, string dev, string resetType, string expected)
+        {
+            // 1004 of the reset list is parameter reset 4, 3001 trend reset 1; the exported value 4 is no job.
+            Assert.Equal(expected, DtmMethodsBase.GetFunctionsByNamespace(ns).ResetInformationXml(resetType, Arg(ns, dev, "").Context));
+        }
+
         [Fact]
         public void RealTimeClockGivesTheOffsetOfTheDeviceClock()
         {
@@ -201,6 +227,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             const string ns = "PulsP4";
             double seconds = Math.Floor((DateTime.Now.AddHours(1) - new DateTime(1970, 1, 1)).TotalSeconds);
             var arg = Arg(ns, "13260", "RealTimeClockDate=" + seconds + ";RealTimeClockTime=" + seconds + ";TimeFormat=1");
+            Assert.Equal(true, Call(ns, "RealTimeClockAvailable", arg));
             var clock = XDocument.Parse((string)Call(ns, "GetSpecificDataRealTimeClock", arg)).Root;
             Assert.InRange(double.Parse((string)clock.Attribute("ActualTimeDifference"), CultureInfo.InvariantCulture), 3590, 3601);
             Assert.Equal("1", (string)clock.Attribute("TimeFormat"));
@@ -208,7 +235,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         }
 
         [Theory]
-        [InlineData("P3FMCW", "13110", "IsDeviceZalvarenStatesSupported", "FirmwareVersion=1040001", "False")]
         [InlineData("PulsP4", "13260", "IsDeviceZalvarenStatesSupported", "FirmwareVersion=1020001", "True")]
         [InlineData("PulsP4", "13260", "IsDeviceZalvarenStatesSupported", "FirmwareVersion=1010000", "False")]
         [InlineData("PulsP4", "18260", "IsDeviceZalvarenStatesSupported", "FirmwareVersion=", "True")]

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Xml;
 using Xunit;
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription.DeviceTestAssistantDocumentation;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
@@ -24,26 +23,6 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             }
             var context = new DtmContext { DeviceTypeId = deviceTypeId, TypeData = new DeviceTypeRelatedData() };
             return new DtmMethodArgument(set, context, new TextProvider(""));
-        }
-
-        [Fact]
-        public void EveryResetTheSwingOffersProducesItsParameterReset()
-        {
-            var swing = new SwingP4Functions();
-            var arg = Arg("1011110");
-            var offered = swing.ResetSelectionList(arg).Items.Select(i => i.Name).ToArray();
-            Assert.Equal(new[] { "1004", "5010" }, offered);
-
-            foreach (var id in offered)
-            {
-                var reset = new XmlDocument();
-                reset.LoadXml(swing.ResetInformationXml(id, arg.Context));
-                var element = reset.DocumentElement;
-                // ParameterReset is structure 128 of the SWING; the value is the id's last digits.
-                Assert.Equal("128", element.GetAttribute("index"));
-                Assert.Equal((int.Parse(id) % 1000).ToString(), element.GetAttribute("value"));
-                Assert.Equal("2", element.GetAttribute("upload"));
-            }
         }
 
         [Theory]

@@ -51,6 +51,26 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             return false;
         }
 
+        // The FMCW devices give echo curves (EchoDataFmcw), have false-signal editing
+        // (FalseSignalManualEntriesActionList) and store echo curves in the device.
+        public override bool EchoCurveAvailable(string subDeviceTypeId)
+        {
+            return true;
+        }
+
+        public override bool FalseSignalCurveAvailable(string subDeviceTypeId)
+        {
+            return true;
+        }
+
+        [DtmFunction("Funktion Echokurvenspeicher verfügbar")]
+        [UsedVariables("")]
+        [UsedFunctions("")]
+        public override bool EchoCurveStorageAvailable(DtmMethodArgument arg)
+        {
+            return true;
+        }
+
         #endregion
 
         #region Visibility
@@ -565,6 +585,54 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             SL.Items.AddExt(new SelctionListItem("524288", arg.Dictionary.Text(TrendRecordedValuesTextId(524288, arg))), new BoolFunction(CurrentOutput2Visible), arg);
 
             return SL.FilterVisibleItems(arg.GenerateMaxEnumList);
+        }
+
+        [DtmFunction("Messwertspeicher: Auswahl Messwert für Trigger")]
+        [UsedVariables("")]
+        [UsedFunctions("TrendRecordedValuesList")]
+        [DDExportableList]
+        public override SelectionList TrendTriggeredValueList(DtmMethodArgument arg)
+        {
+            // The trigger names a recorded value by the position of its bit
+            // (checkIfTriggerValueInRecordedValues): 2 for mask 4.
+            var SL = new SelectionList();
+            foreach (SelctionListItem item in TrendRecordedValuesList(arg).Items)
+            {
+                SL.Items.AddExt(new SelctionListItem(System.Numerics.BitOperations.Log2((uint)item.NumValue), item.Label));
+            }
+            return SL;
+        }
+
+        [DtmFunction("Unit Code für Trend-Trigger")]
+        [UsedFunctions("GetParNameTrendTriggeredValue,GetParNameSimulationScaledUnit,GetParNameDeviceUnit")]
+        [UsedVariables("TrendBaseRecordSettings_TriggeredValue,MeasurementRateValue_Unit,ElectronicTemperatureValue_Unit,Level_ScaledValue_Unit,Level_ReliabilityValue_Unit,SensorInputVoltage_Unit,APL_SignalNoiseRatioValue_Unit," +
+            "PA_FB1_OutScale_UnitCode,FF_FB1_OutScale_UnitCode,PA_FB2_OutScale_UnitCode,FF_FB2_OutScale_UnitCode,PA_FB3_OutScale_UnitCode,FF_FB3_OutScale_UnitCode")]
+        public override int TrendTriggerUnitCode(DtmMethodArgument arg)
+        {
+            // As in P3BarFunctions the trigger (a bit position of TrendRecordedValuesList) carries
+            // the unit of its value: mA for the current outputs, the output scale unit of its block
+            // for an analog input, the unit variable that the simulation of the value reads for the
+            // others, and the device unit for distance, primary value and the rest.
+            int trigger = arg.Variables.GetVariable(GetParNameTrendTriggeredValue()).ValueInt;
+            string fb = new ZalvarenSubDeviceId(arg.Context.DeviceTypeId).BusType == ZalvarenSubDeviceId.BusTypes.pb ? "PA_FB" : "FF_FB";
+            string unit;
+            switch (trigger)
+            {
+                case 5:
+                case 19: return UnitList.GetUnitCodeFromHart(39, arg.Context);
+                case 0: unit = "MeasurementRateValue_Unit"; break;
+                case 1: unit = "ElectronicTemperatureValue_Unit"; break;
+                case 4: unit = GetParNameSimulationScaledUnit(arg); break;
+                case 6:
+                case 7:
+                case 8: unit = fb + (trigger - 5) + "_OutScale_UnitCode"; break;
+                case 9: unit = "Level_ReliabilityValue_Unit"; break;
+                case 28: unit = "SensorInputVoltage_Unit"; break;
+                case 29: unit = "APL_SignalNoiseRatioValue_Unit"; break;
+                default: return base.TrendTriggerUnitCode(arg);
+            }
+            InstanceVariable v = arg.Variables.GetVariable(unit);
+            return v != null ? v.ValueInt : base.TrendTriggerUnitCode(arg);
         }
 
         [DtmFunction("Liste der Änderungszähler")]

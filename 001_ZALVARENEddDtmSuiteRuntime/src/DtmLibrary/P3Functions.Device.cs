@@ -58,6 +58,18 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             return false;
         }
 
+        /// <summary>
+        /// The P3 devices have the real-time clock that GetSpecificDataRealTimeClock reads; a
+        /// device class without one (SwingP4) overrides this.
+        /// </summary>
+        [DtmFunction("gibt an ob eine Echtzeituhr vorhanden ist")]
+        [UsedVariables("")]
+        [UsedFunctions("")]
+        public override bool RealTimeClockAvailable(DtmMethodArgument arg)
+        {
+            return true;
+        }
+
         #endregion
 
         #region HART Burst
