@@ -185,6 +185,54 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         }
 
         [Fact]
+        public void ApplicationTypeListFollowsTheSensorTypeNumbering()
+        {
+            // Point 1 on input 16 giving its physical value: a pressure sensor (1) offers distance
+            // and level, a radar (4) distance, an interface sensor (14) interface.
+            var set = DataSet(("SubDeviceType", "162140"), ("ApplicationSel", "0"));
+            var arg = Met8xx(set);
+            var builder = new BlockBuilder(set, arg.ParameterList);
+            builder.CreateBlock(1, new BlockDefFbStandardMet8xx("16", "A"));
+            builder.CreateBlock(16, new BlockDefEbHart());
+            var met = (MetV2Functions)arg.Context.FunctionCall;
+
+            Assert.Equal("1 2 | 1 | 5", string.Join(" | ", new[] { 1, 4, 14 }.Select(sensorType =>
+            {
+                set.GetVariable("FbSensorType", "FB", 1).ValueInt = sensorType;
+                return string.Join(" ", met.FbApplicationTypeList(arg, 0).Items.Select(i => i.NumValue));
+            })));
+        }
+
+        [Fact]
+        public void ChangeSkalUnitSetsOnlyTheOutputsOfItsMeasuringPoint()
+        {
+            // Current output 2 shows point 1, output 3 point 2; point 1's scaling unit is now 33.
+            var set = DataSet(("SubDeviceType", "162140"));
+            var arg = Met8xx(set);
+            var builder = new BlockBuilder(set, arg.ParameterList);
+            builder.CreateBlock(1, new BlockDefFbStandardMet8xx("16", "A"));
+            foreach (int ab in new[] { 2, 3 })
+            {
+                builder.CreateBlock(ab, new BlockDefAbStromPulse((ab - 1).ToString()));
+                set.GetVariable("AbValueSel", "AB", ab).ValueInt = 3;
+            }
+            set.GetVariable("FbScalingUnitSel", "FB", 1).ValueInt = 33;
+
+            arg.Context.FunctionCall.InvokeFunction("ChangeSkalUnit", arg, null);
+            Assert.Equal((33, 0), (Int(set, "AbUnitSel", "AB", 2), Int(set, "AbUnitSel", "AB", 3)));
+        }
+
+        [Fact]
+        public void MetScanPrResetListOffersTheResetsItAsksAbout()
+        {
+            var arg = new DtmMethodArgument(DataSet(), new DtmContext { DeviceTypeId = "160391" }, Texts, 0, Description());
+            var list = (SelectionList)DtmMethodsBase.GetFunctionsByNamespace("MetScanPrMethods").InvokeFunction("ResetAuswahl", arg, null);
+
+            Assert.Equal("1 4 6 18 21 2000 2001 2002 2003 2004 2005", string.Join(" ", list.Items.Select(i => i.Name)));
+            Assert.Equal(("editorB_sId_239", "6121"), (list.Items[0].Label, list.Items[1].Label));
+        }
+
+        [Fact]
         public void LinTableEditConvertsPercentAndHeightOfADistanceAdjustment()
         {
             // MET391 point 1: a distance sensor (type 4) adjusted 5 m at min to 1 m at max, scaled 10 to 30.

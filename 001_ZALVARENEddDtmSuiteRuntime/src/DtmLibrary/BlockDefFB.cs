@@ -7,20 +7,20 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     public class BlockDefFB
     {
         /// <summary>
-        /// Sensor type of a measuring point (FbSensorType). 10 is the 4-20 mA current input
-        /// (DefaultBlockConfigMet624).
+        /// Sensor type of a measuring point (FbSensorType), numbered as GlobalEnums.SensorTypes. 10 is
+        /// the 4-20 mA current input (DefaultBlockConfigMet624).
         /// </summary>
         public enum SensorTypes
         {
             Undefined = 0,
-            Son = 1,
-            Puls = 2,
-            Flex = 3,
-            Bar = 4,
-            Cap = 5,
-            Dif = 6,
-            HART = 7,
-            InterfaceFlex = 8,
+            Son = 3,
+            Puls = 4,
+            Flex = 5,
+            Bar = 1,
+            Cap = 6,
+            Dif = 2,
+            HART = 13,
+            InterfaceFlex = 14,
             Current = 10
         }
 

@@ -419,8 +419,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 
         /// <summary>
         /// Whether block blockNo of type blockType appears in the block tree below block
-        /// parentBlockNo. A block whose source variable (blockType + "SourceBlock", e.g.
-        /// AbSourceBlock) names another block appears below that block only; a block without such
+        /// parentBlockNo. A block whose source variable (AbSourceBlock for blockType "AB", as the
+        /// data set spells it) names another block appears below that block only; a block without such
         /// a variable, or any block at the top of the tree (parentBlockNo 0), appears.
         /// </summary>
         public virtual bool BlockArrayNodeFilter(int blockNo, string blockType, string blockPhys, InstanceVariables devData, int parentBlockNo, DtmContext context)
@@ -429,7 +429,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 return true;
             }
-            InstanceVariable source = devData.GetVariable(blockType + "SourceBlock", blockType, blockNo);
+            InstanceVariable source = devData.GetVariable(blockType.Substring(0, 1) + blockType.Substring(1).ToLower() + "SourceBlock", blockType, blockNo);
             return source == null || source.ValueInt == parentBlockNo;
         }
 

@@ -131,12 +131,23 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 
         #region Device
 
+        /// <summary>
+        /// The resets ResetQuestionText asks about. 1 and 6 carry the labels of the MetV2Functions
+        /// list, the others the text of their question.
+        /// </summary>
         [DtmFunction("Auswahlliste für Reset")]
         [UsedVariables("")]
-        [UsedFunctions("")]
+        [UsedFunctions("ResetQuestionText")]
         public virtual SelectionList ResetAuswahl(DtmMethodArgument arg)
         {
-            return new SelectionList();
+            SelectionList selectionList = new SelectionList();
+            foreach (int resetNo in new int[] { 1, 4, 6, 18, 21, 2000, 2001, 2002, 2003, 2004, 2005 })
+            {
+                string label = resetNo == 1 ? arg.Dictionary.Text("editorB_sId_239") : resetNo == 6 ? arg.Dictionary.Text("editorC_sId_264")
+                    : ResetQuestionText("<Reset id=\"" + resetNo + "\" />", arg.Variables, arg.Dictionary, arg.Context);
+                selectionList.Items.Add(new SelctionListItem(resetNo, label));
+            }
+            return selectionList;
         }
 
         [DtmFunction("PostEdit für HartScanAddrStart")]
