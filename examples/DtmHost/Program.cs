@@ -1,10 +1,12 @@
 // The frame's part: what an FDT frame application does to run a device function of this runtime.
-// dotnet run --project examples/DtmHost -- <DeviceTypeId> <FunctionNameSpace> <dataset.xml> <FunctionName> [Name=Value ...]
+// dotnet run --project examples/DtmHost -- [--description <parameters.xml>] <DeviceTypeId> <FunctionNameSpace> <dataset.xml> <FunctionName> [Name=Value ...]
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using ZALVAREN.EddDtmSuite;
 using ZALVAREN.EddDtmSuite.Runtime;
+using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
 using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary;
 using ZALVAREN.EddDtmSuite.Runtime.Text;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
@@ -13,9 +15,21 @@ class Program
 {
     static int Main(string[] args)
     {
+        // The device description's parameter definitions, which the frame hands to the device functions.
+        Parameters description = null;
+        if (args.Length >= 2 && args[0] == "--description")
+        {
+            description = (Parameters)GenericSerialization.ReadObjectFromXml(args[1], typeof(Parameters));
+            if (description == null)
+            {
+                Console.Error.WriteLine("cannot read description " + args[1]);
+                return 2;
+            }
+            args = args[2..];
+        }
         if (args.Length < 4)
         {
-            Console.Error.WriteLine("usage: DtmHost <DeviceTypeId> <FunctionNameSpace> <dataset.xml> <FunctionName> [Name=Value ...]");
+            Console.Error.WriteLine("usage: DtmHost [--description <parameters.xml>] <DeviceTypeId> <FunctionNameSpace> <dataset.xml> <FunctionName> [Name=Value ...]");
             return 2;
         }
         DtmContext context = new DtmContext();
@@ -44,6 +58,7 @@ class Program
         DtmMethodsBase functions = DtmMethodsBase.GetFunctionsByNamespace(context.FunctionNameSpace);
         context.FunctionCall = functions;
         DtmMethodArgument arg = new DtmMethodArgument(variables, context, new TextProvider(context));
+        arg.ParameterList = description;
         for (int i = 4; i < args.Length; i++)
         {
             string[] edit = args[i].Split('=', 2);
