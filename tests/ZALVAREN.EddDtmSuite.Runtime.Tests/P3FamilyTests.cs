@@ -12,9 +12,10 @@ using ZALVAREN.EddDtmSuite.Runtime.Variables;
 namespace ZALVAREN.EddDtmSuite.Runtime.Tests
 {
     /// <summary>
-    /// The jobs of the families "P3", "P3FMCW" and "PulsP4", called by name as the frame calls
-    /// them. Device type ids: 31181 FlexG3 HART, 13110 Fmcw-v2G3 HART, 12110 Fmcw-v2G3 PA,
-    /// 13260 Puls-P4G3 HART, 12260 Puls-P4G3 PA, 18260 Puls-P4G3 PROFINET.
+    /// The jobs of the families "P3", "P3FMCW" and "PulsP4" (and the P3Bar trend page), called by
+    /// name as the frame calls them. Device type ids: 31181 FlexG3 HART, 13110 Fmcw-v2G3 HART,
+    /// 12110 Fmcw-v2G3 PA, 13260 Puls-P4G3 HART, 12260 Puls-P4G3 PA, 18260 Puls-P4G3 PROFINET,
+    /// 52180 a HART pressure transmitter.
     /// </summary>
     public class P3FamilyTests
     {
@@ -152,6 +153,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         [Theory]
         [InlineData("P3FMCW", "13110", "1", "6,1,32")]
         [InlineData("PulsP4", "13260", "77", "6,2,45")]
+        [InlineData("P3Bar", "52180", "99", "5242880,22,45")]
         public void TrendPageWritesTheTickedValuesAndATriggerOfTheListWithItsUnit(string ns, string dev, string trigger, string expected)
         {
             // Boxes 1 and 3 are distance (4) and electronics temperature (2); trigger 1 is the
@@ -159,6 +161,17 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             var values = "DeviceTrendRecordedValue1=1;DeviceTrendRecordedValue2=0;DeviceTrendRecordedValue3=1;" + string.Join(";", Enumerable.Range(4, 8).Select(i => "DeviceTrendRecordedValue" + i + "=0")) +
                 ";DeviceTrendConditionBasedValue=" + trigger + ";TrendBaseRecordSettings_RecordedValues=0;TrendBaseRecordSettings_TriggeredValue=0;TrendTriggerUnit=0;DeviceUnits_PhysicalValueUnit=45;ElectronicTemperatureValue_Unit=32";
             Assert.Equal(expected, After(ns, dev, "PostPageDeviceTrendRecordedValues", values, "TrendBaseRecordSettings_RecordedValues,TrendBaseRecordSettings_TriggeredValue,TrendTriggerUnit"));
+        }
+
+        [Fact]
+        public void PressureTrendPageTicksTheBoxesOfTheRecordedValues()
+        {
+            // P3Bar's recorded values: box 3 is the process pressure (1048576), box 5 the primary value (4).
+            var values = string.Join(";", "SampleTime_ms,ValueDifference,RecordMode,StopMemoryFull,TriggeredValue".Split(',').Select(v => "TrendBaseRecordSettings_" + v + "=0")
+                .Concat("StartTrigger,StopTrigger,StartTriggerCondition,StopTriggerCondition,StartTriggerValue,StopTriggerValue".Split(',').Select(v => "TrendExtendedRecordSettings_" + v + "=0"))
+                .Concat("SampleTimeCheck,ConditionBasedCheck,ConditionDifferenceCheck,ConditionBasedValue,ConditionDifferenceValue,SampleTimeValue,ConditionStartCheck,ConditionStartCondition,ConditionStartValue,ConditionStopCheck,ConditionStopCondition,ConditionStopValue,MemoryCheck".Split(',').Select(v => "DeviceTrend" + v + "=0"))
+                .Concat(Enumerable.Range(1, 11).Select(i => "DeviceTrendRecordedValue" + i + "=0"))) + ";TrendBaseRecordSettings_RecordedValues=1048580";
+            Assert.Equal("0,0,1,0,1,0", After("P3Bar", "52180", "PrePageDeviceTrendRecordedValues", values, "DeviceTrendRecordedValue1,DeviceTrendRecordedValue2,DeviceTrendRecordedValue3,DeviceTrendRecordedValue4,DeviceTrendRecordedValue5,DeviceTrendRecordedValue6"));
         }
 
         [Fact]

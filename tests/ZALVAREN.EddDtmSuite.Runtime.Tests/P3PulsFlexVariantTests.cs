@@ -32,6 +32,18 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         }
 
         [Theory]
+        [InlineData(5, 45063.4375)]
+        [InlineData(13, 0)]
+        public void ModificationDateIsReadFromTheFieldsTheFamilyDeclaresAndAnImpossibleDateGivesZero(int month, double date)
+        {
+            var arg = P3VariantTests.Arg("31181", "GlobalChangeYear", 2023, "GlobalChangeMonth", month, "GlobalChangeDay", 17, "GlobalChangeHour", 10,
+                "GlobalChangeMinute", 30, "GlobalChangeSecond", 0);
+            arg.Variables.Variables.Add(new InstanceVariable("LastModificationDate", InstanceVariables.InstanceDataTypes.Real) { ValueDbl = 1 });
+            DtmMethodsBase.GetFunctionsByNamespace("Puls2x").InvokeFunction("PostReadModificationDate", arg, null);
+            Assert.Equal(date, arg.Variables.GetVariable("LastModificationDate").ValueDbl);
+        }
+
+        [Theory]
         [InlineData(203, 2, 0)]
         [InlineData(104, 2, 1)]
         [InlineData(104, 3, 0)]

@@ -813,32 +813,32 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 
         public virtual string GetParNameGlobalChangeYear()
         {
-            return "ParameterModificationInfo_GlobalChangeYear";
+            return "GlobalChangeYear";
         }
 
         public virtual string GetParNameGlobalChangeMonth()
         {
-            return "ParameterModificationInfo_GlobalChangeMonth";
+            return "GlobalChangeMonth";
         }
 
         public virtual string GetParNameGlobalChangeDay()
         {
-            return "ParameterModificationInfo_GlobalChangeDay";
+            return "GlobalChangeDay";
         }
 
         public virtual string GetParNameGlobalChangeHour()
         {
-            return "ParameterModificationInfo_GlobalChangeHour";
+            return "GlobalChangeHour";
         }
 
         public virtual string GetParNameGlobalChangeMinute()
         {
-            return "ParameterModificationInfo_GlobalChangeMinute";
+            return "GlobalChangeMinute";
         }
 
         public virtual string GetParNameGlobalChangeSecond()
         {
-            return "ParameterModificationInfo_GlobalChangeSecond";
+            return "GlobalChangeSecond";
         }
 
         public virtual string GetParNameFirmwareVersionAscii()

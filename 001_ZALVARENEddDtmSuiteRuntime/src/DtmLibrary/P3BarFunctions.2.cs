@@ -224,6 +224,24 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             return list;
         }
 
+        // The trend wizard and the name list read the recorded and triggered values through the
+        // P3 list functions; P3Bar holds them as its event lists.
+        [DtmFunction("Messwertspeicher: Auswahl Messwerte")]
+        [UsedFunctions("TrendRecordedValuesEventList")]
+        [DDExportableList]
+        public override SelectionList TrendRecordedValuesList(DtmMethodArgument arg)
+        {
+            return TrendRecordedValuesEventList(arg);
+        }
+
+        [DtmFunction("Messwertspeicher: Auswahl Messwert für Trigger")]
+        [UsedFunctions("TrendTriggeredValueEventList")]
+        [DDExportableList]
+        public override SelectionList TrendTriggeredValueList(DtmMethodArgument arg)
+        {
+            return TrendTriggeredValueEventList(arg);
+        }
+
         [DtmFunction("")]
         [UsedVariables("")]
         [UsedFunctions("")]
