@@ -1369,10 +1369,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
         /// <summary>
         /// Copies every field into a new instance. Strings and value types are copied by value and
         /// fdt3 is cloned, but fieldbusInformation, CommChannels and deviceListWith6DigitPin are
-        /// handled differently: the first two are shared with the source, so changes to them show
-        /// in both. deviceListWith6DigitPin and infoTypeDescriptorText are not copied and keep the
-        /// constructor defaults, as do gsd_BitmapDevice, gsd_BitmapDiag, gsd_BitmapSF and the PDM
-        /// _Second values.
+        /// handled differently: all three are shared with the source, so changes to them show
+        /// in both.
         /// </summary>
         public VvoDeviceTypeInfo Clone()
             {
@@ -1387,6 +1385,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
                 clone.subDeviceType = this.subDeviceType;
                 clone.deviceDescriptionPostfix = this.deviceDescriptionPostfix;
                 clone.typeDescriptorTextId = this.typeDescriptorTextId;
+                clone.infoTypeDescriptorText = this.infoTypeDescriptorText;
                 clone.fdtClassificationId = this.fdtClassificationId;
                 clone.yGsdFile = this.yGsdFile;
                 clone.gsdFile = this.gsdFile;
@@ -1422,6 +1421,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
                 clone.approvalSIL = this.approvalSIL;
                 clone.dd_Code_PagesPrefix = this.dd_Code_PagesPrefix;
                 clone.note = this.note;
+                clone.gsd_BitmapDevice = this.gsd_BitmapDevice;
+                clone.gsd_BitmapDiag = this.gsd_BitmapDiag;
+                clone.gsd_BitmapSF = this.gsd_BitmapSF;
                 clone.supportedWebUI = this.supportedWebUI;
                 clone.supportedInApp = this.supportedInApp;
                 clone.supportedDTM = this.supportedDTM;
@@ -1438,6 +1440,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
                 clone.pdm_Class = this.pdm_Class;
                 clone.pdm_Subclass = this.pdm_Subclass;
                 clone.pdm_Subclass2 = this.pdm_Subclass2;
+                clone.pdm_ObjectType_Second = this.pdm_ObjectType_Second;
+                clone.pdm_Class_Second = this.pdm_Class_Second;
+                clone.pdm_Subclass_Second = this.pdm_Subclass_Second;
+                clone.pdm_Subclass2_Second = this.pdm_Subclass2_Second;
                 clone.FDIattachment_SpecificationSheet = this.FDIattachment_SpecificationSheet;
                 clone.FDIattachment_OperatingInstruction = this.FDIattachment_OperatingInstruction;
                 clone.FDIattachment_OfficialFMA = this.FDIattachment_OfficialFMA;
@@ -1461,6 +1467,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
                 clone.deviceCharacteristic = this.deviceCharacteristic;
                 clone.iODDinfo = this.iODDinfo; 
                 clone.uses6DigitPlicscomPin = this.uses6DigitPlicscomPin;
+                clone.deviceListWith6DigitPin = this.deviceListWith6DigitPin;
                 clone.ModbusProductCode = this.modbusProductCode;
                 return clone;
             }
