@@ -59,7 +59,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
         {
             get
             {
-                DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0).AddSeconds((double)this.EventDate);
+                DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0).AddSeconds((double)this.EventDateDevice);
                 dt = dt.ToLocalTime();
                 return dt.ToString();
             }
