@@ -320,7 +320,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
                     maxNumberOfSteps = 1;
                     // Each name on the current path is followed by '#'. The recursion uses this
                     // chain to spot pages it has already visited.
-                    string pageChain = prop.Name + "#";
+                    string pageChain = page.Name + "#";
                     foreach (NextWizardPage nPage in page.NextWizardPages)
                         {
                         // A link from the start page back to itself is not followed.
