@@ -127,7 +127,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
             {
             // obj must not be null, and ConfigurationContext is not compared. Reading obj.Name may
             // first copy obj's Page into its empty name.
-            if (this.name != obj.Name)
+            if (this.Name != obj.Name)
                 return false;
             if (this.page != obj.Page)
                 return false;
