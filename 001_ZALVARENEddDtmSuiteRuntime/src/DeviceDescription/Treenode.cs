@@ -567,7 +567,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
         /// <summary>
         /// Copies the scalar fields and rebuilds PropertyList from new property objects, so editing
         /// the clone's properties leaves this node untouched. Items is replaced by an empty
-        /// collection, so children are not copied. ArrayDef stays null on the clone.
+        /// collection, so children are not copied. ArrayDef is shared with the clone, not copied.
         /// </summary>
         public Treenode Clone()
         {
@@ -585,6 +585,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DeviceDescription
             ptr.DtmUser = this.dtmUser;
             ptr.FdtUser = this.fdtUser;
             ptr.Note = this.note;
+            ptr.ArrayDef = this.ArrayDef;
 
             ptr.Items = new TreenodeCollection();
             ptr.PropertyList = new ElementProperties();
