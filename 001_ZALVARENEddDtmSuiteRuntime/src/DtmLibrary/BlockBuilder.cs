@@ -924,10 +924,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 				devData.GetVariable("FbAdjustMinPercent","FB",mstNo).SetOfflineChanged();
 				devData.GetVariable("FbAdjustMaxPercent","FB",mstNo).SetOfflineChanged();
 				devData.GetVariable("EbUnitSel","EB",SensorType).SetOfflineChanged();
-				// The flags are set on the linked input block, which is not always the EB mstNo +
-				// 15 whose range was written above.
-				devData.GetVariable("EbRangeMax","EB",SensorType).SetOfflineChanged();
-				devData.GetVariable("EbRangeMin","EB",SensorType).SetOfflineChanged();
+				// The range flags are set on the EB mstNo + 15 whose range was written above.
+				devData.GetVariable("EbRangeMax","EB",mstNo + 15).SetOfflineChanged();
+				devData.GetVariable("EbRangeMin","EB",mstNo + 15).SetOfflineChanged();
 			}
 			else
 			{
