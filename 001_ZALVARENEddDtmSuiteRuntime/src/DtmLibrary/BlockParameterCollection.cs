@@ -14,14 +14,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 return GetItemByName(name);
             }
-            // Setting by name replaces the first exact, case-sensitive match or appends when there
-            // is none, while the getter matches ignoring case, so "Temp" and "TEMP" can both be
-            // stored but read back as one.
+            // Setting by name replaces the first match, compared ignoring case as the getter does,
+            // or appends when there is none.
             set
             {
                 for (int i = 0; i < Count; i++)
                 {
-                    if (this[i].Name == name)
+                    if (this[i].Name == name || (this[i].Name != null && name != null && this[i].Name.ToUpper() == name.ToUpper()))
                     {
                         this[i] = value;
                         return;
