@@ -240,7 +240,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             byte[] bytes = new byte[len];
             for (int i = 0; i < len; i++)
             {
-                if ((i * 2) < hex.Length)        // hex content available ?
+                if ((i * 2) + 1 < hex.Length)        // hex content available ?
                 {
                     try
                     {
