@@ -657,10 +657,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 {
                     try
                     {
-                        // Deserializing the JSON literal "null" gives null. That null is stored
-                        // while the cached text matches, so callers that read the properties would
-                        // then fail.
-                        _metrologyTestResults = JsonConvert.DeserializeObject<MetrologyTestResults>(_metrologyTestResultsSerialized);
+                        // Deserializing the JSON literal "null" gives null, so an empty result
+                        // object is stored in its place.
+                        _metrologyTestResults = JsonConvert.DeserializeObject<MetrologyTestResults>(_metrologyTestResultsSerialized) ?? new MetrologyTestResults();
                     }
                     catch
                     {
