@@ -198,13 +198,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     DeviceDescription.ElementPropertyMethod visiblePropMethod = actionBtn.PropertyList.GetItemByName("Visible") as DeviceDescription.ElementPropertyMethod;
                     if (visiblePropMethod != null)
                     {
-                        bVisible = (bool)visiblePropMethod.GetValue(arg.Context, arg.Variables, arg.Dictionary, "", arg.BlockNo, arg.ParameterList, arg.AssistantMode, "");
+                        bVisible = (bool)visiblePropMethod.GetValue(arg.Context, arg.Variables, arg.Dictionary, "", arg.BlockNo, arg.ParameterList, arg.AssistantMode, true);
                     }
 
                     DeviceDescription.ElementPropertyMethod enabledPropMethod = actionBtn.PropertyList.GetItemByName("Enabled") as DeviceDescription.ElementPropertyMethod;
                     if (enabledPropMethod != null)
                     {
-                        bEnabled = (bool)enabledPropMethod.GetValue(arg.Context, arg.Variables, arg.Dictionary, "", arg.BlockNo, arg.ParameterList, arg.AssistantMode, "");
+                        bEnabled = (bool)enabledPropMethod.GetValue(arg.Context, arg.Variables, arg.Dictionary, "", arg.BlockNo, arg.ParameterList, arg.AssistantMode, true);
                     }
 
                     int marginBottom = 0;
