@@ -82,9 +82,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 // möglich nur für 4-20 mA Blöcke
                 if (blockNo < 13)
                 {
-                    result.Items.Add(new SelctionListItem(blockNo + 2, arg.Dictionary.Text("3804"))); //Füllstand
+                    result.Items.Add(new SelctionListItem(blockNo, arg.Dictionary.Text("3804"))); //Füllstand
                     result.Items.Add(new SelctionListItem(blockNo + 1, arg.Dictionary.Text("9")));    //Distanz
-                    result.Items.Add(new SelctionListItem(blockNo, arg.Dictionary.Text("11")));   //Linearisierter Messwert
+                    result.Items.Add(new SelctionListItem(blockNo + 2, arg.Dictionary.Text("11")));   //Linearisierter Messwert
                     result.Items.Add(new SelctionListItem(blockNo + 3, arg.Dictionary.Text("10")));   //Elektronikeinstellung
                 }
                 else
