@@ -405,7 +405,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 				//Prüfen welche der Messserien aktiviert ist
 				for (int i = 0; i < maxTbCount; i++)
 				{
-					if (arg.Variables.GetVariable("TrendStopConditionEnabled", MethodParameter.TB, i).Status != InstanceDataStatusTypes.allDataLoaded)
+					if (arg.Variables.GetVariable("TrendStopConditionEnabled", MethodParameter.TB, i).ValueInt == 1)
 					{
 						return true;
 					}
