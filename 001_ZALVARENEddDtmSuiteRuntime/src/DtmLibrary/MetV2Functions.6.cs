@@ -159,10 +159,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     public void PostEditLinAssistVesselTypeUnit(DtmMethodArgument arg)
     {
       UnitList unitList = new UnitList(arg.Context.TypeData.UnitTableSelection);
-      // The previous selection comes in as text and is used directly as the source unit code. A
-      // non-numeric old value makes int.Parse throw before anything is converted.
-      int sourceUnit = int.Parse(arg.PostEditOldValue);
-      // Only the new selection is mapped through GetHartUnit before conversion.
+      // The previous selection comes in as text and is mapped through GetHartUnit as the source unit
+      // code. A non-numeric old value makes int.Parse throw before anything is converted.
+      int sourceUnit = unitList.GetHartUnit(int.Parse(arg.PostEditOldValue));
+      // The new selection is mapped through GetHartUnit before conversion as well.
       int targetUnit = unitList.GetHartUnit(arg.Variables.GetVariable("LinAssist_VesselTypeUnit").ValueInt);
       arg.Variables.GetVariable("LinAssist_VesselSizeInnerDiameter").ValueDbl = unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_VesselSizeInnerDiameter").ValueDbl, sourceUnit, targetUnit);
       arg.Variables.GetVariable("LinAssist_VesselSizeCylindricalPart").ValueDbl = unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_VesselSizeCylindricalPart").ValueDbl, sourceUnit, targetUnit);
@@ -585,9 +585,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).ValueInt = 45;
         arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).Status = InstanceVariables.InstanceDataStatusTypes.validModified;
       }
-      // The status is set to allDataLoaded in every case, so the validModified set just above does
-      // not remain.
-      arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).Status = InstanceVariables.InstanceDataStatusTypes.allDataLoaded;
+      // The local unit takes the block unit and is marked as loaded.
+      arg.Variables.GetVariable("AdjustmentUnit").ValueInt = arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).ValueInt;
+      arg.Variables.GetVariable("AdjustmentUnit").Status = InstanceVariables.InstanceDataStatusTypes.allDataLoaded;
     }
     
     [DtmFunction("Vor dem Aufbau der Seite den FB-Parameter 'FbUnitSel' in den lokalen Parameter 'LinAssist_AdjustUnit' schreiben")]
