@@ -342,27 +342,27 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 				switch (arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt)
 				{
 					case 0:  // level + level condensat
-						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = 8;
+						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = UnitList.GetUnitCodeFromHart(8, arg.Context);
 						break;
 					case 1: // Fuellstand + Trennschichterkennung
-						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = 8;
+						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = UnitList.GetUnitCodeFromHart(8, arg.Context);
 						break;
 					case 2: // Flow linear or square
-						// Applications 2, 4 and 6 fall back to code 49, 3 to code 96, and 0, 1 and
-						// 5 to code 8; these codes are written without conversion from HART.
-						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = 49;
+						// Applications 2, 4 and 6 fall back to HART code 49, 3 to code 96, and 0, 1 and
+						// 5 to code 8; these codes are converted to the active unit table.
+						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = UnitList.GetUnitCodeFromHart(49, arg.Context);
 						break;
 					case 3: // Density
-						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = 96; // kg/l
+						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = UnitList.GetUnitCodeFromHart(96, arg.Context); // kg/l
 						break;
 					case 4: // Hydrostatic pressure value
-						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = 49;
+						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = UnitList.GetUnitCodeFromHart(49, arg.Context);
 						break;
 					case 5: // fuellstand + Trennschicht
-						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = 8;
+						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = UnitList.GetUnitCodeFromHart(8, arg.Context);
 						break;
 					case 6: // fuellstand + Differenzdruck
-						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = 49;
+						arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt = UnitList.GetUnitCodeFromHart(49, arg.Context);
 						break;
 				}
 				arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").SetOfflineChanged();
@@ -400,7 +400,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 			if (arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 6)
 			{
 				// Anwendung Füllstand und Differenzdruck - Einheit ist die Füllstandseinheit
-				unitToGet = arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt;
+				return arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt;
 			}
 
 			unitToGet = UnitList.GetUnitCodeFromHart(unitToGet, arg.Context.TypeData.UnitTableSelection);
@@ -509,7 +509,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 		/// <returns></returns>
 		[DtmFunction("")]
 		[UsedVariables("")]
-		[UsedFunctions("GetUnitCodeFromHartList,CheckSiLimited")]
+		[UsedFunctions("GetUnitCodeFromHartList,CheckListSiLimited")]
 		public virtual SelectionList FlowUnitGroup(DtmMethodArgument arg, int messgroesse)
 		{
 			SelectionList list = new SelectionList();
@@ -540,10 +540,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 				list.Items.AddExt(new SelctionListItem(visa_einheiten[ii].ToString(), all_Einheiten.Unit(visa_einheiten[ii])), null, null);
 			}
 			list = UnitList.GetUnitCodeFromHartList(list, arg.Context);
-
-			// The result of CheckSiLimited is assigned to the array only after the list is built,
-			// so it does not change the returned list.
-			visa_einheiten = CheckSiLimited(visa_einheiten, arg);
+			// The SI limitation is applied to the converted codes, as in TotalizerUnitList.
+			list = CheckListSiLimited(list, arg);
 
 			return list;
 		}
