@@ -871,7 +871,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 							// diese Parameter sind dann an die Grenzen des Operating Range zu legen
 							if(changeParameters)
 							{
-								arg.Variables.GetVariable("AdjustSpanPhysical").ValueDbl = arg.Variables.GetVariable("MeasRangeMin").ValueDbl;
+								arg.Variables.GetVariable("AdjustSpanPhysical").ValueDbl = arg.Variables.GetVariable("MeasRangeMax").ValueDbl;
 								arg.Variables.GetVariable("AdjustSpanPhysical").SetOfflineChanged();
 								arg.Variables.GetVariable("AdjustZeroPhysical").ValueDbl = 0.0;
 								arg.Variables.GetVariable("AdjustZeroPhysical").SetOfflineChanged();
@@ -987,7 +987,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 		private bool linearizationWithWhgAllowed(DtmMethodArgument arg)
 		{
 			ZalvarenSubDeviceId subDeviceType = new ZalvarenSubDeviceId(arg.Variables.GetVariable("SubDeviceType").ValueStr);
-			int firmwareVersion = arg.Variables.GetVariable("FirmwareVersion").ValueInt;
+			DeviceVersionInfo firmwareVersion = new DeviceVersionInfo(arg.Variables.GetVariable("FirmwareVersion").ValueStr);
 			int compositeVersion =0;
 			// nur etwas ist bei den puls/niveau/son-Devices der Fall
 			switch(subDeviceType.MeasType)
@@ -1016,7 +1016,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
 					break;
 			}
 
-			return firmwareVersion>=compositeVersion;
+			return firmwareVersion.Composite>=compositeVersion;
 		}
 		#endregion
 
