@@ -1015,7 +1015,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 // SON 35, Flex puls, SR 61-63
                 li.Items.Add(new SelctionListItem("0", arg.Dictionary.Text("1541")));
                 //1541 = Hoch
-                li.Items.Add(new SelctionListItem("1", arg.Dictionary.Text("1542")));
+                li.Items.Add(new SelctionListItem("2", arg.Dictionary.Text("1542")));
                 //1542 = Mittel
                 li.Items.Add(new SelctionListItem("10", arg.Dictionary.Text("1543")));
                 //1543 = Niedrig
