@@ -140,9 +140,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public static string GetMinMaxSwitch_SwitchSettingText(DtmMethodArgument arg)
         {
             var setting = arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueStr;
-            // The indexer throws KeyNotFoundException for any setting whose key is not in the
-            // table, for example "2".
-            return arg.Dictionary.Text(MinMaxSwitch_SwitchSettingTextIdOptions[setting]);
+            // A setting whose key is not in the table, for example "2", gets the text for the
+            // empty ID.
+            string textId;
+            MinMaxSwitch_SwitchSettingTextIdOptions.TryGetValue(setting, out textId);
+            return arg.Dictionary.Text(textId ?? "");
         }
 
         public static string GetDensitySwitch_SwitchSettingText(DtmMethodArgument arg)
@@ -862,9 +864,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 ProofTestAssistantVisualInspection(arg),
                 ProofTestAssistantFaultCurrentMax(arg),
                 ProofTestAssistantFaultCurrentMin(arg),
-                ProofTestAssistantOutputValueUncovered(arg),
+                ProofTestAssistantCurrentValueUncovered(arg),
                 ProofTestAssistantOutputValueCovered(arg),
-                ProofTestAssistantCurrentValueUncovered(arg)
+                ProofTestAssistantCurrentValueUncovered2(arg)
             };
         }
 
@@ -875,9 +877,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 ProofTestAssistantVisualInspection(arg),
                 ProofTestAssistantFaultCurrentMax(arg),
                 ProofTestAssistantFaultCurrentMin(arg),
-                ProofTestAssistantOutputValueCovered(arg),
+                ProofTestAssistantCurrentValueCovered(arg),
                 ProofTestAssistantOutputValueUncovered(arg),
-                ProofTestAssistantCurrentValueCovered(arg)
+                ProofTestAssistantCurrentValueCovered2(arg)
             };
         }
 
@@ -2544,7 +2546,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         // Max-Überfüllsicherung
                         if ("ProofAssist_Max_P1_FaultCurrentMax" == arg.ValueToCheck)
                         {
-                            enterPage = (arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueInt == (int)MinMaxSwitchMode.OverfillProtection);
+                            enterPage = !IsElectronicsVariantNamur(arg) && (arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueInt == (int)MinMaxSwitchMode.OverfillProtection);
+                        }
+                        if ("ProofAssist_Max_P1_Namur_CurrentValueUncovered" == arg.ValueToCheck)
+                        {
+                            enterPage = IsElectronicsVariantNamur(arg) && (arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueInt == (int)MinMaxSwitchMode.OverfillProtection);
                         }
                         // Min-Trockenlaufschutz
                         if ("ProofAssist_Min_P1_FaultCurrentMax" == arg.ValueToCheck)
@@ -3151,7 +3157,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         // Max-Überfüllsicherung
                         if ("ProofAssist_Max_P2_FaultCurrentMax" == arg.ValueToCheck)
                         {
-                            enterPage = (arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueInt == (int)MinMaxSwitchMode.OverfillProtection);
+                            enterPage = !IsElectronicsVariantNamur(arg) && (arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueInt == (int)MinMaxSwitchMode.OverfillProtection);
+                        }
+                        if ("ProofAssist_Max_P2_Namur_OutputValueCovered" == arg.ValueToCheck)
+                        {
+                            enterPage = IsElectronicsVariantNamur(arg) && (arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueInt == (int)MinMaxSwitchMode.OverfillProtection);
                         }
                         // Min-Trockenlaufschutz
                         if ("ProofAssist_Min_P2_FaultCurrentMax" == arg.ValueToCheck)
@@ -3539,6 +3549,16 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             arg.Variables.GetVariable("ProofAssist_OutputCoveredSimulationChecked").ValueInt = 0;
             arg.Variables.GetVariable("ProofAssist_OutputUncoveredCheck").ValueInt = 0;
             arg.Variables.GetVariable("ProofAssist_OutputUncoveredSimulationChecked").ValueInt = 0;
+            arg.Variables.GetVariable("ProofAssist_CurrentValueCovered2Check").ValueInt = 0;
+            arg.Variables.GetVariable("ProofAssist_SwitchingStateCoveredCheck").ValueInt = 0;
+            arg.Variables.GetVariable("ProofAssist_SwitchingStateUncoveredCheck").ValueInt = 0;
+            arg.Variables.GetVariable("ProofAssist_SwitchingStateCovered2Check").ValueInt = 0;
+            arg.Variables.GetVariable("ProofAssist_SwitchingStateUncovered2Check").ValueInt = 0;
+            arg.Variables.GetVariable("ProofAssist_SwitchingValueCoveredChecked").ValueInt = 0;
+            arg.Variables.GetVariable("ProofAssist_SwitchingValueUncoveredChecked").ValueInt = 0;
+            arg.Variables.GetVariable("ProofAssist_VegatorCheck").ValueInt = 0;
+            arg.Variables.GetVariable("ProofAssist_MagnetCheck").ValueInt = 0;
+            arg.Variables.GetVariable("ProofAssist_TesterDecisionCheck").ValueInt = 0;
             arg.Variables.GetVariable("ProofAssist_Note").ValueStr = "";
             arg.Variables.GetVariable("ProofAssist_Remarks").ValueStr = "";
         }
