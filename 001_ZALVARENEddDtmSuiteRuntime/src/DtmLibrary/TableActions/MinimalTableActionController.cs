@@ -360,6 +360,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary.TableActions
                     linTabY.SetOfflineChanged();
                 }
             }
+
+            arg.Variables.ProvDataSetState = InstanceVariables.InstanceDataStatusTypes.validModified;
+            arg.Variables.Persistent = 0;
         }
 
         public override void EditFinished()
