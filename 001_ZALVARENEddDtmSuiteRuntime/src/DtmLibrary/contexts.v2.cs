@@ -102,8 +102,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 case 134:
                 case 135:
                     // These values are read from block 1's physical adjustment.
-                    arg.Variables.GetVariable("FbScalingMax", "FB", 3).SetOfflineValue(arg.Variables.GetVariable("FbAdjustMinPhysical", "FB", 1).ValueDbl);
-                    arg.Variables.GetVariable("FbScalingMin", "FB", 3).SetOfflineValue(arg.Variables.GetVariable("FbAdjustMaxPhysical", "FB", 1).ValueDbl);
+                    arg.Variables.GetVariable("FbScalingMax", "FB", 3).SetOfflineValue(arg.Variables.GetVariable("FbAdjustMaxPhysical", "FB", 1).ValueDbl);
+                    arg.Variables.GetVariable("FbScalingMin", "FB", 3).SetOfflineValue(arg.Variables.GetVariable("FbAdjustMinPhysical", "FB", 1).ValueDbl);
 
                     break;
                 case 133:
