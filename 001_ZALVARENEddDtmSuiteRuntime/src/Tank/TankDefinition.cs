@@ -56,6 +56,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
                     segments.Add(new TankDefinitionSegmentDto()
                     {
                         shape = TankDefinitionSegmentDto.TankSegmentType.box,
+                        name = seg.Name,
                         height = seg.Height,
                         xWidth = (seg as TankSegmentBox).XWidth,
                         yWidth = (seg as TankSegmentBox).YWidth
@@ -66,6 +67,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
                     segments.Add(new TankDefinitionSegmentDto()
                     {
                         shape = TankDefinitionSegmentDto.TankSegmentType.cone,
+                        name = seg.Name,
                         height = seg.Height,
                         diameterTop = (seg as TankSegmentCone).DiameterTop,
                         diameterBottom = (seg as TankSegmentCone).DiameterBottom
@@ -76,6 +78,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
                     segments.Add(new TankDefinitionSegmentDto()
                     {
                         shape = TankDefinitionSegmentDto.TankSegmentType.cylinder,
+                        name = seg.Name,
                         height = seg.Height,
                         diameter = (seg as TankSegmentCylinder).Diameter
                     });
@@ -85,6 +88,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
                     segments.Add(new TankDefinitionSegmentDto()
                     {
                         shape = TankDefinitionSegmentDto.TankSegmentType.pyramid,
+                        name = seg.Name,
                         height = seg.Height,
                         xWidthTop = (seg as TankSegmentPyramid).XWidthTop,
                         yWidthTop = (seg as TankSegmentPyramid).YWidthTop,
