@@ -236,9 +236,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
         /// <returns><c>true</c> if this instance calculate; otherwise, <c>false</c>.</returns>
         public override bool Calculate()
         {
-            // Refreshes the end heights that get_lt_vol depends on. If validation fails, the stale
-            // heights are used.
+            // Refreshes the end heights that get_lt_vol depends on. If validation fails, no table
+            // is built.
             Initialize();
+            if (!valid)
+            {
+                return false;
+            }
             double alpha = angle * Math.PI / 180;
             // This is the usable vertical span with both adjustment distances removed. For
             // example, with diameter 1000, central height 1000, angle 0 and distances of 50 at
