@@ -7,7 +7,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime {
 
     public class NameValueCollection : Dictionary<string,string>{
         public string Get(string key) {
-            return this[key];
+            string value;
+            return TryGetValue(key, out value) ? value : null;
         }
     }
 }
