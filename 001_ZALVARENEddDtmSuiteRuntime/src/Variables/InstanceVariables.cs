@@ -496,6 +496,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Variables
         {
             switch (strType)
             {
+                case "SB": return BlockTypes.SB;
                 case "EB": return BlockTypes.EB;
                 case "FB": return BlockTypes.FB;
                 case "AB": return BlockTypes.AB;
