@@ -25,7 +25,7 @@ namespace ZALVAREN.EddDtmSuite.WebAPP
 			attribute = item.PropertyList.GetItemByName("Enabled");
 			if (attribute != null)
 			{
-				enabled = (bool)ResolveAttributeValue(attribute, true, arg);
+				enabled = enabled & (bool)ResolveAttributeValue(attribute, true, arg);
 			}
 
 			switch (item.Type)
