@@ -84,11 +84,11 @@ namespace FlowLinearisation
 
             // validice Tabelle
             bool flag = true;
-            // The table is rejected when no discharge percentage is above zero, such as when every
-            // discharge came out as 0.
+            // The table is rejected when no discharge in the source table is above zero, such as
+            // when every discharge is 0.
             for (int i = 0; i < numberOfLinearisationPoints; i++)
             {
-                if (linPercentTable[i, 1] > 0.0)
+                if (dischargeTable[i, 1] > 0.0)
                 {
                     flag = false;
                 }
