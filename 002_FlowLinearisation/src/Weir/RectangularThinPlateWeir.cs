@@ -131,7 +131,7 @@ namespace FlowLinearisation.Weir
 
             for (int i = 0; i < numberOfLinearisationPoints; i++)
             {
-                dischargeTable[i, 0] = (minHeight + (maxHeight - minHeight)) * Math.Pow(i / 32.0, correectionExponent);
+                dischargeTable[i, 0] = minHeight + (maxHeight - minHeight) * Math.Pow(i / 32.0, correectionExponent);
                 dischargeTable[i, 1] = GetDischargeValueForHeight(dischargeTable[i, 0]);
             }
 
