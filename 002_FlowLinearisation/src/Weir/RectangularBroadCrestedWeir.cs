@@ -252,10 +252,9 @@ namespace FlowLinearisation.Weir
         {
             for (int i = 0; i < numberOfLinearisationPoints; i++)
             {
-                // Heights run from 0 at i = 0 to maxHeight at i = 32, spaced by the power law
-                // (i/32)^exponent. The bracket reduces to maxHeight, so minHeight does not shift
-                // the curve. An exponent above 1 packs points toward low heads.
-                dischargeTable[i, 0] = (minHeight + (maxHeight - minHeight)) * Math.Pow(i / 32.0, correectionExponent);
+                // Heights run from minHeight at i = 0 to maxHeight at i = 32, spaced by the power
+                // law (i/32)^exponent. An exponent above 1 packs points toward low heads.
+                dischargeTable[i, 0] = minHeight + (maxHeight - minHeight) * Math.Pow(i / 32.0, correectionExponent);
                 dischargeTable[i, 1] = GetDischargeValueForHeight(dischargeTable[i, 0]);
             }
 
