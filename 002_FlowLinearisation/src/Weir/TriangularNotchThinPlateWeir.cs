@@ -239,9 +239,8 @@ namespace FlowLinearisation.Weir
         {
             for (int i = 0; i < numberOfLinearisationPoints; i++)
             {
-                // Exponent 0.8 spaces the points more closely toward the upper heads. minHeight
-                // cancels out as in the other weirs.
-                dischargeTable[i, 0] = (minHeight + (maxHeight - minHeight)) * Math.Pow(i / 32.0, correectionExponent);
+                // Exponent 0.8 spaces the points more closely toward the upper heads.
+                dischargeTable[i, 0] = minHeight + (maxHeight - minHeight) * Math.Pow(i / 32.0, correectionExponent);
                 dischargeTable[i, 1] = GetDischargeValueForHeight(dischargeTable[i, 0]);
             }
 
