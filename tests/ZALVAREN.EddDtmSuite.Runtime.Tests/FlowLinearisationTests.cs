@@ -39,6 +39,34 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Equal(100f, table[32, 1]);
         }
 
+        public static IEnumerable<object[]> WeirsAboveAMinimumHeight()
+        {
+            yield return new object[] { new RectangularBroadCrestedWeir(0.5, 1.0, 2.0, 0.1, 0.6), 0.1, 0.6 };
+            yield return new object[] { new RectangularThinPlateWeir(1.0, 1.0, 0.3, 0.1, 0.6), 0.1, 0.6 };
+            yield return new object[] { new TriangularNotchThinPlateWeir(90, 0.1, 0.4), 0.1, 0.4 };
+        }
+
+        // The table spans the heights from the minimum to the maximum, so a row's discharge share
+        // is that of its height within this span.
+        [Theory]
+        [MemberData(nameof(WeirsAboveAMinimumHeight))]
+        public void WeirTableSpansTheMinimumToTheMaximumHeight(FlowLinearisationInterface weir, double minHeight, double maxHeight)
+        {
+            weir.Init();
+            float[,] table = weir.CalcLinearisationTable();
+            double Q(double percent) => weir.GetDischargeValueForHeight(minHeight + (maxHeight - minHeight) * percent / 100);
+            Assert.Equal((Q(table[16, 0]) - Q(0)) / (Q(100) - Q(0)) * 100, table[16, 1], 1);
+        }
+
+        [Fact]
+        public void ATableWithoutAnyDischargeIsRejected()
+        {
+            var dischargeTable = new double[33, 2];
+            for (int i = 0; i < 33; i++)
+                dischargeTable[i, 0] = i;
+            Assert.Throws<Exception>(() => HelpFunctions.CreateLinPercentTable(dischargeTable));
+        }
+
         public static IEnumerable<object[]> BadDimensions()
         {
             yield return new object[] { new RectangularFlume(1.0, 0.5, 0.1, 1.0, 0.05, 0.6), DimensionErrorCode.maxHeightToThroatLengthRatioToHeigh };

@@ -233,6 +233,18 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
         }
 
         [Fact]
+        public void C62MeasuredValueListOffersTheBlocksOfTheSourceInput()
+        {
+            var set = DataSet(("SubDeviceType", "160662"));
+            new BlockBuilder(set, Description()).CreateBlock(1, new BlockDefPB("0"));
+            set.GetVariable("PbSourceBlock", "PB", 1).ValueInt = 5;
+            var arg = new DtmMethodArgument(set, new DtmContext { DeviceTypeId = "160662" }, Texts, 1, Description());
+            var list = (SelectionList)DtmMethodsBase.GetFunctionsByNamespace("MetScanPrMethods").InvokeFunction("PbValueSelectionC62List", arg, null);
+
+            Assert.Equal("5:3804 6:9 7:11 8:10", string.Join(" ", list.Items.Select(i => i.Name + ":" + i.Label)));
+        }
+
+        [Fact]
         public void LinTableEditConvertsPercentAndHeightOfADistanceAdjustment()
         {
             // MET391 point 1: a distance sensor (type 4) adjusted 5 m at min to 1 m at max, scaled 10 to 30.

@@ -48,6 +48,31 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.All(topics.SelectMany(t => t.Items), i => Assert.False(string.IsNullOrEmpty(i.LabelId)));
         }
 
+        // Mode 2 of a current-output variant: the report documents the checks its wizard pages
+        // record.
+        [Theory]
+        [InlineData(1, "ProofAssist_CurrentValueUncoveredCheck,ProofAssist_OutputCoveredCheck,ProofAssist_CurrentValueUncovered2Check")]
+        [InlineData(0, "ProofAssist_CurrentValueCoveredCheck,ProofAssist_OutputUncoveredCheck,ProofAssist_CurrentValueCovered2Check")]
+        public void SwingMode2ReportDocumentsTheChecksOfItsPages(int switchSetting, string checks)
+        {
+            var arg = Arg("1011110", "ElectronicsInformation_ElectronicsVariant", 76, "ProofAssist_Mode", 2, "MinMaxSwitch_SwitchSetting", switchSetting);
+            DocumentationTopic[] topics = SwingP4Functions.GetProofTestAssistantDocumentationTopics(arg);
+            Assert.Equal(checks, string.Join(",", topics.Skip(3).Select(t => t.Items[0].ParameterId)));
+        }
+
+        [Fact]
+        public void SwingProofTestStartsAgainWithNoCheckConfirmed()
+        {
+            string[] checks = ("BlinkingCheck BlinkingStartedCheck BlinkingValue VisualInspectionCheck Pin CurrentValueCoveredCheck CurrentValueUncovered2Check "
+                + "CurrentValueUncoveredCheck FaultCurrentMaxCheck FaultCurrentMaxSimulationChecked FaultCurrentMinCheck FaultCurrentMinSimulationChecked "
+                + "OutputCoveredCheck OutputCoveredSimulationChecked OutputUncoveredCheck OutputUncoveredSimulationChecked CurrentValueCovered2Check "
+                + "SwitchingStateCoveredCheck SwitchingStateUncoveredCheck SwitchingStateCovered2Check SwitchingStateUncovered2Check SwitchingValueCoveredChecked "
+                + "SwitchingValueUncoveredChecked VegatorCheck MagnetCheck TesterDecisionCheck Note Remarks").Split(' ');
+            var arg = Arg("1011110", checks.SelectMany(c => new object[] { "ProofAssist_" + c, 1 }).ToArray());
+            new SwingP4Functions().ProofAssistReadWorkInProgressData(arg, "");
+            Assert.All(checks.Where(c => c.EndsWith("Check") || c.EndsWith("Checked")), c => Assert.Equal(0, arg.Variables.GetVariable("ProofAssist_" + c).ValueInt));
+        }
+
         [Theory]
         [InlineData(2, 45, "PhysicalPressureAndHeightValues_Value2", "authorA_sId_131030_140649")]
         [InlineData(2, 8, "PhysicalPressureAndHeightValues_Value1", "authorA_sId_131030_134730")]
@@ -71,6 +96,15 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             var arg = Arg("51180", "ApplicationConfigPressure_ActiveApplication", application, "DeviceUnits_PhysicalValueUnit", unit);
             new P3BarFunctions().InvokeFunction("PostEditActiveDeviceApplication", arg, null);
             Assert.Equal(expected, arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt);
+        }
+
+        [Fact]
+        public void ChangingThePressureApplicationWritesTheAdjustmentUnitOfTheDevicesUnitTable()
+        {
+            var arg = Arg("52180", "ApplicationConfigPressure_ActiveApplication", 0, "DeviceUnits_PhysicalValueUnit", 1010);
+            arg.Context.TypeData.UnitTableSelection = "PB";
+            new P3BarFunctions().InvokeFunction("PostEditActiveDeviceApplication", arg, null);
+            Assert.Equal(UnitList.GetUnitCodeFromHart(8, "PB"), arg.Variables.GetVariable("DeviceUnits_PhysicalValueUnit").ValueInt);
         }
 
         [Theory]

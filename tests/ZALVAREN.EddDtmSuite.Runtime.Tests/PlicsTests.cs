@@ -97,6 +97,22 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.True(new PlicsMethods().CheckWhgParameter(arg, false));
         }
 
+        [Fact]
+        public void WhgCheckSetsAPressureSensorsSwappedSpanToTheTopOfItsRange()
+        {
+            var arg = Arg("51060", "AdjustZeroPhysical=2 AdjustSpanPhysical=1 MeasRangeMin=-1 MeasRangeMax=10 AdjustMinPhysical=0 AdjustMaxPhysical=10 "
+                + "AdjustMaxPercent=100 AdjustMinPercent=0 LinearisationType=0 CurrentModeSel=33 CurrentFailureModeSel=1");
+            Assert.False(new PlicsMethods().CheckWhgParameter(arg, true));
+            Assert.Equal((0.0, 10.0), (arg.Variables.GetVariable("AdjustZeroPhysical").ValueDbl, arg.Variables.GetVariable("AdjustSpanPhysical").ValueDbl));
+            Assert.True(new PlicsMethods().CheckWhgParameter(arg, false));
+        }
+
+        [Fact]
+        public void ReceiverSensitivityOffersMediumUnderItsOwnKey()
+        {
+            Assert.Equal(new[] { "0", "2", "10" }, Keys((SelectionList)Call("ReceiverSensitivityList", Arg("21035", ""))));
+        }
+
         [Theory]
         [InlineData("31067", true, false, "ChangeCounterUserParameter,ChangeCounterLinTable,ChangeCounterFalseEchos,ChangeCounterLabParameter")]
         [InlineData("21035", true, true, "ChangeCounterUserParameter,ChangeCounterLinTable,ChangeCounterFalseEchos,ChangeCounterLabParameter")]
