@@ -460,7 +460,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 scaleMax = (float)arg.Variables.GetVariable("PA_FB1_OutScale_HiScale").ValueDbl;
                 scalingUnit = arg.Variables.GetVariable("PA_FB1_OutScale_UnitCode").ValueInt;
-                scalingFormat = arg.Variables.GetVariable("PA_FB1_OutScale_DecPoint").ValueInt; ;
+                scalingFormat = arg.Variables.GetVariable("PA_FB1_OutScale_DecPoint").ValueInt;
             }
             else
             {
@@ -506,7 +506,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 scaleMax = (float)arg.Variables.GetVariable("PA_FB1_OutScale_HiScale").ValueDbl;
                 scalingUnit = arg.Variables.GetVariable("PA_FB1_OutScale_UnitCode").ValueInt;
-                scalingFormat = arg.Variables.GetVariable("PA_FB1_OutScale_DecPoint").ValueInt; ;
+                scalingFormat = arg.Variables.GetVariable("PA_FB1_OutScale_DecPoint").ValueInt;
             }
             else
             {

@@ -656,13 +656,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary {
           simuUnit = 57;
           break;
         case 39: // PN Feldebus: Distanz Verarbeitungswert
-          simuUnit = arg.Variables.GetVariable(GetParNameSimulationPhysicalUnit(arg)).ValueInt; ;
+          simuUnit = arg.Variables.GetVariable(GetParNameSimulationPhysicalUnit(arg)).ValueInt;
           break;
         case 40:// PN Feldebus: F�llstand Verarbeitungswert
-          simuUnit = arg.Variables.GetVariable(GetParNameSimulationPhysicalUnit(arg)).ValueInt; ;
+          simuUnit = arg.Variables.GetVariable(GetParNameSimulationPhysicalUnit(arg)).ValueInt;
           break;
         case 41:// PN Feldebus: Volumen Verarbeitungswert
-          simuUnit = arg.Variables.GetVariable(GetParNameSimulationScaledUnit(arg)).ValueInt; ;
+          simuUnit = arg.Variables.GetVariable(GetParNameSimulationScaledUnit(arg)).ValueInt;
           break;
         case 42:
         case 43:

@@ -225,7 +225,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tank
                 top.Initialize();
                 // The vertical extent is the diameter plus the rise of the cylinder at the given
                 // angle. For example, 1000 + 1000·sin 10° ≈ 1173.6.
-                hTotal = innerDia + (centralHeight * Math.Sin(angle * Math.PI / 180)); ;
+                hTotal = innerDia + (centralHeight * Math.Sin(angle * Math.PI / 180));
                 wTotal = top.Height + centralHeight + bottom.Height;
             }
         }

@@ -100,7 +100,7 @@ namespace FlowLinearisation.Flume
         {
             for (int i = 0; i < numberOfLinearisationPoints; i++)
             {
-                dischargeTable[i, 0] = minHeight + (maxHeight - minHeight) * Math.Pow(i / (double)32, correectionExponent); ;
+                dischargeTable[i, 0] = minHeight + (maxHeight - minHeight) * Math.Pow(i / (double)32, correectionExponent);
                 dischargeTable[i, 1] = GetDischargeValueForHeight(dischargeTable[i, 0]);
             }
             linTable = HelpFunctions.CreateLinPercentTable(dischargeTable);
@@ -208,7 +208,7 @@ namespace FlowLinearisation.Flume
                 data.relativeBoundaryLayerDisplacementThickness * throatLength;
             // Diameter reduced by the boundary layer on both walls. Example: D 0.3, L 1.0 gives
             // 0.3 − 0.006 = 0.294.
-            data.effectiveThroatDiameter = throatDiameter - 2 * data.boundaryLayerDisplacementThickness; ;
+            data.effectiveThroatDiameter = throatDiameter - 2 * data.boundaryLayerDisplacementThickness;
         }
 
         private void CreateShapeCoeffizientTable()
