@@ -13,7 +13,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         [UsedFunctions(@"")]
         public void PrePage2ChScalingMst3(DtmMethodArgument arg)
         {
-            double myMinGlobal = 0;
+            double myMaxGlobal = 0;
             // The block 3 minimum is reset to 0 before the switch. Branches that never set it, and
             // branches skipped because the units differ, therefore keep a minimum of 0.
             arg.Variables.GetVariable("FbScalingMin", "FB", 3).SetOfflineValue(0);
@@ -54,11 +54,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         arg.Variables.GetVariable("FbUnitSel", "FB", 3).SetOfflineValue(arg.Variables.GetVariable("FbScalingUnitSel", "FB", 1).ValueInt);
                         // Example with Max1=10 and Max2=4. Max becomes 14, and the minimum stays 0
                         // from the reset above.
-                        myMinGlobal = arg.Variables.GetVariable("FbScalingMax", "FB", 1).ValueDbl + arg.Variables.GetVariable("FbScalingMax", "FB", 2).ValueDbl;
-                        arg.Variables.GetVariable("FbScalingMax", "FB", 3).SetOfflineValue(myMinGlobal);
+                        myMaxGlobal = arg.Variables.GetVariable("FbScalingMax", "FB", 1).ValueDbl + arg.Variables.GetVariable("FbScalingMax", "FB", 2).ValueDbl;
+                        arg.Variables.GetVariable("FbScalingMax", "FB", 3).SetOfflineValue(myMaxGlobal);
 
                         arg.Variables.GetVariable("FbAdjustMinPhysical", "FB", 3).SetOfflineValue(0.0);
-                        arg.Variables.GetVariable("FbAdjustMaxPhysical", "FB", 3).SetOfflineValue(myMinGlobal);
+                        arg.Variables.GetVariable("FbAdjustMaxPhysical", "FB", 3).SetOfflineValue(myMaxGlobal);
                     }
                     break;
                 case 132:
@@ -72,11 +72,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         arg.Variables.GetVariable("FbUnitSel", "FB", 3).SetOfflineValue(arg.Variables.GetVariable("FbScalingUnitSel", "FB", 1).ValueInt);
 
                         // Example with Max1=10 and Max2=4. Max becomes the mean, 7.
-                        myMinGlobal = (arg.Variables.GetVariable("FbScalingMax", "FB", 1).ValueDbl + arg.Variables.GetVariable("FbScalingMax", "FB", 2).ValueDbl) / 2.0;
-                        arg.Variables.GetVariable("FbScalingMax", "FB", 3).SetOfflineValue(myMinGlobal);
+                        myMaxGlobal = (arg.Variables.GetVariable("FbScalingMax", "FB", 1).ValueDbl + arg.Variables.GetVariable("FbScalingMax", "FB", 2).ValueDbl) / 2.0;
+                        arg.Variables.GetVariable("FbScalingMax", "FB", 3).SetOfflineValue(myMaxGlobal);
 
                         arg.Variables.GetVariable("FbAdjustMinPhysical", "FB", 3).SetOfflineValue(0);
-                        arg.Variables.GetVariable("FbAdjustMaxPhysical", "FB", 3).SetOfflineValue(myMinGlobal);
+                        arg.Variables.GetVariable("FbAdjustMaxPhysical", "FB", 3).SetOfflineValue(myMaxGlobal);
                     }
                     break;
                 case 128:
