@@ -68,12 +68,12 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             ParameterInfo[] parameters = methodInfo.GetParameters();
             if (parameters.Length == 1)
             {
-                object[] parameters1 = new object[1]{ (object) instData };
+                object[] arguments = new object[1]{ (object) instData };
                 try
                 {
                     // Any exception from the generator is swallowed and the call falls through to
                     // return null, the same as "no picture".
-                    return methodInfo.Invoke((object)PagePictureFiles.instance, parameters1) as string;
+                    return methodInfo.Invoke((object)PagePictureFiles.instance, arguments) as string;
                 }
                 catch (Exception ex)
                 {
@@ -81,14 +81,14 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             }
             else if (parameters.Length == 2)
             {
-                object[] parameters2 = new object[2]
+                object[] arguments = new object[2]
                 {
           (object) instData,
           (object) context
                 };
                 try
                 {
-                    return methodInfo.Invoke((object)PagePictureFiles.instance, parameters2) as string;
+                    return methodInfo.Invoke((object)PagePictureFiles.instance, arguments) as string;
                 }
                 catch (Exception ex)
                 {
@@ -96,7 +96,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             }
             else if (parameters.Length == 3)
             {
-                object[] parameters3 = new object[3]
+                object[] arguments = new object[3]
                 {
           (object) instData,
           (object) context,
@@ -104,7 +104,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 };
                 try
                 {
-                    return methodInfo.Invoke((object)PagePictureFiles.instance, parameters3) as string;
+                    return methodInfo.Invoke((object)PagePictureFiles.instance, arguments) as string;
                 }
                 catch (Exception ex)
                 {
@@ -112,7 +112,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             }
             else if (parameters.Length == 4)
             {
-                object[] parameters4 = new object[4]
+                object[] arguments = new object[4]
                 {
           (object) instData,
           (object) context,
@@ -121,7 +121,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 };
                 try
                 {
-                    return methodInfo.Invoke((object)PagePictureFiles.instance, parameters4) as string;
+                    return methodInfo.Invoke((object)PagePictureFiles.instance, arguments) as string;
                 }
                 catch (Exception ex)
                 {
@@ -134,7 +134,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 // null.
                 List<OverlayPictureSource> overlayPictureSourceList = new List<OverlayPictureSource>();
                 PictureLabelInfos pictureLabelInfos = new PictureLabelInfos();
-                object[] parameters5 = new object[7]
+                object[] arguments = new object[7]
                 {
           (object) instData,
           (object) context,
@@ -146,10 +146,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 };
                 try
                 {
-                    string str = methodInfo.Invoke((object)PagePictureFiles.instance, parameters5) as string;
+                    string pictureName = methodInfo.Invoke((object)PagePictureFiles.instance, arguments) as string;
                     overlayPictures = overlayPictureSourceList.ToArray();
                     overlayLabels = pictureLabelInfos;
-                    return str;
+                    return pictureName;
                 }
                 catch (Exception ex)
                 {
@@ -159,7 +159,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 List<OverlayPictureSource> overlayPictureSourceList = new List<OverlayPictureSource>();
                 PictureLabelInfos pictureLabelInfos = new PictureLabelInfos();
-                object[] parameters6 = new object[8]
+                object[] arguments = new object[8]
                 {
           (object) instData,
           (object) context,
@@ -172,10 +172,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 };
                 try
                 {
-                    string str = methodInfo.Invoke((object)PagePictureFiles.instance, parameters6) as string;
+                    string pictureName = methodInfo.Invoke((object)PagePictureFiles.instance, arguments) as string;
                     overlayPictures = overlayPictureSourceList.ToArray();
                     overlayLabels = pictureLabelInfos;
-                    return str;
+                    return pictureName;
                 }
                 catch (Exception ex)
                 {
@@ -215,19 +215,19 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             int blockNo)
         {
-            string selection1 = (string)null;
-            int valueInt1;
+            string overlayId = (string)null;
+            int typeCode;
             // Checked with Exists first because the FB block may not be present for this block
             // number; then "Adjustment" is the fallback.
             if (selection == "MetAdjustment" && instData.Exists("FbApplicationType", "FB", blockNo))
             {
-                selection1 = "Adjustment";
-                valueInt1 = instData.GetVariable("FbApplicationType", "FB", blockNo).ValueInt;
+                overlayId = "Adjustment";
+                typeCode = instData.GetVariable("FbApplicationType", "FB", blockNo).ValueInt;
                 // Cases 2, 4, 6, 7, 134 and 135 deliberately keep the generic "Adjustment".
-                switch (valueInt1)
+                switch (typeCode)
                 {
                     case 1:
-                        selection1 = "AdjustmentUniversal";
+                        overlayId = "AdjustmentUniversal";
                         break;
                     case 2:
                     case 4:
@@ -237,38 +237,38 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     case 135:
                         break;
                     case 3:
-                        selection1 = "AdjustmentLevel";
+                        overlayId = "AdjustmentLevel";
                         break;
                     case 5:
-                        selection1 = "AdjustmentHebewerk";
+                        overlayId = "AdjustmentHebewerk";
                         break;
                     case 8:
-                        selection1 = "AdjustmentFlow";
+                        overlayId = "AdjustmentFlow";
                         break;
                     case 9:
-                        selection1 = "AdjustmentBrunnen";
+                        overlayId = "AdjustmentBrunnen";
                         break;
                     case 10:
-                        selection1 = "AdjustmentPumpstation";
+                        overlayId = "AdjustmentPumpstation";
                         break;
                     case 128:
                         // Block 1 has its own pressurized-vessel picture; every other block shares
                         // one.
-                        selection1 = blockNo != 1 ? "AdjustmentPressurizedVessel" : "AdjustmentPressurizedVesselMst1";
+                        overlayId = blockNo != 1 ? "AdjustmentPressurizedVessel" : "AdjustmentPressurizedVesselMst1";
                         break;
                     case 129:
-                        selection1 = "AdjustmentRechen";
+                        overlayId = "AdjustmentRechen";
                         break;
                     case 130:
                     case 131:
                     case 132:
-                        selection1 = "AdjustmentCalculation";
+                        overlayId = "AdjustmentCalculation";
                         break;
                     case 133:
-                        selection1 = "AdjustmentDensity";
+                        overlayId = "AdjustmentDensity";
                         break;
                     case 136:
-                        selection1 = "AdjustmentCombinedSewerOverflow";
+                        overlayId = "AdjustmentCombinedSewerOverflow";
                         break;
                 }
             }
@@ -279,25 +279,25 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 if (instData.GetVariable("LinAssist_LinSelection").ValueInt == 4)
                     selection = "FlowAdjustment";
                 else
-                    selection1 = "Adjustment";
+                    overlayId = "Adjustment";
             }
             // Channel groups other than 1 to 5 leave the result unchanged, which is null for a
             // direct "FlowLinType" request.
             if (selection == "FlowLinType" || selection == "FlowAdjustment")
             {
-                valueInt1 = instData.GetVariable("LinAssist_Flow_OpenChannelTypeGroup").ValueInt;
-                switch (valueInt1)
+                typeCode = instData.GetVariable("LinAssist_Flow_OpenChannelTypeGroup").ValueInt;
+                switch (typeCode)
                 {
                     case 1:
                     case 2:
                     case 5:
-                        selection1 = selection == "FlowLinType" ? "FlowLinType" : "FlowLinTypeAdjustment";
+                        overlayId = selection == "FlowLinType" ? "FlowLinType" : "FlowLinTypeAdjustment";
                         break;
                     case 3:
-                        selection1 = "FlowLinTypeFormula";
+                        overlayId = "FlowLinTypeFormula";
                         break;
                     case 4:
-                        selection1 = "FlowLinTypeIsco";
+                        overlayId = "FlowLinTypeIsco";
                         break;
                 }
             }
@@ -305,22 +305,22 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             // check.
             if (selection == "InputCalculation")
             {
-                selection1 = "Application";
-                valueInt1 = instData.GetVariable("FbApplicationType", "FB", blockNo).ValueInt;
-                switch (valueInt1)
+                overlayId = "Application";
+                typeCode = instData.GetVariable("FbApplicationType", "FB", blockNo).ValueInt;
+                switch (typeCode)
                 {
                     case 128:
                     case 129:
                     case 130:
-                        selection1 = "InputDifference";
+                        overlayId = "InputDifference";
                         break;
                     case 131:
                     case 132:
-                        selection1 = "Application";
+                        overlayId = "Application";
                         break;
                 }
             }
-            return selection1;
+            return overlayId;
         }
 
         /// <summary>
@@ -333,15 +333,15 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context,
             string pictureType)
         {
-            string str = "PgBr_ADJ_5xx8x_Onlinehelp-1.png";
+            string pictureName = "PgBr_ADJ_5xx8x_Onlinehelp-1.png";
             P3BarFunctions p3BarFunctions = new P3BarFunctions();
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             bool isElDif = p3BarFunctions.IsElDif(arg);
             bool isDif = p3BarFunctions.IsDif(arg);
             // Sensor types are read before the null check below, so a null instData throws here
             // rather than returning the default.
-            int num1 = p3BarFunctions.PictureSensorType(arg, instData.GetVariable("SensorSystemInfoMaster_Type").ValueInt);
-            int num2 = p3BarFunctions.PictureSensorType(arg, instData.GetVariable("SensorSystemInfoSlave_Type").ValueInt);
+            int masterSensorType = p3BarFunctions.PictureSensorType(arg, instData.GetVariable("SensorSystemInfoMaster_Type").ValueInt);
+            int slaveSensorType = p3BarFunctions.PictureSensorType(arg, instData.GetVariable("SensorSystemInfoSlave_Type").ValueInt);
             if (instData != null)
             {
                 if (isDif)
@@ -349,19 +349,19 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     switch (instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt)
                     {
                         case 1:
-                            str = "PgBr_ADJ_DIFF_8xx8x.png";
+                            pictureName = "PgBr_ADJ_DIFF_8xx8x.png";
                             break;
                         case 2:
-                            str = "PgBr_ADJ_Level_4_5xx8x.png";
+                            pictureName = "PgBr_ADJ_Level_4_5xx8x.png";
                             break;
                         case 3:
-                            str = "PgBR_ADJ_Density_4_5xx8x.png";
+                            pictureName = "PgBR_ADJ_Density_4_5xx8x.png";
                             break;
                         case 4:
-                            str = "PgBR_ADJ_Interface_4_5xx8x.png";
+                            pictureName = "PgBR_ADJ_Interface_4_5xx8x.png";
                             break;
                         case 5:
-                            str = "PgBr_ADJ_FLOW_5xx8x.png";
+                            pictureName = "PgBr_ADJ_FLOW_5xx8x.png";
                             break;
                     }
                 }
@@ -370,69 +370,69 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     switch (instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt)
                     {
                         case 0:
-                            str = "PgBr_ADJ_ZS_5xx8x.png";
+                            pictureName = "PgBr_ADJ_ZS_5xx8x.png";
                             break;
                         case 1:
-                            str = "PgBr_ADJ_DIFF_8xx8x.png";
+                            pictureName = "PgBr_ADJ_DIFF_8xx8x.png";
                             break;
                         case 2:
                             // With electronic differential pressure the picture depends on both
                             // master and slave sensor types: both 0, only one 0, or neither.
                             if (isElDif)
                             {
-                                if (num1 == 0)
+                                if (masterSensorType == 0)
                                 {
-                                    if (num2 == 0)
+                                    if (slaveSensorType == 0)
                                     {
-                                        str = "PgBr_ADJ_Level_6_5xx8x.png";
+                                        pictureName = "PgBr_ADJ_Level_6_5xx8x.png";
                                         break;
                                     }
-                                    str = "PgBR_ADJ_Level_2_5xx8x.png";
+                                    pictureName = "PgBR_ADJ_Level_2_5xx8x.png";
                                     break;
                                 }
-                                str = num2 != 0 ? "PgBR_ADJ_Level_7_5xx8x.png" : "PgBR_ADJ_Level_2_5xx8x.png";
+                                pictureName = slaveSensorType != 0 ? "PgBR_ADJ_Level_7_5xx8x.png" : "PgBR_ADJ_Level_2_5xx8x.png";
                                 break;
                             }
-                            str = num1 != 0 ? "PgBR_ADJ_Level_5_5xx8x.png" : "PgBr_ADJ_MM_5xx8x.png";
+                            pictureName = masterSensorType != 0 ? "PgBR_ADJ_Level_5_5xx8x.png" : "PgBr_ADJ_MM_5xx8x.png";
                             break;
                         case 3:
-                            if (num1 == 0)
+                            if (masterSensorType == 0)
                             {
-                                if (num2 == 0)
+                                if (slaveSensorType == 0)
                                 {
-                                    str = "PgBR_ADJ_Density_1_5xx8x.png";
+                                    pictureName = "PgBR_ADJ_Density_1_5xx8x.png";
                                     break;
                                 }
-                                str = "PgBR_ADJ_Density_2_5xx8x.png";
+                                pictureName = "PgBR_ADJ_Density_2_5xx8x.png";
                                 break;
                             }
-                            str = num2 != 0 ? "PgBR_ADJ_Density_3_5xx8x.png" : "PgBR_ADJ_Density_2_5xx8x.png";
+                            pictureName = slaveSensorType != 0 ? "PgBR_ADJ_Density_3_5xx8x.png" : "PgBR_ADJ_Density_2_5xx8x.png";
                             break;
                         case 4:
-                            if (num1 == 0)
+                            if (masterSensorType == 0)
                             {
-                                if (num2 == 0)
+                                if (slaveSensorType == 0)
                                 {
-                                    str = "PgBR_ADJ_Interface_1_5xx8x.png";
+                                    pictureName = "PgBR_ADJ_Interface_1_5xx8x.png";
                                     break;
                                 }
-                                str = "PgBR_ADJ_Interface_3_5xx8x.png";
+                                pictureName = "PgBR_ADJ_Interface_3_5xx8x.png";
                                 break;
                             }
-                            str = num2 != 0 ? "PgBR_ADJ_Interface_2_5xx8x.png" : "PgBR_ADJ_Interface_3_5xx8x.png";
+                            pictureName = slaveSensorType != 0 ? "PgBR_ADJ_Interface_2_5xx8x.png" : "PgBR_ADJ_Interface_3_5xx8x.png";
                             break;
                         case 5:
                             // Flow uses a separate picture when the electronic differential
                             // variant is active.
-                            str = !isElDif ? "PgBr_Adj_5xx8x_Durchfluss.png" : "PgBr_ADJ_FLOWEL_5xx8x.png";
+                            pictureName = !isElDif ? "PgBr_Adj_5xx8x_Durchfluss.png" : "PgBr_ADJ_FLOWEL_5xx8x.png";
                             break;
                         case 6:
-                            str = "PgBR_ADJ_Level_DensityCompensated_5xx8x.png";
+                            pictureName = "PgBR_ADJ_Level_DensityCompensated_5xx8x.png";
                             break;
                     }
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorAdjFlexP3Level")]
@@ -464,7 +464,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context,
             string pictureType)
         {
-            string str = "PgFX_ADJ_3x08x_Lagertank.png";
+            string pictureName = "PgFX_ADJ_3x08x_Lagertank.png";
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             P3PulsFlexFunctions pulsFlexFunctions = new P3PulsFlexFunctions();
             if (instData != null)
@@ -473,9 +473,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 if (instData.GetVariable("MediumType").ValueInt == 1)
                 {
                     if (pictureType == "Assistant")
-                        str = "PgFX_ADJ_3x08x_Silo_Assi.png";
+                        pictureName = "PgFX_ADJ_3x08x_Silo_Assi.png";
                     else
-                        str = "PgFX_ADJ_3x08x_Silo.png";
+                        pictureName = "PgFX_ADJ_3x08x_Silo.png";
                 }
                 else
                 {
@@ -486,23 +486,23 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                             {
                                 case 0:
                                 case 4:
-                                    str = "PgFX_ADJ_3x08x_Lagertank.png";
+                                    pictureName = "PgFX_ADJ_3x08x_Lagertank.png";
                                     break;
                                 case 1:
                                     // Coax probes do not show a bypass, so they use the storage
                                     // tank picture.
-                                    str = pulsFlexFunctions.ProbeTypeCoax(arg) || pulsFlexFunctions.ProbeTypeCoaxRef(arg) ? "PgFX_ADJ_3x08x_Lagertank.png" : "PgFX_ADJ_3x08x_Bypass.png";
+                                    pictureName = pulsFlexFunctions.ProbeTypeCoax(arg) || pulsFlexFunctions.ProbeTypeCoaxRef(arg) ? "PgFX_ADJ_3x08x_Lagertank.png" : "PgFX_ADJ_3x08x_Bypass.png";
                                     break;
                                 case 2:
-                                    str = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_ADJ_3x08x_Trennschicht_Gas.png" : "PgFX_ADJ_3x08x_AbgleichTrennschichtFuellstand.png";
+                                    pictureName = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_ADJ_3x08x_Trennschicht_Gas.png" : "PgFX_ADJ_3x08x_AbgleichTrennschichtFuellstand.png";
                                     break;
                                 case 3:
                                     if (pulsFlexFunctions.ProbeTypeCoax(arg) || pulsFlexFunctions.ProbeTypeCoaxRef(arg))
                                     {
-                                        str = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_ADJ_3x08x_Trennschicht_Gas.png" : "PgFX_ADJ_3x08x_AbgleichTrennschicht.png";
+                                        pictureName = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_ADJ_3x08x_Trennschicht_Gas.png" : "PgFX_ADJ_3x08x_AbgleichTrennschicht.png";
                                         break;
                                     }
-                                    str = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_ADJ_3x08x_Trennschicht_Bypass_Gas.png" : "PgFX_ADJ_3x08x_TrennschichtFuellstand_Bypass.png";
+                                    pictureName = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_ADJ_3x08x_Trennschicht_Bypass_Gas.png" : "PgFX_ADJ_3x08x_TrennschichtFuellstand_Bypass.png";
                                     break;
                             }
                             break;
@@ -510,10 +510,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                             switch (instData.GetVariable("ApplicationTypeLiquids").ValueInt)
                             {
                                 case 2:
-                                    str = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_ADJ_3x08x_AbgleichTrennschicht_Gas.png" : "PgFX_ADJ_3x08x_AbgleichTrennschicht.png";
+                                    pictureName = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_ADJ_3x08x_AbgleichTrennschicht_Gas.png" : "PgFX_ADJ_3x08x_AbgleichTrennschicht.png";
                                     break;
                                 case 3:
-                                    str = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_ADJ_3x08x_AbgleichTrennschicht_Bypass_Gas.png" : "PgFX_ADJ_3x08x_AbgleichTrennschicht_Bypass.png";
+                                    pictureName = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_ADJ_3x08x_AbgleichTrennschicht_Bypass_Gas.png" : "PgFX_ADJ_3x08x_AbgleichTrennschicht_Bypass.png";
                                     break;
                             }
                             break;
@@ -522,10 +522,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                             {
                                 case 0:
                                 case 4:
-                                    str = "PgFX_ADJ_3x08x_Lagertank_Assi.png";
+                                    pictureName = "PgFX_ADJ_3x08x_Lagertank_Assi.png";
                                     break;
                                 case 1:
-                                    str = "PgFX_ADJ_3x08x_Bypass_Assi.png";
+                                    pictureName = "PgFX_ADJ_3x08x_Bypass_Assi.png";
                                     break;
                                 case 2:
                                     if (instData.GetVariable("OverlappedGasPhase").ValueInt != 0)
@@ -533,25 +533,25 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                                         // With a gas phase the assistant picture also depends on
                                         // whether the common adjustment is set; 0 selects the "not
                                         // identical" variant.
-                                        str = instData.GetVariable("CommonAdjustment_CommonAdjustment").ValueInt != 0 ? "PgFX_ADJ_3x08x_Trennschicht_Gas_Assi.png" : "PgFX_ADJ_3x08x_Trennschicht_Gas_Assi_NichtIdentisch.png";
+                                        pictureName = instData.GetVariable("CommonAdjustment_CommonAdjustment").ValueInt != 0 ? "PgFX_ADJ_3x08x_Trennschicht_Gas_Assi.png" : "PgFX_ADJ_3x08x_Trennschicht_Gas_Assi_NichtIdentisch.png";
                                         break;
                                     }
-                                    str = "PgFX_ADJ_3x08x_AbgleichTrennschicht_Assi.png";
+                                    pictureName = "PgFX_ADJ_3x08x_AbgleichTrennschicht_Assi.png";
                                     break;
                                 case 3:
                                     if (instData.GetVariable("OverlappedGasPhase").ValueInt != 0)
                                     {
-                                        str = instData.GetVariable("CommonAdjustment_CommonAdjustment").ValueInt != 0 ? "PgFX_ADJ_3x08x_Trennschicht_Bypass_Gas_Assi.png" : "PgFX_ADJ_3x08x_Trennschicht_Bypass_Gas_Assi_NichtIdentisch.png";
+                                        pictureName = instData.GetVariable("CommonAdjustment_CommonAdjustment").ValueInt != 0 ? "PgFX_ADJ_3x08x_Trennschicht_Bypass_Gas_Assi.png" : "PgFX_ADJ_3x08x_Trennschicht_Bypass_Gas_Assi_NichtIdentisch.png";
                                         break;
                                     }
-                                    str = "PgFX_ADJ_3x08x_Trennschicht_Bypass_Assi.png";
+                                    pictureName = "PgFX_ADJ_3x08x_Trennschicht_Bypass_Assi.png";
                                     break;
                             }
                             break;
                     }
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorAdjFmcw")]
@@ -560,26 +560,26 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context,
             string pictureType)
         {
-            string str = "PgPS_ADJ_1x169.png";
+            string pictureName = "PgPS_ADJ_1x169.png";
             if (instData != null)
             {
                 // Only medium types 0 and 1 change the picture; other values keep the default.
                 if (instData.GetVariable("Application_MediumType").ValueInt == 1)
                 {
                     if (pictureType == "Assistant")
-                        str = "PgPS_ADJ_1x169_Assi.png";
+                        pictureName = "PgPS_ADJ_1x169_Assi.png";
                     else
-                        str = "PgPS_ADJ_1x169.png";
+                        pictureName = "PgPS_ADJ_1x169.png";
                 }
                 else if (instData.GetVariable("Application_MediumType").ValueInt == 0)
                 {
                     if (pictureType == "Assistant")
-                        str = "PgPS_ADJ_1x164_Assi.png";
+                        pictureName = "PgPS_ADJ_1x164_Assi.png";
                     else
-                        str = "PgPS_ADJ_1x164.png";
+                        pictureName = "PgPS_ADJ_1x164.png";
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorAdjPulsP3")]
@@ -589,49 +589,49 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             string pictureType)
         {
             P3Functions p3Functions = new P3Functions();
-            bool flag1 = p3Functions.IsWL61(context.DeviceTypeId);
-            bool flag2 = p3Functions.IsWLS61(context.DeviceTypeId);
-            string str1;
-            if (flag1)
-                str1 = "PgPSWL_ADJ_1x06x.png";
-            else if (flag2)
-                str1 = "PgPSWLS_ADJ_1x06x.png";
+            bool isWL61 = p3Functions.IsWL61(context.DeviceTypeId);
+            bool isWLS61 = p3Functions.IsWLS61(context.DeviceTypeId);
+            string pictureName;
+            if (isWL61)
+                pictureName = "PgPSWL_ADJ_1x06x.png";
+            else if (isWLS61)
+                pictureName = "PgPSWLS_ADJ_1x06x.png";
             else
-                str1 = "PgPS_ADJ_1x06x.png";
+                pictureName = "PgPS_ADJ_1x06x.png";
             // The flow pictures apply only to liquids with application 10 on the two device
             // variants checked above.
-            if (instData != null && instData.GetVariable("MediumType").ValueInt == 0 && instData.GetVariable("ApplicationTypeLiquids").ValueInt == 10 && (flag1 || flag2))
+            if (instData != null && instData.GetVariable("MediumType").ValueInt == 0 && instData.GetVariable("ApplicationTypeLiquids").ValueInt == 10 && (isWL61 || isWLS61))
             {
-                str1 = "PgMETxxx_ADJ_Flow.png";
-                int valueInt = instData.GetVariable("FlowOpenChannelType").ValueInt;
+                pictureName = "PgMETxxx_ADJ_Flow.png";
+                int openChannelType = instData.GetVariable("FlowOpenChannelType").ValueInt;
                 // The certified-flume pictures are used only with preselection 2; channel types
                 // outside 241 to 246 keep the generic flow picture.
                 if (instData.GetVariable("FlowOpenChannelTypePreselection").ValueInt == 2)
                 {
-                    switch (valueInt)
+                    switch (openChannelType)
                     {
                         case 241:
-                            str1 = "PgMCERT_ADJ_RectangularFlume.png";
+                            pictureName = "PgMCERT_ADJ_RectangularFlume.png";
                             break;
                         case 242:
-                            str1 = "PgMCERT_ADJ_TrapezoidalFlume.png";
+                            pictureName = "PgMCERT_ADJ_TrapezoidalFlume.png";
                             break;
                         case 243:
-                            str1 = "PgMCERT_ADJ_UFlume.png";
+                            pictureName = "PgMCERT_ADJ_UFlume.png";
                             break;
                         case 244:
-                            str1 = "PgMCERT_ADJ_VNotchWeir.png";
+                            pictureName = "PgMCERT_ADJ_VNotchWeir.png";
                             break;
                         case 245:
-                            str1 = "PgMCERT_ADJ_RectangularThinPlateWeir.png";
+                            pictureName = "PgMCERT_ADJ_RectangularThinPlateWeir.png";
                             break;
                         case 246:
-                            str1 = "PgMCERT_ADJ_RectangularBroadcrestedWeir.png";
+                            pictureName = "PgMCERT_ADJ_RectangularBroadcrestedWeir.png";
                             break;
                     }
                 }
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorFlowAdjustFlumeType")]
@@ -639,17 +639,17 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPSWL_APP_1x06x_OffeneGerinne.png";
+            string pictureName = "PgPSWL_APP_1x06x_OffeneGerinne.png";
             if (instData != null)
             {
                 P3Functions p3Functions = new P3Functions();
                 // The second check runs after the first and wins if both match.
                 if (p3Functions.IsWL61(context.DeviceTypeId))
-                    str = "PgPSWL_APP_1x06x_OffeneGerinne.png";
+                    pictureName = "PgPSWL_APP_1x06x_OffeneGerinne.png";
                 if (p3Functions.IsWLS61(context.DeviceTypeId))
-                    str = "PgPSWLS_APP_1x06x_OffeneGerinne.png";
+                    pictureName = "PgPSWLS_APP_1x06x_OffeneGerinne.png";
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorFlowLinMcert")]
@@ -680,7 +680,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgBr_ADJ_MM_5xxxx.png";
+            string pictureName = "PgBr_ADJ_MM_5xxxx.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(context.DeviceTypeId);
             // Differential pressure devices choose by application; others split into level (0,
             // with per-type variants) and everything else.
@@ -689,13 +689,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 switch (instData.GetVariable("ApplicationTypeSel").ValueInt)
                 {
                     case 0:
-                        str = "PgBr_ADJ_MM_8xxxx.png";
+                        pictureName = "PgBr_ADJ_MM_8xxxx.png";
                         break;
                     case 1:
-                        str = "PgBr_ADJ_DIFF_8xxxx.png";
+                        pictureName = "PgBr_ADJ_DIFF_8xxxx.png";
                         break;
                     case 2:
-                        str = "PgBr_ADJ_FLOW_8xxxx.png";
+                        pictureName = "PgBr_ADJ_FLOW_8xxxx.png";
                         break;
                 }
             }
@@ -703,13 +703,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 // Device type numbers are compared as strings, so "066" would not match "66".
                 if (zalvarenSubDeviceId.DeviceTypeNo == "150")
-                    str = "PgBr_ADJ_MM_5x15x.png";
+                    pictureName = "PgBr_ADJ_MM_5x15x.png";
                 else
-                    str = zalvarenSubDeviceId.DeviceTypeNo == "66" || zalvarenSubDeviceId.DeviceTypeNo == "67" ? "PgBr_ADJ_MM_5x066.png" : "PgBr_ADJ_MM_5xxxx.png";
+                    pictureName = zalvarenSubDeviceId.DeviceTypeNo == "66" || zalvarenSubDeviceId.DeviceTypeNo == "67" ? "PgBr_ADJ_MM_5x066.png" : "PgBr_ADJ_MM_5xxxx.png";
             }
             else
-                str = "PgBr_ADJ_ZS_5xxxx.png";
-            return str;
+                pictureName = "PgBr_ADJ_ZS_5xxxx.png";
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorApplicBar80")]
@@ -718,13 +718,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context,
             string pictureType)
         {
-            string str = "PgBr_APP_5xx8x_Onlinehelp-1.png";
+            string pictureName = "PgBr_APP_5xx8x_Onlinehelp-1.png";
             P3BarFunctions p3BarFunctions = new P3BarFunctions();
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             bool isElDif = p3BarFunctions.IsElDif(arg);
             bool isDif = p3BarFunctions.IsDif(arg);
-            int num1 = p3BarFunctions.PictureSensorType(arg, instData.GetVariable("SensorSystemInfoMaster_Type").ValueInt);
-            int num2 = p3BarFunctions.PictureSensorType(arg, instData.GetVariable("SensorSystemInfoSlave_Type").ValueInt);
+            int masterSensorType = p3BarFunctions.PictureSensorType(arg, instData.GetVariable("SensorSystemInfoMaster_Type").ValueInt);
+            int slaveSensorType = p3BarFunctions.PictureSensorType(arg, instData.GetVariable("SensorSystemInfoSlave_Type").ValueInt);
             // This null check comes after instData has already been dereferenced above.
             if (instData != null)
             {
@@ -733,19 +733,19 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     switch (instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt)
                     {
                         case 1:
-                            str = "PgBr_APP_DIFF_8xxxx.png";
+                            pictureName = "PgBr_APP_DIFF_8xxxx.png";
                             break;
                         case 2:
-                            str = "PgBr_APP_LEVEL_8xxxx.png";
+                            pictureName = "PgBr_APP_LEVEL_8xxxx.png";
                             break;
                         case 3:
-                            str = "PgBR_APP_Density_4_5xx8x.png";
+                            pictureName = "PgBR_APP_Density_4_5xx8x.png";
                             break;
                         case 4:
-                            str = "PgBR_APP_Interface_4_5xx8x.png";
+                            pictureName = "PgBR_APP_Interface_4_5xx8x.png";
                             break;
                         case 5:
-                            str = "PgBr_APP_FLOW_8xxxxx.png";
+                            pictureName = "PgBr_APP_FLOW_8xxxxx.png";
                             break;
                     }
                 }
@@ -756,72 +756,72 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         case 0:
                             // Non-differential case 0 uses a different picture in the assistant
                             // than on the normal page.
-                            str = pictureType == "Assistant" ? "PgBR_APP_ZS_5xx8x.png" : "PgBr_APP_ZS_5xxxxx.png";
+                            pictureName = pictureType == "Assistant" ? "PgBR_APP_ZS_5xx8x.png" : "PgBr_APP_ZS_5xxxxx.png";
                             break;
                         case 1:
-                            str = "PgBr_APP_DIFFEL_5xx8x.png";
+                            pictureName = "PgBr_APP_DIFFEL_5xx8x.png";
                             break;
                         case 2:
                             if (isElDif)
                             {
-                                if (num1 == 0)
+                                if (masterSensorType == 0)
                                 {
-                                    if (num2 == 0)
+                                    if (slaveSensorType == 0)
                                     {
-                                        str = "PgBR_APP_Level_3_5xx8x.png";
+                                        pictureName = "PgBR_APP_Level_3_5xx8x.png";
                                         break;
                                     }
-                                    str = "PgBR_APP_Level_2_5xx8x.png";
+                                    pictureName = "PgBR_APP_Level_2_5xx8x.png";
                                     break;
                                 }
-                                str = num2 != 0 ? "PgBR_APP_Level_6_5xx8x.png" : "PgBR_APP_Level_2_5xx8x.png";
+                                pictureName = slaveSensorType != 0 ? "PgBR_APP_Level_6_5xx8x.png" : "PgBR_APP_Level_2_5xx8x.png";
                                 break;
                             }
                             // Without the electronic differential variant only the master sensor
                             // type decides.
-                            if (num1 == 0)
+                            if (masterSensorType == 0)
                             {
-                                str = "PgBr_APP_Level_5xxxxx.png";
+                                pictureName = "PgBr_APP_Level_5xxxxx.png";
                                 break;
                             }
-                            str = "PgBR_APP_Level_5x066.png";
+                            pictureName = "PgBR_APP_Level_5x066.png";
                             break;
                         case 3:
-                            if (num1 == 0)
+                            if (masterSensorType == 0)
                             {
-                                if (num2 == 0)
+                                if (slaveSensorType == 0)
                                 {
-                                    str = "PgBR_APP_Density_1_5xx8x.png";
+                                    pictureName = "PgBR_APP_Density_1_5xx8x.png";
                                     break;
                                 }
-                                str = "PgBR_APP_Density_2_5xx8x.png";
+                                pictureName = "PgBR_APP_Density_2_5xx8x.png";
                                 break;
                             }
-                            str = num2 != 0 ? "PgBR_APP_Density_3_5xx8x.png" : "PgBR_APP_Density_2_5xx8x.png";
+                            pictureName = slaveSensorType != 0 ? "PgBR_APP_Density_3_5xx8x.png" : "PgBR_APP_Density_2_5xx8x.png";
                             break;
                         case 4:
-                            if (num1 == 0)
+                            if (masterSensorType == 0)
                             {
-                                if (num2 == 0)
+                                if (slaveSensorType == 0)
                                 {
-                                    str = "PgBR_APP_Interface_1_5xx8x.png";
+                                    pictureName = "PgBR_APP_Interface_1_5xx8x.png";
                                     break;
                                 }
-                                str = "PgBR_APP_Interface_3_5xx8x.png";
+                                pictureName = "PgBR_APP_Interface_3_5xx8x.png";
                                 break;
                             }
-                            str = num2 != 0 ? "PgBR_APP_Interface_2_5xx8x.png" : "PgBR_APP_Interface_3_5xx8x.png";
+                            pictureName = slaveSensorType != 0 ? "PgBR_APP_Interface_2_5xx8x.png" : "PgBR_APP_Interface_3_5xx8x.png";
                             break;
                         case 5:
-                            str = !isElDif ? "PgBr_APP_5xx8x_Durchfluss.png" : "PgBr_APP_FLOWEL_5xx8x.png";
+                            pictureName = !isElDif ? "PgBr_APP_5xx8x_Durchfluss.png" : "PgBr_APP_FLOWEL_5xx8x.png";
                             break;
                         case 6:
-                            str = "PgBR_APP_Level_DensityCompensated.png";
+                            pictureName = "PgBR_APP_Level_DensityCompensated.png";
                             break;
                     }
                 }
             }
-            return str;
+            return pictureName;
         }
 
         /// <summary>
@@ -834,8 +834,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context,
             string pictureType)
         {
-            string str1 = "leer.bmp";
-            string str2 = "";
+            string pictureName = "leer.bmp";
+            string applicationPicture = "";
             if (instData != null)
             {
                 if (instData.GetVariable("Application_MediumType").ValueInt == 1)
@@ -843,75 +843,75 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     switch (instData.GetVariable("Application_ApplicationTypeSolids").ValueInt)
                     {
                         case 0:
-                            str2 = "Silo.png";
+                            applicationPicture = "Silo.png";
                             break;
                         case 1:
-                            str2 = "Bunker.png";
+                            applicationPicture = "Bunker.png";
                             break;
                         case 2:
-                            str2 = "BunkerSchnelleBefuellung.png";
+                            applicationPicture = "BunkerSchnelleBefuellung.png";
                             break;
                         case 3:
-                            str2 = "ProfilerfassungSchuettguthalden.png";
+                            applicationPicture = "ProfilerfassungSchuettguthalden.png";
                             break;
                         case 4:
-                            str2 = "Brecher.png";
+                            applicationPicture = "Brecher.png";
                             break;
                         case 5:
                             // Only the demonstration application has a separate assistant picture.
-                            str2 = pictureType != "Assistant" ? "DemonstrationTest.png" : "DemonstrationTest_Assi.png";
+                            applicationPicture = pictureType != "Assistant" ? "DemonstrationTest.png" : "DemonstrationTest_Assi.png";
                             break;
                         default:
-                            str2 = "NichtBekannt_sol.png";
+                            applicationPicture = "NichtBekannt_sol.png";
                             break;
                     }
-                    str1 = "PgPs_APP_1x169_" + str2;
+                    pictureName = "PgPs_APP_1x169_" + applicationPicture;
                 }
                 else if (instData.GetVariable("Application_MediumType").ValueInt == 0)
                 {
                     switch (instData.GetVariable("Application_ApplicationTypeLiquids").ValueInt)
                     {
                         case 0:
-                            str2 = "Lagertank.png";
+                            applicationPicture = "Lagertank.png";
                             break;
                         case 1:
-                            str2 = "Ruehrwerk.png";
+                            applicationPicture = "Ruehrwerk.png";
                             break;
                         case 2:
-                            str2 = "Schiff.png";
+                            applicationPicture = "Schiff.png";
                             break;
                         case 3:
-                            str2 = "Reaktion.png";
+                            applicationPicture = "Reaktion.png";
                             break;
                         case 4:
-                            str2 = "Dosierbehaelter.png";
+                            applicationPicture = "Dosierbehaelter.png";
                             break;
                         case 7:
-                            str2 = "Kunststofftank.png";
+                            applicationPicture = "Kunststofftank.png";
                             break;
                         case 8:
-                            str2 = "MobilerKunststofftank.png";
+                            applicationPicture = "MobilerKunststofftank.png";
                             break;
                         case 9:
-                            str2 = "PegelGewaesser.png";
+                            applicationPicture = "PegelGewaesser.png";
                             break;
                         case 10:
-                            str2 = "OffeneGerinne.png";
+                            applicationPicture = "OffeneGerinne.png";
                             break;
                         case 11:
-                            str2 = "RegenwasserUeberfallWehr.png";
+                            applicationPicture = "RegenwasserUeberfallWehr.png";
                             break;
                         case 12:
-                            str2 = pictureType != "Assistant" ? "DemonstrationTest.png" : "DemonstrationTest_Assi.png";
+                            applicationPicture = pictureType != "Assistant" ? "DemonstrationTest.png" : "DemonstrationTest_Assi.png";
                             break;
                         default:
-                            str2 = "NichtBekannt_liq.png";
+                            applicationPicture = "NichtBekannt_liq.png";
                             break;
                     }
-                    str1 = "PgPs_APP_1x164_" + str2;
+                    pictureName = "PgPs_APP_1x164_" + applicationPicture;
                 }
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorLinEmptyDistance")]
@@ -951,25 +951,25 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context,
             string pictureType)
         {
-            string str1 = "PgPSC11_APP_Lagertank.png";
-            string str2 = "";
-            string str3 = "";
+            string pictureName = "PgPSC11_APP_Lagertank.png";
+            string applicationPicture = "";
+            string devicePrefix = "";
             // The sub-device id is read from instData before the null check, so null instData
             // throws here.
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             switch (zalvarenSubDeviceId.DeviceTypeNo)
             {
                 case "110":
-                    str3 = "PgPS11_APP_";
+                    devicePrefix = "PgPS11_APP_";
                     break;
                 case "111":
-                    str3 = "PgPSC11_APP_";
+                    devicePrefix = "PgPSC11_APP_";
                     break;
                 case "120":
-                    str3 = "PgPS21_APP_";
+                    devicePrefix = "PgPS21_APP_";
                     break;
                 case "121":
-                    str3 = "PgPSC11_APP_";
+                    devicePrefix = "PgPSC11_APP_";
                     break;
             }
             if (instData != null)
@@ -984,10 +984,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         case 4:
                             // These solid applications have no picture, so the result is only the
                             // prefix.
-                            str2 = "";
+                            applicationPicture = "";
                             break;
                         case 5:
-                            str2 = "DemonstrationTest.png";
+                            applicationPicture = "DemonstrationTest.png";
                             break;
                     }
                 }
@@ -996,42 +996,42 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     switch (instData.GetVariable("Application_ApplicationTypeLiquids").ValueInt)
                     {
                         case 0:
-                            str2 = "Lagertank.png";
+                            applicationPicture = "Lagertank.png";
                             break;
                         case 1:
-                            str2 = "RegenUeberlaufbecken.png";
+                            applicationPicture = "RegenUeberlaufbecken.png";
                             break;
                         case 7:
-                            str2 = "Kunststofftank.png";
+                            applicationPicture = "Kunststofftank.png";
                             break;
                         case 8:
-                            str2 = "MobilerKunststofftank.png";
+                            applicationPicture = "MobilerKunststofftank.png";
                             break;
                         case 9:
-                            str2 = "PegelGewaesser.png";
+                            applicationPicture = "PegelGewaesser.png";
                             break;
                         case 10:
-                            str2 = "OffeneGerinne.png";
+                            applicationPicture = "OffeneGerinne.png";
                             break;
                         case 11:
-                            str2 = "RegenwasserUeberfallWehr.png";
+                            applicationPicture = "RegenwasserUeberfallWehr.png";
                             break;
                         case 12:
-                            str2 = "DemonstrationTest.png";
+                            applicationPicture = "DemonstrationTest.png";
                             break;
                         case 13:
-                            str2 = "Pumpstation.png";
+                            applicationPicture = "Pumpstation.png";
                             break;
                         case 14:
-                            str2 = "Faulbehaelter.png";
+                            applicationPicture = "Faulbehaelter.png";
                             break;
                     }
                 }
                 // An unmatched application leaves the suffix empty, so the result is the bare
                 // prefix.
-                str1 = str3 + str2;
+                pictureName = devicePrefix + applicationPicture;
             }
-            return str1;
+            return pictureName;
         }
 
         /// <summary>
@@ -1045,7 +1045,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             string pictureType)
         {
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(context.DeviceTypeId);
-            string str1 = "leer.bmp";
+            string pictureName = "leer.bmp";
             if (instData != null)
             {
                 _ = zalvarenSubDeviceId.TypePictureNameKey;
@@ -1062,10 +1062,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         case ZalvarenSubDeviceId.MeasuringTypes.barDif:
                             break;
                         case ZalvarenSubDeviceId.MeasuringTypes.flex:
-                            str1 = PagePictureFiles.pictureNameFlexP3(instData, context, variable.ValueInt, pictureType);
+                            pictureName = PagePictureFiles.pictureNameFlexP3(instData, context, variable.ValueInt, pictureType);
                             break;
                         case ZalvarenSubDeviceId.MeasuringTypes.puls:
-                            str1 = PagePictureFiles.pictureNamePulsP3(instData, context, variable.ValueInt);
+                            pictureName = PagePictureFiles.pictureNamePulsP3(instData, context, variable.ValueInt);
                             break;
                     }
                 }
@@ -1075,28 +1075,28 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     switch (zalvarenSubDeviceId.MeasType)
                     {
                         case ZalvarenSubDeviceId.MeasuringTypes.son:
-                            str1 = PagePictureFiles.pictureNameSonP2(instData, variable.ValueInt);
+                            pictureName = PagePictureFiles.pictureNameSonP2(instData, variable.ValueInt);
                             break;
                         case ZalvarenSubDeviceId.MeasuringTypes.barDif:
-                            str1 = PagePictureFiles.pictureNameDifP2(variable.ValueInt);
+                            pictureName = PagePictureFiles.pictureNameDifP2(variable.ValueInt);
                             break;
                         case ZalvarenSubDeviceId.MeasuringTypes.flex:
-                            str1 = PagePictureFiles.pictureNameFlexP2(variable.ValueInt);
+                            pictureName = PagePictureFiles.pictureNameFlexP2(variable.ValueInt);
                             break;
                         case ZalvarenSubDeviceId.MeasuringTypes.puls:
-                            str1 = PagePictureFiles.pictureNamePulsP2(instData, variable.ValueInt);
+                            pictureName = PagePictureFiles.pictureNamePulsP2(instData, variable.ValueInt);
                             break;
                         case ZalvarenSubDeviceId.MeasuringTypes.barRel:
                         case ZalvarenSubDeviceId.MeasuringTypes.barAbs:
-                            str1 = PagePictureFiles.pictureNameBarP2(variable.ValueInt, zalvarenSubDeviceId);
+                            pictureName = PagePictureFiles.pictureNameBarP2(variable.ValueInt, zalvarenSubDeviceId);
                             break;
                         case ZalvarenSubDeviceId.MeasuringTypes.cap:
-                            str1 = PagePictureFiles.pictureNameCalP2(instData.GetVariable("CalSensorTypeSel").ValueInt);
+                            pictureName = PagePictureFiles.pictureNameCalP2(instData.GetVariable("CalSensorTypeSel").ValueInt);
                             break;
                     }
                 }
             }
-            return str1;
+            return pictureName;
         }
 
         /// <summary>
@@ -1107,19 +1107,19 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             int applicationTypeSel)
         {
-            string str = "";
+            string vesselName = "";
             if (applicationTypeSel == 0)
             {
                 switch (instData.GetVariable("VesselSolidSel").ValueInt)
                 {
                     case 1:
-                        str = "Silo";
+                        vesselName = "Silo";
                         break;
                     case 2:
-                        str = "Bunker";
+                        vesselName = "Bunker";
                         break;
                     default:
-                        str = "NichtBekannt_sol";
+                        vesselName = "NichtBekannt_sol";
                         break;
                 }
             }
@@ -1128,45 +1128,45 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 switch (instData.GetVariable("VesselLiquidSel").ValueInt)
                 {
                     case 1:
-                        str = "Lagertank";
+                        vesselName = "Lagertank";
                         break;
                     case 2:
-                        str = "Standrohr";
+                        vesselName = "Standrohr";
                         break;
                     case 3:
-                        str = "Bypass";
+                        vesselName = "Bypass";
                         break;
                     case 4:
-                        str = "Ruehrwerk";
+                        vesselName = "Ruehrwerk";
                         break;
                     case 5:
-                        str = "Reaktion";
+                        vesselName = "Reaktion";
                         break;
                     default:
-                        str = "NichtBekannt_liq";
+                        vesselName = "NichtBekannt_liq";
                         break;
                 }
             }
-            return "PgPs_APP_1x06x_" + str + ".png";
+            return "PgPs_APP_1x06x_" + vesselName + ".png";
         }
 
         private static string pictureNameSonP2(
             InstanceVariables instData,
             int applicationTypeSel)
         {
-            string str = "";
+            string vesselName = "";
             if (applicationTypeSel == 0)
             {
                 switch (instData.GetVariable("VesselSolidSel").ValueInt)
                 {
                     case 1:
-                        str = "Silo";
+                        vesselName = "Silo";
                         break;
                     case 2:
-                        str = "Bunker";
+                        vesselName = "Bunker";
                         break;
                     default:
-                        str = "NichtBekannt_sol";
+                        vesselName = "NichtBekannt_sol";
                         break;
                 }
             }
@@ -1175,29 +1175,29 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 switch (instData.GetVariable("VesselLiquidSel").ValueInt)
                 {
                     case 1:
-                        str = "Lagertank";
+                        vesselName = "Lagertank";
                         break;
                     case 2:
-                        str = "Standrohr";
+                        vesselName = "Standrohr";
                         break;
                     case 3:
-                        str = "Bypass";
+                        vesselName = "Bypass";
                         break;
                     case 4:
-                        str = "Ruehrwerksbehaelter";
+                        vesselName = "Ruehrwerksbehaelter";
                         break;
                     case 5:
-                        str = "Reaktionsbehaelter";
+                        vesselName = "Reaktionsbehaelter";
                         break;
                     case 6:
-                        str = "Offener_Behaelter";
+                        vesselName = "Offener_Behaelter";
                         break;
                     default:
-                        str = "NichtBekannt_liq";
+                        vesselName = "NichtBekannt_liq";
                         break;
                 }
             }
-            return "PgSn_APP_2x06x_" + str + ".png";
+            return "PgSn_APP_2x06x_" + vesselName + ".png";
         }
 
         /// <summary>
@@ -1205,20 +1205,20 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         /// </summary>
         private static string pictureNameDifP2(int applicationTypeSel)
         {
-            string str = "";
+            string pictureName = "";
             switch (applicationTypeSel)
             {
                 case 0:
-                    str = "PgDF_APP_8x06x_Fuellstand.png";
+                    pictureName = "PgDF_APP_8x06x_Fuellstand.png";
                     break;
                 case 1:
-                    str = "PgDF_APP_8x06x_Filter.png";
+                    pictureName = "PgDF_APP_8x06x_Filter.png";
                     break;
                 case 2:
-                    str = "PgDF_APP_8x06x_Blende.png";
+                    pictureName = "PgDF_APP_8x06x_Blende.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         /// <summary>
@@ -1226,37 +1226,37 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         /// </summary>
         private static string pictureNameFlexP2(int applicationTypeSel)
         {
-            string str = "";
+            string pictureName = "";
             if (applicationTypeSel == 0)
-                str = "PgFX_APP_3x06x_Bunker.png";
+                pictureName = "PgFX_APP_3x06x_Bunker.png";
             else
-                str = "PgFX_APP_3x06x_Lagertank.png";
-            return str;
+                pictureName = "PgFX_APP_3x06x_Lagertank.png";
+            return pictureName;
         }
 
         private static string pictureNameBarP2(
             int applicationTypeSel,
             ZalvarenSubDeviceId id)
         {
-            string str = "";
+            string pictureName = "";
             switch (applicationTypeSel)
             {
                 case 0:
-                    str = "PgBR_APP_Level_5xxxxx.png";
+                    pictureName = "PgBR_APP_Level_5xxxxx.png";
                     // Type 150 is checked first, then 66/67 may overwrite it.
                     if (id.DeviceTypeNo == "150")
-                        str = "PgBR_APP_Level_5x150.png";
+                        pictureName = "PgBR_APP_Level_5x150.png";
                     if (id.DeviceTypeNo == "66" || id.DeviceTypeNo == "67")
                     {
-                        str = "PgBR_APP_Level_5x066.png";
+                        pictureName = "PgBR_APP_Level_5x066.png";
                         break;
                     }
                     break;
                 case 1:
-                    str = "PgBR_APP_ZS_5xxxxx.png";
+                    pictureName = "PgBR_APP_ZS_5xxxxx.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         /// <summary>
@@ -1276,37 +1276,37 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context,
             int applicationTypeSel)
         {
-            string str1 = "";
-            string str2 = "";
+            string applicationPicture = "";
+            string deviceInfix = "";
             P3Functions p3Functions = new P3Functions();
             if (p3Functions.IsWL61(context.DeviceTypeId))
-                str2 = "WL";
+                deviceInfix = "WL";
             if (p3Functions.IsWLS61(context.DeviceTypeId))
-                str2 = "WLS";
+                deviceInfix = "WLS";
             if (applicationTypeSel == 1)
             {
                 switch (instData.GetVariable("ApplicationTypeSolids").ValueInt)
                 {
                     case 0:
-                        str1 = "Silo.png";
+                        applicationPicture = "Silo.png";
                         break;
                     case 1:
-                        str1 = "Bunker.png";
+                        applicationPicture = "Bunker.png";
                         break;
                     case 2:
-                        str1 = "BunkerSchnelleBefuellung.png";
+                        applicationPicture = "BunkerSchnelleBefuellung.png";
                         break;
                     case 3:
-                        str1 = "ProfilerfassungSchuettguthalden.png";
+                        applicationPicture = "ProfilerfassungSchuettguthalden.png";
                         break;
                     case 4:
-                        str1 = "Brecher.png";
+                        applicationPicture = "Brecher.png";
                         break;
                     case 5:
-                        str1 = "DemonstrationTest.png";
+                        applicationPicture = "DemonstrationTest.png";
                         break;
                     default:
-                        str1 = "NichtBekannt_sol.png";
+                        applicationPicture = "NichtBekannt_sol.png";
                         break;
                 }
             }
@@ -1315,50 +1315,50 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 switch (instData.GetVariable("ApplicationTypeLiquids").ValueInt)
                 {
                     case 0:
-                        str1 = "Lagertank.png";
+                        applicationPicture = "Lagertank.png";
                         break;
                     case 1:
-                        str1 = "Ruehrwerk.png";
+                        applicationPicture = "Ruehrwerk.png";
                         break;
                     case 2:
-                        str1 = "Schiff.png";
+                        applicationPicture = "Schiff.png";
                         break;
                     case 3:
-                        str1 = "Reaktion.png";
+                        applicationPicture = "Reaktion.png";
                         break;
                     case 4:
-                        str1 = "Dosierbehaelter.png";
+                        applicationPicture = "Dosierbehaelter.png";
                         break;
                     case 5:
-                        str1 = "Standrohr.png";
+                        applicationPicture = "Standrohr.png";
                         break;
                     case 6:
-                        str1 = "Bypass.png";
+                        applicationPicture = "Bypass.png";
                         break;
                     case 7:
-                        str1 = "Kunststofftank.png";
+                        applicationPicture = "Kunststofftank.png";
                         break;
                     case 8:
-                        str1 = "MobilerKunststofftank.png";
+                        applicationPicture = "MobilerKunststofftank.png";
                         break;
                     case 9:
-                        str1 = "PegelGewaesser.png";
+                        applicationPicture = "PegelGewaesser.png";
                         break;
                     case 10:
-                        str1 = "OffeneGerinne.png";
+                        applicationPicture = "OffeneGerinne.png";
                         break;
                     case 11:
-                        str1 = "RegenwasserUeberfallWehr.png";
+                        applicationPicture = "RegenwasserUeberfallWehr.png";
                         break;
                     case 12:
-                        str1 = "DemonstrationTest.png";
+                        applicationPicture = "DemonstrationTest.png";
                         break;
                     default:
-                        str1 = "NichtBekannt_liq.png";
+                        applicationPicture = "NichtBekannt_liq.png";
                         break;
                 }
             }
-            return "PgPs" + str2 + "_APP_1x06x_" + str1;
+            return "PgPs" + deviceInfix + "_APP_1x06x_" + applicationPicture;
         }
 
         /// <summary>
@@ -1372,17 +1372,17 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             P3PulsFlexFunctions pulsFlexFunctions = new P3PulsFlexFunctions();
-            string str = "";
+            string pictureName = "";
             if (applicationTypeSel == 1)
             {
                 switch (instData.GetVariable("ApplicationTypeSolids").ValueInt)
                 {
                     case 0:
                     case 1:
-                        str = "PgFX_APP_3x08x_SiloMetall.png";
+                        pictureName = "PgFX_APP_3x08x_SiloMetall.png";
                         break;
                     case 2:
-                        str = "PgFx_APP_3x08x_DemonstrationTest.png";
+                        pictureName = "PgFx_APP_3x08x_DemonstrationTest.png";
                         break;
                 }
             }
@@ -1391,28 +1391,28 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 switch (instData.GetVariable("ApplicationTypeLiquids").ValueInt)
                 {
                     case 0:
-                        str = "PgFX_APP_3x08x_Lagertank.png";
+                        pictureName = "PgFX_APP_3x08x_Lagertank.png";
                         break;
                     case 1:
-                        str = pulsFlexFunctions.ProbeTypeCoax(arg) || pulsFlexFunctions.ProbeTypeCoaxRef(arg) ? "PgFX_APP_3x08x_Lagertank.png" : "PgFX_APP_3x08x_Bypass.png";
+                        pictureName = pulsFlexFunctions.ProbeTypeCoax(arg) || pulsFlexFunctions.ProbeTypeCoaxRef(arg) ? "PgFX_APP_3x08x_Lagertank.png" : "PgFX_APP_3x08x_Bypass.png";
                         break;
                     case 2:
-                        str = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_APP_3x08x_Trennschicht_Gas.png" : "PgFX_APP_3x08x_Trennschicht.png";
+                        pictureName = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_APP_3x08x_Trennschicht_Gas.png" : "PgFX_APP_3x08x_Trennschicht.png";
                         break;
                     case 3:
                         if (pulsFlexFunctions.ProbeTypeCoax(arg) || pulsFlexFunctions.ProbeTypeCoaxRef(arg))
                         {
-                            str = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_APP_3x08x_Trennschicht_Gas.png" : "PgFX_APP_3x08x_Trennschicht.png";
+                            pictureName = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_APP_3x08x_Trennschicht_Gas.png" : "PgFX_APP_3x08x_Trennschicht.png";
                             break;
                         }
-                        str = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_APP_3x08x_Trennschicht_Bypass_Gas.png" : "PgFX_APP_3x08x_Trennschicht_Bypass.png";
+                        pictureName = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_APP_3x08x_Trennschicht_Bypass_Gas.png" : "PgFX_APP_3x08x_Trennschicht_Bypass.png";
                         break;
                     case 4:
-                        str = pictureType != "Assistant" ? "PgFx_APP_3x08x_DemonstrationTest.png" : "PgFx_APP_3x08x_DemonstrationTest.png";
+                        pictureName = pictureType != "Assistant" ? "PgFx_APP_3x08x_DemonstrationTest.png" : "PgFx_APP_3x08x_DemonstrationTest.png";
                         break;
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorBaseSettings")]
@@ -1422,19 +1422,19 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(context.DeviceTypeId);
             DtmMethodsBase.GetFunctionsByNamespace(context.FunctionNameSpace);
-            string str = "PgPS_GS_1x06x.png";
+            string pictureName = "PgPS_GS_1x06x.png";
             // Only these function namespaces read the sub-device type for the WL/WLS variants.
             if (context.FunctionNameSpace == "P3" || context.FunctionNameSpace == "P3Bar" || (context.FunctionNameSpace == "P3FMCW" || context.FunctionNameSpace == "P3Bar1x"))
             {
                 P3Functions p3Functions = new P3Functions();
                 if (p3Functions.IsWL61(instData.GetVariable("SubDeviceType").ValueStr))
-                    str = "PgPSWL_GS_1x06x.png";
+                    pictureName = "PgPSWL_GS_1x06x.png";
                 if (p3Functions.IsWLS61(instData.GetVariable("SubDeviceType").ValueStr))
-                    str = "PgPSWLS_GS_1x06x.png";
+                    pictureName = "PgPSWLS_GS_1x06x.png";
             }
             else if (zalvarenSubDeviceId.MeasType == ZalvarenSubDeviceId.MeasuringTypes.proTrac)
-                str = "PgPRO_Inbetriebnahme_7xxxx.png";
-            return str;
+                pictureName = "PgPRO_Inbetriebnahme_7xxxx.png";
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorChangeAddress")]
@@ -1442,7 +1442,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPS_Hart_1x06xx.png";
+            string pictureName = "PgPS_Hart_1x06xx.png";
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             DtmMethodsBase methodsBase = DtmMethodsBase.GetFunctionsByNamespace(context.FunctionNameSpace);
             // HART is checked before Modbus; devices with neither use the PA/FF address picture.
@@ -1453,21 +1453,21 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     // The cast assumes a P3 namespace returns a P3Functions instance; any other
                     // type throws InvalidCastException.
                     P3Functions byNamespace = (P3Functions)DtmMethodsBase.GetFunctionsByNamespace(context.FunctionNameSpace);
-                    str = !byNamespace.IsWL61(instData.GetVariable("SubDeviceType").ValueStr) ? "PgPS_Hart_1x06xx.png" : "PgPSWL_Hart_1x06xx.png";
+                    pictureName = !byNamespace.IsWL61(instData.GetVariable("SubDeviceType").ValueStr) ? "PgPS_Hart_1x06xx.png" : "PgPSWL_Hart_1x06xx.png";
                 }
                 else
-                    str = "PgPS_Hart_1x06xx.png";
+                    pictureName = "PgPS_Hart_1x06xx.png";
             }
             else if (methodsBase.IsModbus(arg))
-                str = context.Plattform != "P3" ? "PgMODBUS_Geraeteadresse.png" : "PgXX_Geraeteadresse_PA_FF.png";
+                pictureName = context.Plattform != "P3" ? "PgMODBUS_Geraeteadresse.png" : "PgXX_Geraeteadresse_PA_FF.png";
             else if (context.Plattform == "P3")
             {
                 P3Functions byNamespace = (P3Functions)DtmMethodsBase.GetFunctionsByNamespace(context.FunctionNameSpace);
-                str = !byNamespace.IsWL61(instData.GetVariable("SubDeviceType").ValueStr) ? "PgXX_Geraeteadresse_PA_FF.png" : "PgPSWL_Geraeteadresse_PA_FF.png";
+                pictureName = !byNamespace.IsWL61(instData.GetVariable("SubDeviceType").ValueStr) ? "PgXX_Geraeteadresse_PA_FF.png" : "PgPSWL_Geraeteadresse_PA_FF.png";
             }
             else
-                str = "PgXX_Geraeteadresse_PA_FF.png";
-            return str;
+                pictureName = "PgXX_Geraeteadresse_PA_FF.png";
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorDielectricCalcFlexP3")]
@@ -1475,23 +1475,23 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgFX_Distanz_DzAssi.png";
+            string pictureName = "PgFX_Distanz_DzAssi.png";
             // Non-interface applications get the distance picture; for interface, application 2
             // and the bypass form are split by gas phase.
             if (new P3PulsFlexFunctions().IsInterfaceApp(new DtmMethodArgument(instData, context, (TextProvider)null)))
             {
-                str = "PgFX_APP_3x08x_ErCalculate_Trennschicht.png";
+                pictureName = "PgFX_APP_3x08x_ErCalculate_Trennschicht.png";
                 if (instData != null)
                 {
                     if (instData.GetVariable("ApplicationTypeLiquids").ValueInt == 2)
-                        str = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_APP_3x08x_ErCalculate_Trennschicht_Gas.png" : "PgFX_APP_3x08x_ErCalculate_Trennschicht.png";
+                        pictureName = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_APP_3x08x_ErCalculate_Trennschicht_Gas.png" : "PgFX_APP_3x08x_ErCalculate_Trennschicht.png";
                     else
-                        str = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_APP_3x08x_ErCalculate_Trennschicht_Bypass_Gas.png" : "PgFX_APP_3x08x_ErCalculate_Trennschicht_Bypass.png";
+                        pictureName = instData.GetVariable("OverlappedGasPhase").ValueInt != 0 ? "PgFX_APP_3x08x_ErCalculate_Trennschicht_Bypass_Gas.png" : "PgFX_APP_3x08x_ErCalculate_Trennschicht_Bypass.png";
                 }
             }
             else
-                str = "PgFX_Distanz_DzAssi.png";
-            return str;
+                pictureName = "PgFX_Distanz_DzAssi.png";
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorDisplayP3")]
@@ -1499,7 +1499,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgXX_DIS_View1.png";
+            string pictureName = "PgXX_DIS_View1.png";
             // Falls back to the older page id variable when the newer display setting is absent.
             InstanceVariable variable = instData.GetVariable("DisplayConfig_PictureSelection") ?? instData.GetVariable("PlicscomPageIdSel");
             if (variable != null)
@@ -1507,17 +1507,17 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 switch (variable.ValueInt)
                 {
                     case 10002:
-                        str = "PgXX_DIS_View2.png";
+                        pictureName = "PgXX_DIS_View2.png";
                         break;
                     case 10001:
-                        str = "PgXX_DIS_View1.png";
+                        pictureName = "PgXX_DIS_View1.png";
                         break;
                     case 10003:
-                        str = "PgXX_DIS_View3.png";
+                        pictureName = "PgXX_DIS_View3.png";
                         break;
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorDisplayProTrac")]
@@ -1525,7 +1525,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgXX_DIS_View1.png";
+            string pictureName = "PgXX_DIS_View1.png";
             InstanceVariable variable = instData.GetVariable("DisplayConfig_PictureSelection") ?? instData.GetVariable("PlicscomPageIdSel");
             if (variable != null)
             {
@@ -1533,20 +1533,20 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 switch (variable.ValueInt)
                 {
                     case 10002:
-                        str = "PgXX_DIS_View2.png";
+                        pictureName = "PgXX_DIS_View2.png";
                         break;
                     case 10001:
-                        str = "PgXX_DIS_View1.png";
+                        pictureName = "PgXX_DIS_View1.png";
                         break;
                     case 10003:
-                        str = "PgXX_DIS_View4.png";
+                        pictureName = "PgXX_DIS_View4.png";
                         break;
                     case 10004:
-                        str = "PgXX_DIS_View3.png";
+                        pictureName = "PgXX_DIS_View3.png";
                         break;
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorLockUnlock")]
@@ -1554,7 +1554,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str1 = "PgPS_Pin_1x06x.png";
+            string pictureName = "PgPS_Pin_1x06x.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(context.DeviceTypeId);
             if (context.Plattform == "P3")
             {
@@ -1568,21 +1568,21 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     case ZalvarenSubDeviceId.MeasuringTypes.proTrac:
                         break;
                     case ZalvarenSubDeviceId.MeasuringTypes.puls:
-                        str1 = !byNamespace.IsWL61(context.DeviceTypeId) ? (!byNamespace.IsWLS61(context.DeviceTypeId) ? "PgPS_Pin_1x06x.png" : "PgPSWLS_Pin_1x06x.png") : "PgPSWL_Pin_1x06x.png";
+                        pictureName = !byNamespace.IsWL61(context.DeviceTypeId) ? (!byNamespace.IsWLS61(context.DeviceTypeId) ? "PgPS_Pin_1x06x.png" : "PgPSWLS_Pin_1x06x.png") : "PgPSWL_Pin_1x06x.png";
                         break;
                     case ZalvarenSubDeviceId.MeasuringTypes.fmcw:
-                        str1 = "PgPS_Pin_1x06x.png";
+                        pictureName = "PgPS_Pin_1x06x.png";
                         break;
                     case ZalvarenSubDeviceId.MeasuringTypes.fmcwV2:
-                        str1 = PagePictureFiles.PictureGeneratorPinPuls2x(instData, context);
+                        pictureName = PagePictureFiles.PictureGeneratorPinPuls2x(instData, context);
                         break;
                     case ZalvarenSubDeviceId.MeasuringTypes.barRel:
                     case ZalvarenSubDeviceId.MeasuringTypes.barAbs:
                     case ZalvarenSubDeviceId.MeasuringTypes.barDif:
-                        str1 = !P3Functions.IsBar1x(context.DeviceTypeId) ? "PgPS_Pin_1x06x.png" : "PgBR2x_Pin_5x11x.png";
+                        pictureName = !P3Functions.IsBar1x(context.DeviceTypeId) ? "PgPS_Pin_1x06x.png" : "PgBR2x_Pin_5x11x.png";
                         break;
                     case ZalvarenSubDeviceId.MeasuringTypes.point:
-                        str1 = "PgPOINT_Pin_2x.png";
+                        pictureName = "PgPOINT_Pin_2x.png";
                         break;
                 }
             }
@@ -1592,19 +1592,19 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 {
                     case ZalvarenSubDeviceId.MeasuringTypes.puls:
                     case ZalvarenSubDeviceId.MeasuringTypes.flex:
-                        str1 = "PgPS_Pin_1x06x.png";
+                        pictureName = "PgPS_Pin_1x06x.png";
                         break;
                     case ZalvarenSubDeviceId.MeasuringTypes.proTrac:
-                        str1 = "PgPRO_Lock_7xxxx.png";
+                        pictureName = "PgPRO_Lock_7xxxx.png";
                         break;
                     case ZalvarenSubDeviceId.MeasuringTypes.Met6xx:
                         // Device type id "160820" gets the display lock picture; other devices of
                         // this type get the other lock picture.
-                        str1 = !(context.DeviceTypeId == "160820") ? "PgMET391_Lock.png" : "PgDIS_Lock.png";
+                        pictureName = !(context.DeviceTypeId == "160820") ? "PgMET391_Lock.png" : "PgDIS_Lock.png";
                         break;
                 }
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorAuthentification")]
@@ -1612,37 +1612,37 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPS_Pin_1x06x.png";
+            string pictureName = "PgPS_Pin_1x06x.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(context.DeviceTypeId);
             if (context.Plattform == "P3")
             {
                 // Both checks run; if a device matched both, the second one would win.
                 if (P3Functions.IsBar1x(context.DeviceTypeId))
-                    str = PagePictureFiles.PictureGeneratorPinBar1x(instData, context);
+                    pictureName = PagePictureFiles.PictureGeneratorPinBar1x(instData, context);
                 if (P3Functions.IsPuls2x(context.DeviceTypeId))
-                    str = PagePictureFiles.PictureGeneratorPinPuls2x(instData, context);
+                    pictureName = PagePictureFiles.PictureGeneratorPinPuls2x(instData, context);
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorLowFlowSupBar80")]
         public static string PictureGeneratorLowFlowSupBar80(
             InstanceVariables instData)
         {
-            string str = "PgBR_Schleichmenge.png";
+            string pictureName = "PgBR_Schleichmenge.png";
             if (instData != null)
             {
                 switch (instData.GetVariable("LinearisationTypeSel").ValueInt)
                 {
                     case 3:
-                        str = "PgBR_Schleichmenge.png";
+                        pictureName = "PgBR_Schleichmenge.png";
                         break;
                     case 10:
-                        str = "PgBR_Schleichmenge_BI.png";
+                        pictureName = "PgBR_Schleichmenge_BI.png";
                         break;
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorOffsetBar80")]
@@ -1650,7 +1650,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str1 = "PgBr_Lagekorrektur_5xxxx.png";
+            string pictureName = "PgBr_Lagekorrektur_5xxxx.png";
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             P3BarFunctions p3BarFunctions = new P3BarFunctions();
             p3BarFunctions.IsElDif(arg);
@@ -1664,47 +1664,47 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         case 2:
                         case 3:
                         case 4:
-                            str1 = "PgBr_Offset_8xxxx.png";
+                            pictureName = "PgBr_Offset_8xxxx.png";
                             break;
                         case 1:
                         case 5:
-                            str1 = "PgBr_Offset_8xxxx_Flow.png";
+                            pictureName = "PgBr_Offset_8xxxx_Flow.png";
                             break;
                     }
                 }
                 else
-                    str1 = "PgBr_Lagekorrektur_5xxxx.png";
+                    pictureName = "PgBr_Lagekorrektur_5xxxx.png";
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorOutputXRay")]
         public static string PictureGeneratorOutputXRay(
             InstanceVariables instData)
         {
-            string str = "PgPRO_OutputXRay_7xxxx_SafeState.png";
-            bool flag = false;
+            string pictureName = "PgPRO_OutputXRay_7xxxx_SafeState.png";
+            bool isXRaySuppressed = false;
             // With version K or later and suppression enabled the safe-state picture is forced;
             // otherwise the alarm indication decides.
             if (new ProTracFunctions().IsCompatibleVersion("K", instData) && instData.GetVariable("OptXRaySuppression").ValueInt == 1)
-                flag = true;
-            if (flag)
+                isXRaySuppressed = true;
+            if (isXRaySuppressed)
             {
-                str = "PgPRO_OutputXRay_7xxxx_SafeState.png";
+                pictureName = "PgPRO_OutputXRay_7xxxx_SafeState.png";
             }
             else
             {
                 switch (instData.GetVariable("XRayAlarmIndication").ValueInt)
                 {
                     case 0:
-                        str = "PgPRO_OutputXRay_7xxxx_Dithering.png";
+                        pictureName = "PgPRO_OutputXRay_7xxxx_Dithering.png";
                         break;
                     case 1:
-                        str = "PgPRO_OutputXRay_7xxxx_SafeState.png";
+                        pictureName = "PgPRO_OutputXRay_7xxxx_SafeState.png";
                         break;
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorPbAddValue")]
@@ -1712,44 +1712,44 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPS_ADDPA_x2xxx.png";
+            string pictureName = "PgPS_ADDPA_x2xxx.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(context.DeviceTypeId);
             switch (zalvarenSubDeviceId.MeasType)
             {
                 case ZalvarenSubDeviceId.MeasuringTypes.flex:
                     if (zalvarenSubDeviceId.DeviceTypeNo == "67")
                     {
-                        str = "PgFX_ADDPA_32067.png";
+                        pictureName = "PgFX_ADDPA_32067.png";
                         break;
                     }
                     break;
                 case ZalvarenSubDeviceId.MeasuringTypes.barRel:
                 case ZalvarenSubDeviceId.MeasuringTypes.barAbs:
                 case ZalvarenSubDeviceId.MeasuringTypes.barDif:
-                    str = "PgBR_ADDPA_x2xxx.png";
+                    pictureName = "PgBR_ADDPA_x2xxx.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorProbeLenFlexP3")]
         public static string PictureGeneratorProbeLenFlexP3(
             InstanceVariables instData)
         {
-            string str1 = "PgFX_Dichtflaeche_3x08x_Stab.png";
+            string pictureName = "PgFX_Dichtflaeche_3x08x_Stab.png";
             if (instData != null)
             {
-                int valueInt = instData.GetVariable("ProbeFlex_Type").ValueInt;
+                int probeType = instData.GetVariable("ProbeFlex_Type").ValueInt;
                 // The probe type number's hundreds band selects rod (0-99), rope (100-199) or coax
                 // (200-299); others keep the rod default, whose case differs.
-                if (valueInt >= 0 && valueInt <= 99)
-                    str1 = "PgFx_Dichtflaeche_3x08x_Stab.png";
-                if (valueInt >= 100 && valueInt <= 199)
-                    str1 = "PgFx_Dichtflaeche_3x08x_Seil.png";
-                if (valueInt >= 200 && valueInt <= 299)
-                    str1 = "PgFx_Dichtflaeche_3x08x_Koax.png";
+                if (probeType >= 0 && probeType <= 99)
+                    pictureName = "PgFx_Dichtflaeche_3x08x_Stab.png";
+                if (probeType >= 100 && probeType <= 199)
+                    pictureName = "PgFx_Dichtflaeche_3x08x_Seil.png";
+                if (probeType >= 200 && probeType <= 299)
+                    pictureName = "PgFx_Dichtflaeche_3x08x_Koax.png";
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorMeasuredTrigger")]
@@ -1778,55 +1778,55 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public static string PictureGeneratorProTracAdj(
             InstanceVariables instData)
         {
-            string str1 = "PgPRO_ADJ_Level.png";
-            string str2 = "";
+            string pictureName = "PgPRO_ADJ_Level.png";
+            string fiberExtension = "";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             ProTracFunctions proTracFunctions = new ProTracFunctions();
             string dtmStandardPicExt = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
             // Only the "_Fiber" extension is kept for the weigh-scale pictures; other extensions
             // are dropped for them.
             if (dtmStandardPicExt == "_Fiber")
-                str2 = dtmStandardPicExt;
+                fiberExtension = dtmStandardPicExt;
             switch (instData.GetVariable("ApplicationTypeSel").ValueInt)
             {
                 case 1:
                     // Types 202, 211 and 206 use the plain level picture without the extension.
-                    str1 = !(zalvarenSubDeviceId.DeviceTypeNo == "202" || zalvarenSubDeviceId.DeviceTypeNo == "211" || zalvarenSubDeviceId.DeviceTypeNo == "206") ? "PgPRO_ADJ_Level" + dtmStandardPicExt + ".png" : "PgPRO_ADJ_Level.png";
+                    pictureName = !(zalvarenSubDeviceId.DeviceTypeNo == "202" || zalvarenSubDeviceId.DeviceTypeNo == "211" || zalvarenSubDeviceId.DeviceTypeNo == "206") ? "PgPRO_ADJ_Level" + dtmStandardPicExt + ".png" : "PgPRO_ADJ_Level.png";
                     break;
                 case 2:
-                    str1 = "PgPRO_APP_Density" + dtmStandardPicExt + ".png";
+                    pictureName = "PgPRO_APP_Density" + dtmStandardPicExt + ".png";
                     break;
                 case 4:
-                    str1 = "PgPRO_APP_MassFlow" + dtmStandardPicExt + ".png";
+                    pictureName = "PgPRO_APP_MassFlow" + dtmStandardPicExt + ".png";
                     break;
                 case 5:
-                    str1 = "PgPRO_ADJ_WeighScale" + str2 + ".png";
+                    pictureName = "PgPRO_ADJ_WeighScale" + fiberExtension + ".png";
                     break;
                 case 8:
-                    str1 = "PgPRO_APP_StdSlave" + dtmStandardPicExt + ".png";
+                    pictureName = "PgPRO_APP_StdSlave" + dtmStandardPicExt + ".png";
                     break;
                 case 3:
-                    str1 = "PgPRO_ADJ_PointLevel" + dtmStandardPicExt + ".png";
+                    pictureName = "PgPRO_ADJ_PointLevel" + dtmStandardPicExt + ".png";
                     break;
                 case 6:
                     if (zalvarenSubDeviceId.DeviceTypeNo == "202" || zalvarenSubDeviceId.DeviceTypeNo == "211" || zalvarenSubDeviceId.DeviceTypeNo == "206")
                     {
-                        str1 = "PgPRO_APP_SummSlave.png";
+                        pictureName = "PgPRO_APP_SummSlave.png";
                         break;
                     }
-                    str1 = "PgPRO_APP_SummSlave" + dtmStandardPicExt + ".png";
+                    pictureName = "PgPRO_APP_SummSlave" + dtmStandardPicExt + ".png";
                     break;
                 case 9:
-                    str1 = "PgPRO_APP_VaporComp" + dtmStandardPicExt + ".png";
+                    pictureName = "PgPRO_APP_VaporComp" + dtmStandardPicExt + ".png";
                     break;
                 case 10:
-                    str1 = "PgPRO_APP_WeighScale_SummSlave" + str2 + ".png";
+                    pictureName = "PgPRO_APP_WeighScale_SummSlave" + fiberExtension + ".png";
                     break;
                 case 7:
-                    str1 = "PgPRO_APP_XRay" + dtmStandardPicExt + ".png";
+                    pictureName = "PgPRO_APP_XRay" + dtmStandardPicExt + ".png";
                     break;
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("ProtracLinearisationCurve")]
@@ -1862,30 +1862,30 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public static string PictureGeneratorProTracAdjPoint(
             InstanceVariables instData)
         {
-            string str1 = "";
+            string modePart = "";
             switch (instData.GetVariable("ApplicationTypeSel").ValueInt)
             {
                 case 3:
-                    str1 = "PointLevel_";
+                    modePart = "PointLevel_";
                     // Mode 1 gives "2", anything else "1". An unlisted application leaves the mode
                     // part empty, e.g. "PgPRO_ADJ_PointLevel_Point" becomes
                     // "PgPRO_ADJ_Point<ext>.png".
-                    str1 = instData.GetVariable("PointLevelAdjustMode").ValueInt != 1 ? str1 + "1" : str1 + "2";
+                    modePart = instData.GetVariable("PointLevelAdjustMode").ValueInt != 1 ? modePart + "1" : modePart + "2";
                     break;
                 case 7:
-                    str1 = "XRAY_";
+                    modePart = "XRAY_";
                     // Both branches append "2".
-                    str1 = instData.GetVariable("XRayAdjustMode").ValueInt != 1 ? str1 + "2" : str1 + "2";
+                    modePart = instData.GetVariable("XRayAdjustMode").ValueInt != 1 ? modePart + "2" : modePart + "2";
                     break;
                 case 8:
-                    str1 = "StdSlave_";
-                    str1 = instData.GetVariable("PointLevelAdjustMode").ValueInt != 1 ? str1 + "1" : str1 + "2";
+                    modePart = "StdSlave_";
+                    modePart = instData.GetVariable("PointLevelAdjustMode").ValueInt != 1 ? modePart + "1" : modePart + "2";
                     break;
             }
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             ProTracFunctions proTracFunctions = new ProTracFunctions();
             string dtmStandardPicExt = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
-            return "PgPRO_ADJ_" + str1 + "Point" + dtmStandardPicExt + ".png";
+            return "PgPRO_ADJ_" + modePart + "Point" + dtmStandardPicExt + ".png";
         }
 
         [DtmFunction("PictureGeneratorProTracApp")]
@@ -1903,9 +1903,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context,
             string selectedItem)
         {
-            string str1 = "PgPRO_APP_Level.png";
-            string str2 = "";
-            string str3 = "";
+            string pictureName = "PgPRO_APP_Level.png";
+            string optionKey = "";
+            string picExtension = "";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             double result;
             // A numeric selectedItem (invariant culture) previews that application; otherwise the
@@ -1914,310 +1914,310 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 result = (double)instData.GetVariable("ApplicationTypeSel").ValueInt;
             ProTracFunctions proTracFunctions = new ProTracFunctions();
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
-            str3 = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
+            picExtension = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
             switch ((int)result)
             {
                 case 1:
-                    str1 = "PgPRO_APP_Level.png";
+                    pictureName = "PgPRO_APP_Level.png";
                     // The option key is a fixed-position bit string: Norm, XRay, Vapor, Std, Summ.
                     // Example: XRay and Summ on, version below J gives "01001" and
                     // "PgPRO_APP_Level_SummXRay<ext>.png". Norm is forced to 0 before version J.
-                    str2 = !proTracFunctions.IsCompatibleVersion("J", arg.Variables) ? "0" : (instData.GetVariable("OptNormCompensation").ValueInt == 0 ? "0" : "1");
-                    str2 = str2 + (instData.GetVariable("OptXRay").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptVaporcomp").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("InpAutostandardizeDig").ValueInt == 0 && instData.GetVariable("OptAutostandardize").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptSummation").ValueInt == 0 ? "0" : "1");
+                    optionKey = !proTracFunctions.IsCompatibleVersion("J", arg.Variables) ? "0" : (instData.GetVariable("OptNormCompensation").ValueInt == 0 ? "0" : "1");
+                    optionKey = optionKey + (instData.GetVariable("OptXRay").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptVaporcomp").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("InpAutostandardizeDig").ValueInt == 0 && instData.GetVariable("OptAutostandardize").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptSummation").ValueInt == 0 ? "0" : "1");
                     // These device types never use the extension in level pictures.
                     if (zalvarenSubDeviceId.DeviceTypeNo == "202" || zalvarenSubDeviceId.DeviceTypeNo == "211" || zalvarenSubDeviceId.DeviceTypeNo == "206")
-                        str3 = "";
-                    switch (str2)
+                        picExtension = "";
+                    switch (optionKey)
                     {
                         case "00000":
-                            str1 = "PgPRO_APP_Level" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level" + picExtension + ".png";
                             break;
                         case "00001":
-                            str1 = "PgPRO_APP_Level_Summ" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_Summ" + picExtension + ".png";
                             break;
                         case "00010":
-                            str1 = "PgPRO_APP_Level_Std" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_Std" + picExtension + ".png";
                             break;
                         case "00011":
-                            str1 = "PgPRO_APP_Level_SummStd" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummStd" + picExtension + ".png";
                             break;
                         case "00100":
-                            str1 = "PgPRO_APP_Level_Vapor" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_Vapor" + picExtension + ".png";
                             break;
                         case "00101":
-                            str1 = "PgPRO_APP_Level_SummVapor" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummVapor" + picExtension + ".png";
                             break;
                         case "00110":
-                            str1 = "PgPRO_APP_Level_StdVapor" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_StdVapor" + picExtension + ".png";
                             break;
                         case "00111":
-                            str1 = "PgPRO_APP_Level_SummStdVapor" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummStdVapor" + picExtension + ".png";
                             break;
                         case "01000":
-                            str1 = "PgPRO_APP_Level_XRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_XRay" + picExtension + ".png";
                             break;
                         case "01001":
-                            str1 = "PgPRO_APP_Level_SummXRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummXRay" + picExtension + ".png";
                             break;
                         case "01010":
-                            str1 = "PgPRO_APP_Level_StdXRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_StdXRay" + picExtension + ".png";
                             break;
                         case "01011":
-                            str1 = "PgPRO_APP_Level_SummStdXRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummStdXRay" + picExtension + ".png";
                             break;
                         case "01100":
-                            str1 = "PgPRO_APP_Level_VaporXRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_VaporXRay" + picExtension + ".png";
                             break;
                         case "01101":
-                            str1 = "PgPRO_APP_Level_SummVaporXRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummVaporXRay" + picExtension + ".png";
                             break;
                         case "01110":
-                            str1 = "PgPRO_APP_Level_StdVaporXRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_StdVaporXRay" + picExtension + ".png";
                             break;
                         case "01111":
-                            str1 = "PgPRO_APP_Level_SummStdVaporXRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummStdVaporXRay" + picExtension + ".png";
                             break;
                         case "10000":
-                            str1 = "PgPRO_APP_LevelNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_LevelNorm" + picExtension + ".png";
                             break;
                         case "10001":
-                            str1 = "PgPRO_APP_Level_SummNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummNorm" + picExtension + ".png";
                             break;
                         // Two keys reuse pictures without Norm: "10010" and "10110".
                         case "10010":
-                            str1 = "PgPRO_APP_Level_Std" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_Std" + picExtension + ".png";
                             break;
                         case "10011":
-                            str1 = "PgPRO_APP_Level_SummStdNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummStdNorm" + picExtension + ".png";
                             break;
                         case "10100":
-                            str1 = "PgPRO_APP_Level_VaporNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_VaporNorm" + picExtension + ".png";
                             break;
                         case "10101":
-                            str1 = "PgPRO_APP_Level_SummVaporNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummVaporNorm" + picExtension + ".png";
                             break;
                         case "10110":
-                            str1 = "PgPRO_APP_Level_StdVapor" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_StdVapor" + picExtension + ".png";
                             break;
                         case "10111":
-                            str1 = "PgPRO_APP_Level_SummStdVaporNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummStdVaporNorm" + picExtension + ".png";
                             break;
                         case "11000":
-                            str1 = "PgPRO_APP_Level_XRayNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_XRayNorm" + picExtension + ".png";
                             break;
                         case "11001":
-                            str1 = "PgPRO_APP_Level_SummXRayNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummXRayNorm" + picExtension + ".png";
                             break;
                         case "11010":
-                            str1 = "PgPRO_APP_Level_StdXRayNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_StdXRayNorm" + picExtension + ".png";
                             break;
                         case "11011":
-                            str1 = "PgPRO_APP_Level_SummStdXRayNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummStdXRayNorm" + picExtension + ".png";
                             break;
                         case "11100":
-                            str1 = "PgPRO_APP_Level_VaporXRayNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_VaporXRayNorm" + picExtension + ".png";
                             break;
                         case "11101":
-                            str1 = "PgPRO_APP_Level_SummVaporXRayNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummVaporXRayNorm" + picExtension + ".png";
                             break;
                         case "11110":
-                            str1 = "PgPRO_APP_Level_StdVaporXRayNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_StdVaporXRayNorm" + picExtension + ".png";
                             break;
                         case "11111":
-                            str1 = "PgPRO_APP_Level_SummStdVaporXRayNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Level_SummStdVaporXRayNorm" + picExtension + ".png";
                             break;
                     }
                     break;
                 case 2:
-                    str2 = !proTracFunctions.IsCompatibleVersion("J", arg.Variables) ? "0" : (instData.GetVariable("OptNormCompensation").ValueInt == 0 ? "0" : "1");
+                    optionKey = !proTracFunctions.IsCompatibleVersion("J", arg.Variables) ? "0" : (instData.GetVariable("OptNormCompensation").ValueInt == 0 ? "0" : "1");
                     // Density key order differs: Norm, Std, XRay, Temp. Example: Std and Temp on
                     // gives "0101".
-                    str2 = str2 + (instData.GetVariable("InpAutostandardizeDig").ValueInt == 0 && instData.GetVariable("OptAutostandardize").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptXRay").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptTempcomp").ValueInt == 0 ? "0" : "1");
-                    switch (str2)
+                    optionKey = optionKey + (instData.GetVariable("InpAutostandardizeDig").ValueInt == 0 && instData.GetVariable("OptAutostandardize").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptXRay").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptTempcomp").ValueInt == 0 ? "0" : "1");
+                    switch (optionKey)
                     {
                         case "0000":
-                            str1 = "PgPRO_APP_Density" + str3 + ".png";
+                            pictureName = "PgPRO_APP_Density" + picExtension + ".png";
                             break;
                         case "0001":
-                            str1 = "PgPRO_APP_DensityTemp" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityTemp" + picExtension + ".png";
                             break;
                         case "0010":
-                            str1 = "PgPRO_APP_DensityXRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityXRay" + picExtension + ".png";
                             break;
                         case "0011":
-                            str1 = "PgPRO_APP_DensityXRayTemp" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityXRayTemp" + picExtension + ".png";
                             break;
                         case "0100":
-                            str1 = "PgPRO_APP_DensityStd" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityStd" + picExtension + ".png";
                             break;
                         case "0101":
-                            str1 = "PgPRO_APP_DensityTempStd" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityTempStd" + picExtension + ".png";
                             break;
                         case "0110":
-                            str1 = "PgPRO_APP_DensityXRayStd" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityXRayStd" + picExtension + ".png";
                             break;
                         case "0111":
-                            str1 = "PgPRO_APP_DensityXRayTempStd" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityXRayTempStd" + picExtension + ".png";
                             break;
                         case "1000":
-                            str1 = "PgPRO_APP_DensityNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityNorm" + picExtension + ".png";
                             break;
                         case "1001":
-                            str1 = "PgPRO_APP_DensityTempNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityTempNorm" + picExtension + ".png";
                             break;
                         case "1010":
-                            str1 = "PgPRO_APP_DensityXRayNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityXRayNorm" + picExtension + ".png";
                             break;
                         case "1011":
-                            str1 = "PgPRO_APP_DensityXRayTempNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityXRayTempNorm" + picExtension + ".png";
                             break;
                         case "1100":
-                            str1 = "PgPRO_APP_DensityStdNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityStdNorm" + picExtension + ".png";
                             break;
                         case "1101":
-                            str1 = "PgPRO_APP_DensityTempStdNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityTempStdNorm" + picExtension + ".png";
                             break;
                         case "1110":
-                            str1 = "PgPRO_APP_DensityXRayStdNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityXRayStdNorm" + picExtension + ".png";
                             break;
                         case "1111":
-                            str1 = "PgPRO_APP_DensityXRayTempStdNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_DensityXRayTempStdNorm" + picExtension + ".png";
                             break;
                     }
                     break;
                 case 4:
                     // Mass flow has no Norm position: Std, XRay, Temp.
-                    str2 = instData.GetVariable("InpAutostandardizeDig").ValueInt == 0 && instData.GetVariable("OptAutostandardize").ValueInt == 0 ? "0" : "1";
-                    str2 = str2 + (instData.GetVariable("OptXRay").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptTempcomp").ValueInt == 0 ? "0" : "1");
-                    switch (str2)
+                    optionKey = instData.GetVariable("InpAutostandardizeDig").ValueInt == 0 && instData.GetVariable("OptAutostandardize").ValueInt == 0 ? "0" : "1";
+                    optionKey = optionKey + (instData.GetVariable("OptXRay").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptTempcomp").ValueInt == 0 ? "0" : "1");
+                    switch (optionKey)
                     {
                         case "000":
-                            str1 = "PgPRO_APP_MassFlow" + str3 + ".png";
+                            pictureName = "PgPRO_APP_MassFlow" + picExtension + ".png";
                             break;
                         case "001":
-                            str1 = "PgPRO_APP_MassFlow_Temp" + str3 + ".png";
+                            pictureName = "PgPRO_APP_MassFlow_Temp" + picExtension + ".png";
                             break;
                         case "010":
-                            str1 = "PgPRO_APP_MassFlow_XRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_MassFlow_XRay" + picExtension + ".png";
                             break;
                         case "011":
-                            str1 = "PgPRO_APP_MassFlow_XRayTemp" + str3 + ".png";
+                            pictureName = "PgPRO_APP_MassFlow_XRayTemp" + picExtension + ".png";
                             break;
                         case "100":
-                            str1 = "PgPRO_APP_MassFlowStd" + str3 + ".png";
+                            pictureName = "PgPRO_APP_MassFlowStd" + picExtension + ".png";
                             break;
                         case "101":
-                            str1 = "PgPRO_APP_MassFlow_TempStd" + str3 + ".png";
+                            pictureName = "PgPRO_APP_MassFlow_TempStd" + picExtension + ".png";
                             break;
                         case "110":
-                            str1 = "PgPRO_APP_MassFlow_XRayStd" + str3 + ".png";
+                            pictureName = "PgPRO_APP_MassFlow_XRayStd" + picExtension + ".png";
                             break;
                         case "111":
-                            str1 = "PgPRO_APP_MassFlow_XRayTempStd" + str3 + ".png";
+                            pictureName = "PgPRO_APP_MassFlow_XRayTempStd" + picExtension + ".png";
                             break;
                     }
                     break;
                 case 5:
-                    str1 = "PgPRO_APP_WeighScale.png";
-                    str3 = "";
+                    pictureName = "PgPRO_APP_WeighScale.png";
+                    picExtension = "";
                     // Weigh scale pictures use only the fiber extension, set from the type number
                     // instead of the standard extension.
                     if (zalvarenSubDeviceId.DeviceTypeNo == "200" || zalvarenSubDeviceId.DeviceTypeNo == "223" || zalvarenSubDeviceId.DeviceTypeNo == "201" || zalvarenSubDeviceId.DeviceTypeNo == "222")
-                        str3 = "_Fiber";
-                    str2 = !proTracFunctions.IsCompatibleVersion("J", arg.Variables) ? "0" : (instData.GetVariable("OptNormCompensation").ValueInt == 0 ? "0" : "1");
+                        picExtension = "_Fiber";
+                    optionKey = !proTracFunctions.IsCompatibleVersion("J", arg.Variables) ? "0" : (instData.GetVariable("OptNormCompensation").ValueInt == 0 ? "0" : "1");
                     // Key order: Norm, XRay, Summ, Moisture. Moisture counts only from version H
                     // and only on non-SIL devices.
-                    str2 = str2 + (instData.GetVariable("OptXRay").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptSummation").ValueInt == 0 ? "0" : "1") + (!proTracFunctions.IsCompatibleVersion("H", instData) || !proTracFunctions.IsNotSIL(arg) ? "0" : (instData.GetVariable("OptMoistcomp").ValueInt == 0 ? "0" : "1"));
-                    switch (str2)
+                    optionKey = optionKey + (instData.GetVariable("OptXRay").ValueInt == 0 ? "0" : "1") + (instData.GetVariable("OptSummation").ValueInt == 0 ? "0" : "1") + (!proTracFunctions.IsCompatibleVersion("H", instData) || !proTracFunctions.IsNotSIL(arg) ? "0" : (instData.GetVariable("OptMoistcomp").ValueInt == 0 ? "0" : "1"));
+                    switch (optionKey)
                     {
                         case "0000":
-                            str1 = "PgPRO_APP_WeighScale" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale" + picExtension + ".png";
                             break;
                         case "0001":
-                            str1 = "PgPRO_APP_WeighScale_Moisture" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_Moisture" + picExtension + ".png";
                             break;
                         case "0010":
-                            str1 = "PgPRO_APP_WeighScale_Summ" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_Summ" + picExtension + ".png";
                             break;
                         case "0011":
-                            str1 = "PgPRO_APP_WeighScale_Summ_Moisture" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_Summ_Moisture" + picExtension + ".png";
                             break;
                         case "0100":
-                            str1 = "PgPRO_APP_WeighScale_XRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_XRay" + picExtension + ".png";
                             break;
                         case "0101":
-                            str1 = "PgPRO_APP_WeighScale_XRay_Moisture" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_XRay_Moisture" + picExtension + ".png";
                             break;
                         case "0110":
-                            str1 = "PgPRO_APP_WeighScale_SummXRay" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_SummXRay" + picExtension + ".png";
                             break;
                         case "0111":
-                            str1 = "PgPRO_APP_WeighScale_SummXRay_Moisture" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_SummXRay_Moisture" + picExtension + ".png";
                             break;
                         case "1000":
-                            str1 = "PgPRO_APP_WeighScaleNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScaleNorm" + picExtension + ".png";
                             break;
                         case "1001":
-                            str1 = "PgPRO_APP_WeighScale_MoistureNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_MoistureNorm" + picExtension + ".png";
                             break;
                         case "1010":
-                            str1 = "PgPRO_APP_WeighScale_Summ_Norm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_Summ_Norm" + picExtension + ".png";
                             break;
                         case "1011":
-                            str1 = "PgPRO_APP_WeighScale_Summ_MoistureNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_Summ_MoistureNorm" + picExtension + ".png";
                             break;
                         case "1100":
-                            str1 = "PgPRO_APP_WeighScale_XRayNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_XRayNorm" + picExtension + ".png";
                             break;
                         case "1101":
-                            str1 = "PgPRO_APP_WeighScale_XRay_MoistureNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_XRay_MoistureNorm" + picExtension + ".png";
                             break;
                         case "1110":
-                            str1 = "PgPRO_APP_WeighScale_SummXRayNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_SummXRayNorm" + picExtension + ".png";
                             break;
                         case "1111":
-                            str1 = "PgPRO_APP_WeighScale_SummXRay_MoistureNorm" + str3 + ".png";
+                            pictureName = "PgPRO_APP_WeighScale_SummXRay_MoistureNorm" + picExtension + ".png";
                             break;
                     }
                     break;
                 case 3:
-                    str2 = instData.GetVariable("OptXRay").ValueInt != 0 ? "1" : "0";
-                    str1 = !(str2 == "1") ? "PgPRO_APP_PointLevel" + str3 + ".png" : "PgPRO_APP_PointLevel_Xray" + str3 + ".png";
+                    optionKey = instData.GetVariable("OptXRay").ValueInt != 0 ? "1" : "0";
+                    pictureName = !(optionKey == "1") ? "PgPRO_APP_PointLevel" + picExtension + ".png" : "PgPRO_APP_PointLevel_Xray" + picExtension + ".png";
                     break;
                 case 8:
-                    str1 = "PgPRO_APP_StdSlave" + str3 + ".png";
+                    pictureName = "PgPRO_APP_StdSlave" + picExtension + ".png";
                     break;
                 case 6:
-                    str2 = instData.GetVariable("InpAutostandardizeDig").ValueInt != 0 || instData.GetVariable("OptAutostandardize").ValueInt != 0 ? "1" : "0";
+                    optionKey = instData.GetVariable("InpAutostandardizeDig").ValueInt != 0 || instData.GetVariable("OptAutostandardize").ValueInt != 0 ? "1" : "0";
                     if (zalvarenSubDeviceId.DeviceTypeNo == "202" || zalvarenSubDeviceId.DeviceTypeNo == "211" || zalvarenSubDeviceId.DeviceTypeNo == "206")
                     {
-                        str1 = !(str2 == "1") ? "PgPRO_APP_SummSlave.png" : "PgPRO_APP_SummSlaveStd.png";
+                        pictureName = !(optionKey == "1") ? "PgPRO_APP_SummSlave.png" : "PgPRO_APP_SummSlaveStd.png";
                         break;
                     }
-                    str1 = !(str2 == "1") ? "PgPRO_APP_SummSlave" + str3 + ".png" : "PgPRO_APP_SummSlaveStd" + str3 + ".png";
+                    pictureName = !(optionKey == "1") ? "PgPRO_APP_SummSlave" + picExtension + ".png" : "PgPRO_APP_SummSlaveStd" + picExtension + ".png";
                     break;
                 case 9:
-                    str1 = "PgPRO_APP_VaporComp" + str3 + ".png";
+                    pictureName = "PgPRO_APP_VaporComp" + picExtension + ".png";
                     break;
                 case 10:
-                    str3 = "";
+                    picExtension = "";
                     if (zalvarenSubDeviceId.DeviceTypeNo == "200" || zalvarenSubDeviceId.DeviceTypeNo == "223" || zalvarenSubDeviceId.DeviceTypeNo == "201" || zalvarenSubDeviceId.DeviceTypeNo == "222")
-                        str3 = "_Fiber";
-                    str1 = "PgPRO_APP_WeighScale_SummSlave" + str3 + ".png";
+                        picExtension = "_Fiber";
+                    pictureName = "PgPRO_APP_WeighScale_SummSlave" + picExtension + ".png";
                     break;
                 case 7:
-                    str1 = "PgPRO_APP_XRay" + str3 + ".png";
+                    pictureName = "PgPRO_APP_XRay" + picExtension + ".png";
                     break;
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorProTracAutoStandardization")]
         public static string PictureGeneratorProTracAutoStandardization(
             InstanceVariables instData)
         {
-            string str1 = "PgPRO_Hintergrundstrahlung_Level_ST31.png";
-            string str2 = "";
+            string pictureName = "PgPRO_Hintergrundstrahlung_Level_ST31.png";
+            string picExtension = "";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             new ProTracFunctions();
             // Unlisted type numbers fall back to "_MT31"; only applications 1, 2, 4 and 6 change
@@ -2226,53 +2226,53 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 case "202":
                 case "211":
-                    str2 = "_ST31";
+                    picExtension = "_ST31";
                     break;
                 case "203":
                 case "210":
-                    str2 = "_MT31";
+                    picExtension = "_MT31";
                     break;
                 case "206":
                 case "204":
                 case "209":
                 case "197":
                 case "196":
-                    str2 = "_MT32";
+                    picExtension = "_MT32";
                     break;
                 case "223":
                 case "200":
                 case "222":
                 case "201":
-                    str2 = "_FT31";
+                    picExtension = "_FT31";
                     break;
                 default:
-                    str2 = "_MT31";
+                    picExtension = "_MT31";
                     break;
             }
             switch (instData.GetVariable("ApplicationTypeSel").ValueInt)
             {
                 case 1:
-                    str1 = "PgPRO_Istwertkorrektur_automatisch" + str2 + ".png";
+                    pictureName = "PgPRO_Istwertkorrektur_automatisch" + picExtension + ".png";
                     break;
                 case 2:
-                    str1 = "PgPRO_Istwertkorrektur_Density_automatisch" + str2 + ".png";
+                    pictureName = "PgPRO_Istwertkorrektur_Density_automatisch" + picExtension + ".png";
                     break;
                 case 4:
-                    str1 = "PgPRO_Istwertkorrektur_MassFlow_automatisch" + str2 + ".png";
+                    pictureName = "PgPRO_Istwertkorrektur_MassFlow_automatisch" + picExtension + ".png";
                     break;
                 case 6:
-                    str1 = "PgPRO_Istwertkorrektur_Density_automatisch" + str2 + ".png";
+                    pictureName = "PgPRO_Istwertkorrektur_Density_automatisch" + picExtension + ".png";
                     break;
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorProTracBackgroundR")]
         public static string PictureGeneratorProTracBackgroundR(
             InstanceVariables instData)
         {
-            string str1 = "PgPRO_Hintergrundstrahlung_Level_ST31.png";
-            string str2 = "";
+            string pictureName = "PgPRO_Hintergrundstrahlung_Level_ST31.png";
+            string picExtension = "";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             ProTracFunctions proTracFunctions = new ProTracFunctions();
             // Each application maps device types to its own suffix; an unlisted type leaves the
@@ -2285,64 +2285,64 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         case "202":
                         case "211":
                         case "206":
-                            str2 = "_ST31";
+                            picExtension = "_ST31";
                             break;
                         case "203":
                         case "210":
-                            str2 = "_MT31";
+                            picExtension = "_MT31";
                             break;
                         case "196":
                         case "197":
                         case "204":
                         case "209":
-                            str2 = "_MT32";
+                            picExtension = "_MT32";
                             break;
                         case "200":
                         case "201":
                         case "222":
                         case "223":
-                            str2 = "_Fiber";
+                            picExtension = "_Fiber";
                             break;
                     }
-                    str1 = "PgPRO_Hintergrundstrahlung_Level" + str2 + ".png";
+                    pictureName = "PgPRO_Hintergrundstrahlung_Level" + picExtension + ".png";
                     break;
                 case 2:
-                    str2 = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
-                    str1 = "PgPRO_Hintergrundstrahlung_Density" + str2 + ".png";
+                    picExtension = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
+                    pictureName = "PgPRO_Hintergrundstrahlung_Density" + picExtension + ".png";
                     break;
                 case 3:
                     switch (zalvarenSubDeviceId.DeviceTypeNo)
                     {
                         case "203":
                         case "210":
-                            str2 = "_MT31";
+                            picExtension = "_MT31";
                             break;
                         case "196":
                         case "197":
-                            str2 = "_PT31";
+                            picExtension = "_PT31";
                             break;
                         case "204":
                         case "209":
                         case "202":
                         case "206":
                         case "211":
-                            str2 = "_MT32";
+                            picExtension = "_MT32";
                             break;
                         case "200":
                         case "201":
                         case "222":
                         case "223":
-                            str2 = "_Fiber";
+                            picExtension = "_Fiber";
                             break;
                     }
-                    str1 = "PgPRO_Hintergrundstrahlung_PointLevel" + str2 + ".png";
+                    pictureName = "PgPRO_Hintergrundstrahlung_PointLevel" + picExtension + ".png";
                     break;
                 case 4:
                     switch (zalvarenSubDeviceId.DeviceTypeNo)
                     {
                         case "203":
                         case "210":
-                            str2 = "_MT31";
+                            picExtension = "_MT31";
                             break;
                         case "196":
                         case "197":
@@ -2351,22 +2351,22 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         case "202":
                         case "206":
                         case "211":
-                            str2 = "_MT32";
+                            picExtension = "_MT32";
                             break;
                         case "200":
                         case "201":
                         case "222":
                         case "223":
-                            str2 = "_MT33";
+                            picExtension = "_MT33";
                             break;
                     }
-                    str1 = "PgPRO_Hintergrundstrahlung_MassFlow" + str2 + ".png";
+                    pictureName = "PgPRO_Hintergrundstrahlung_MassFlow" + picExtension + ".png";
                     break;
                 case 5:
-                    str2 = "";
+                    picExtension = "";
                     if (zalvarenSubDeviceId.DeviceTypeNo == "200" || zalvarenSubDeviceId.DeviceTypeNo == "223" || zalvarenSubDeviceId.DeviceTypeNo == "201" || zalvarenSubDeviceId.DeviceTypeNo == "222")
-                        str2 = "_Fiber";
-                    str1 = "PgPRO_Hintergrundstrahlung_WeighScale" + str2 + ".png";
+                        picExtension = "_Fiber";
+                    pictureName = "PgPRO_Hintergrundstrahlung_WeighScale" + picExtension + ".png";
                     break;
                 case 6:
                     switch (zalvarenSubDeviceId.DeviceTypeNo)
@@ -2380,45 +2380,45 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         case "197":
                         case "204":
                         case "209":
-                            str2 = "_ST31";
+                            picExtension = "_ST31";
                             break;
                         case "200":
                         case "201":
                         case "222":
                         case "223":
-                            str2 = "_Fiber";
+                            picExtension = "_Fiber";
                             break;
                     }
-                    str1 = "PgPRO_Hintergrundstrahlung_SummSlave" + str2 + ".png";
+                    pictureName = "PgPRO_Hintergrundstrahlung_SummSlave" + picExtension + ".png";
                     break;
                 case 8:
-                    str2 = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
-                    str1 = "PgPRO_Hintergrundstrahlung_StdSlave" + str2 + ".png";
+                    picExtension = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
+                    pictureName = "PgPRO_Hintergrundstrahlung_StdSlave" + picExtension + ".png";
                     break;
                 case 9:
-                    str2 = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
-                    str1 = "PgPRO_Hintergrundstrahlung_VaporComp" + str2 + ".png";
+                    picExtension = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
+                    pictureName = "PgPRO_Hintergrundstrahlung_VaporComp" + picExtension + ".png";
                     break;
                 case 10:
-                    str2 = "";
+                    picExtension = "";
                     if (zalvarenSubDeviceId.DeviceTypeNo == "200" || zalvarenSubDeviceId.DeviceTypeNo == "223" || zalvarenSubDeviceId.DeviceTypeNo == "201" || zalvarenSubDeviceId.DeviceTypeNo == "222")
-                        str2 = "_Fiber";
-                    str1 = "PgPRO_Hintergrundstrahlung_WeighScale_SummSlave" + str2 + ".png";
+                        picExtension = "_Fiber";
+                    pictureName = "PgPRO_Hintergrundstrahlung_WeighScale_SummSlave" + picExtension + ".png";
                     break;
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorProTracNullRate")]
         public static string PictureGeneratorProTracNullRate(
             InstanceVariables instData)
         {
-            string str1 = "";
+            string fiberExtension = "";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
-            string str2 = zalvarenSubDeviceId.DeviceTypeNo;
-            if (str2 == "200" || str2 == "223" || str2 == "201" || str2 == "222")
-                str1 = "_Fiber";
-            return "PgPRO_ZeroRate_WeighScale" + str1 + ".png";
+            string deviceTypeNo = zalvarenSubDeviceId.DeviceTypeNo;
+            if (deviceTypeNo == "200" || deviceTypeNo == "223" || deviceTypeNo == "201" || deviceTypeNo == "222")
+                fiberExtension = "_Fiber";
+            return "PgPRO_ZeroRate_WeighScale" + fiberExtension + ".png";
         }
 
         [DtmFunction("PictureGeneratorProTracSensorSelection")]
@@ -2427,76 +2427,76 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             string selectedItem)
         {
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
-            string str1 = "";
-            string str2;
+            string picExtension = "";
+            string pictureName;
             // Unknown items return an empty string. The vapor picture always uses "_MT31".
             switch (selectedItem)
             {
                 case "xRayAlarm":
                     ProTracFunctions proTracFunctions = new ProTracFunctions();
-                    str1 = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
-                    str2 = "PgPRO_ADJ_XRay" + str1 + ".png";
+                    picExtension = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
+                    pictureName = "PgPRO_ADJ_XRay" + picExtension + ".png";
                     break;
                 case "vaporCompensation":
-                    str1 = "_MT31";
-                    str2 = "PgPRO_APP_VaporComp" + str1 + ".png";
+                    picExtension = "_MT31";
+                    pictureName = "PgPRO_APP_VaporComp" + picExtension + ".png";
                     break;
                 case "stdSlave":
                     switch (zalvarenSubDeviceId.DeviceTypeNo)
                     {
                         case "203":
                         case "210":
-                            str1 = "_MT31";
+                            picExtension = "_MT31";
                             break;
                         case "196":
                         case "197":
                         case "204":
                         case "209":
-                            str1 = "_MT32";
+                            picExtension = "_MT32";
                             break;
                         case "202":
                         case "211":
-                            str1 = "_ST31";
+                            picExtension = "_ST31";
                             break;
                         case "200":
                         case "201":
                         case "222":
                         case "223":
-                            str1 = "_FT31";
+                            picExtension = "_FT31";
                             break;
                     }
-                    str2 = "PgPRO_Istwertkorrektur_automatisch" + str1 + ".png";
+                    pictureName = "PgPRO_Istwertkorrektur_automatisch" + picExtension + ".png";
                     break;
                 case "summationSlave":
                 case "normCompensation":
-                    str2 = zalvarenSubDeviceId.DeviceTypeNo == "200" || zalvarenSubDeviceId.DeviceTypeNo == "223" || zalvarenSubDeviceId.DeviceTypeNo == "201" || zalvarenSubDeviceId.DeviceTypeNo == "222" ? "PgPRO_APP_Level_Summ_Fiber.png" : "PgPRO_APP_Level_Summ.png";
+                    pictureName = zalvarenSubDeviceId.DeviceTypeNo == "200" || zalvarenSubDeviceId.DeviceTypeNo == "223" || zalvarenSubDeviceId.DeviceTypeNo == "201" || zalvarenSubDeviceId.DeviceTypeNo == "222" ? "PgPRO_APP_Level_Summ_Fiber.png" : "PgPRO_APP_Level_Summ.png";
                     break;
                 case "weighScaleSumSlave":
-                    str2 = zalvarenSubDeviceId.DeviceTypeNo == "200" || zalvarenSubDeviceId.DeviceTypeNo == "223" || zalvarenSubDeviceId.DeviceTypeNo == "201" || zalvarenSubDeviceId.DeviceTypeNo == "222" ? "PgPRO_APP_WeighScale_SummSlave_Fiber.png" : "PgPRO_APP_WeighScale_SummSlave.png";
+                    pictureName = zalvarenSubDeviceId.DeviceTypeNo == "200" || zalvarenSubDeviceId.DeviceTypeNo == "223" || zalvarenSubDeviceId.DeviceTypeNo == "201" || zalvarenSubDeviceId.DeviceTypeNo == "222" ? "PgPRO_APP_WeighScale_SummSlave_Fiber.png" : "PgPRO_APP_WeighScale_SummSlave.png";
                     break;
                 default:
-                    str2 = "";
+                    pictureName = "";
                     break;
             }
-            return str2;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorProTracStandardization")]
         public static string PictureGeneratorProTracStandardization(
             InstanceVariables instData)
         {
-            string str1 = "PgPRO_Istwertkorrektur_Manuell_7xxxx.png";
-            string str2 = "";
+            string pictureName = "PgPRO_Istwertkorrektur_Manuell_7xxxx.png";
+            string picExtension = "";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             ProTracFunctions proTracFunctions = new ProTracFunctions();
             if (instData.GetVariable("ApplicationTypeSel").ValueInt == 2)
             {
-                str2 = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
-                str1 = "PgPRO_Istwertkorrektur_Density_Manuell" + str2 + ".png";
+                picExtension = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
+                pictureName = "PgPRO_Istwertkorrektur_Density_Manuell" + picExtension + ".png";
             }
             else
-                str1 = "PgPRO_Istwertkorrektur_Manuell_7xxxx.png";
-            return str1;
+                pictureName = "PgPRO_Istwertkorrektur_Manuell_7xxxx.png";
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorRelaisProTrac")]
@@ -2504,7 +2504,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "";
+            string pictureName = "";
             ProTracFunctions proTracFunctions = new ProTracFunctions();
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             // Which selection variable is read depends on whether the first relay value selection
@@ -2514,18 +2514,18 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 switch (instData.GetVariable("RelayValueSel").ValueInt)
                 {
                     case 0:
-                        str = "PgPRO_StoermeldeRelais_Device.png";
+                        pictureName = "PgPRO_StoermeldeRelais_Device.png";
                         break;
                     case 1:
-                        str = "PgPRO_StoermeldeRelais_Temp.png";
+                        pictureName = "PgPRO_StoermeldeRelais_Temp.png";
                         break;
                     case 2:
                     case 3:
                     case 4:
-                        str = "PgPRO_StoermeldeRelais_cts.png";
+                        pictureName = "PgPRO_StoermeldeRelais_cts.png";
                         break;
                     case 5:
-                        str = "PgPRO_StoermeldeRelais_Xray.png";
+                        pictureName = "PgPRO_StoermeldeRelais_Xray.png";
                         break;
                 }
             }
@@ -2534,37 +2534,37 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 switch (instData.GetVariable("RelayValueSel2").ValueInt)
                 {
                     case 0:
-                        str = "PgPRO_StoermeldeRelais_Device.png";
+                        pictureName = "PgPRO_StoermeldeRelais_Device.png";
                         break;
                     case 1:
-                        str = "PgPRO_StoermeldeRelais_cts.png";
+                        pictureName = "PgPRO_StoermeldeRelais_cts.png";
                         break;
                     case 5:
-                        str = "PgPRO_StoermeldeRelais_Xray.png";
+                        pictureName = "PgPRO_StoermeldeRelais_Xray.png";
                         break;
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorSchleichmengeDIF")]
         public static string PictureGeneratorSchleichmengeDIF(
             InstanceVariables instData)
         {
-            string str = "PgDF_Schleichmenge.png";
+            string pictureName = "PgDF_Schleichmenge.png";
             if (instData != null)
             {
                 switch (instData.GetVariable("LinearisationTypeSel").ValueInt)
                 {
                     case 3:
-                        str = "PgDF_Schleichmenge.png";
+                        pictureName = "PgDF_Schleichmenge.png";
                         break;
                     case 10:
-                        str = "PgDF_Schleichmenge_BI.png";
+                        pictureName = "PgDF_Schleichmenge_BI.png";
                         break;
                 }
             }
-            return str;
+            return pictureName;
         }
 
         /// <summary>
@@ -2575,23 +2575,23 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             string parameter)
         {
-            string str = "leer.bmp";
+            string pictureName = "leer.bmp";
             if (instData != null)
             {
                 switch (instData.GetVariable(parameter).ValueInt)
                 {
                     case 0:
-                        str = "PgBR_Totalize_Absolute_8xxxx.png";
+                        pictureName = "PgBR_Totalize_Absolute_8xxxx.png";
                         break;
                     case 1:
-                        str = "PgBR_Totalize_PosNeg_8xxxx.png";
+                        pictureName = "PgBR_Totalize_PosNeg_8xxxx.png";
                         break;
                     case 2:
-                        str = "PgBR_Totalize_Pos_8xxxx.png";
+                        pictureName = "PgBR_Totalize_Pos_8xxxx.png";
                         break;
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorTotalizerComplete")]
@@ -2626,26 +2626,26 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public static string PictureGeneratorDisplayDis80(
             InstanceVariables instData)
         {
-            string str = "";
+            string pictureName = "";
             switch (instData.GetVariable("PlicscomPageIdSel").ValueInt)
             {
                 case 10002:
-                    str = "PgDIS_DIS_View2.png";
+                    pictureName = "PgDIS_DIS_View2.png";
                     break;
                 case 10001:
-                    str = "PgDIS_DIS_View1.png";
+                    pictureName = "PgDIS_DIS_View1.png";
                     break;
                 case 10003:
-                    str = "PgDIS_DIS_View3.png";
+                    pictureName = "PgDIS_DIS_View3.png";
                     break;
                 case 10004:
-                    str = "PgDIS_DIS_View4.png";
+                    pictureName = "PgDIS_DIS_View4.png";
                     break;
                 case 10005:
-                    str = "PgDIS_DIS_View5.png";
+                    pictureName = "PgDIS_DIS_View5.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         /// <summary>
@@ -2657,54 +2657,54 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             string currentOutput)
         {
-            string str1 = "PgXX_Current_Grid.png";
-            int valueInt1 = instData.GetVariable("LoopCurrentMode").ValueInt;
-            int valueInt2 = instData.GetVariable("MainCurrentOutput_Configuration_GradientType").ValueInt;
+            string pictureName = "PgXX_Current_Grid.png";
+            int loopCurrentMode = instData.GetVariable("LoopCurrentMode").ValueInt;
+            int gradientType = instData.GetVariable("MainCurrentOutput_Configuration_GradientType").ValueInt;
             if (currentOutput == "2")
             {
-                valueInt1 = instData.GetVariable("AnalogChannel2_LoopCurrentMode").ValueInt;
-                valueInt2 = instData.GetVariable("AnalogChannel2_CurrentOutputData_GradientType").ValueInt;
+                loopCurrentMode = instData.GetVariable("AnalogChannel2_LoopCurrentMode").ValueInt;
+                gradientType = instData.GetVariable("AnalogChannel2_CurrentOutputData_GradientType").ValueInt;
             }
-            int valueInt3 = instData.GetVariable("MainCurrentOutput_Configuration_MinCurrent").ValueInt;
-            int valueInt4 = instData.GetVariable("MainCurrentOutput_Configuration_MaxCurrent").ValueInt;
+            int minCurrent = instData.GetVariable("MainCurrentOutput_Configuration_MinCurrent").ValueInt;
+            int maxCurrent = instData.GetVariable("MainCurrentOutput_Configuration_MaxCurrent").ValueInt;
             if (currentOutput == "2")
             {
-                valueInt3 = instData.GetVariable("AnalogChannel2_CurrentOutputData_MinCurrent").ValueInt;
-                valueInt4 = instData.GetVariable("AnalogChannel2_CurrentOutputData_MaxCurrent").ValueInt;
-                valueInt2 = instData.GetVariable("AnalogChannel2_CurrentOutputData_GradientType").ValueInt;
+                minCurrent = instData.GetVariable("AnalogChannel2_CurrentOutputData_MinCurrent").ValueInt;
+                maxCurrent = instData.GetVariable("AnalogChannel2_CurrentOutputData_MaxCurrent").ValueInt;
+                gradientType = instData.GetVariable("AnalogChannel2_CurrentOutputData_GradientType").ValueInt;
             }
-            string str2 = "4";
-            if (valueInt3 == 0)
-                str2 = "38";
-            string str3 = "202";
-            if (valueInt4 == 0)
-                str3 = "20";
+            string minLabel = "4";
+            if (minCurrent == 0)
+                minLabel = "38";
+            string maxLabel = "202";
+            if (maxCurrent == 0)
+                maxLabel = "20";
             // Loop current mode 0 means a fixed current and overrides the gradient.
-            if (valueInt1 == 0)
+            if (loopCurrentMode == 0)
             {
-                str1 = "PgXX_Current_Fixed_Grau.png";
+                pictureName = "PgXX_Current_Fixed_Grau.png";
             }
             else
             {
-                switch (valueInt2)
+                switch (gradientType)
                 {
                     case 0:
-                        str1 = "PgXX_Current_" + str2 + "_" + str3 + "_Grau.png";
+                        pictureName = "PgXX_Current_" + minLabel + "_" + maxLabel + "_Grau.png";
                         break;
                     case 1:
-                        str1 = "PgXX_Current_" + str3 + "_" + str2 + "_Grau.png";
+                        pictureName = "PgXX_Current_" + maxLabel + "_" + minLabel + "_Grau.png";
                         break;
                     case 2:
                         // Both ends use the max label with 4 in the middle, e.g.
                         // "PgXX_Current_202_4_202_Grau.png".
-                        str1 = "PgXX_Current_" + str3 + "_4_" + str3 + "_Grau.png";
+                        pictureName = "PgXX_Current_" + maxLabel + "_4_" + maxLabel + "_Grau.png";
                         break;
                     case 3:
-                        str1 = "PgXX_Current_" + str2 + "_20_" + str2 + "_Grau.png";
+                        pictureName = "PgXX_Current_" + minLabel + "_20_" + minLabel + "_Grau.png";
                         break;
                 }
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorStromBarP3")]
@@ -2753,34 +2753,34 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public static string PictureGeneratorStromPulsP3(
             InstanceVariables instData)
         {
-            string str1 = "PgXX_Current_Grid.png";
-            int valueInt1 = instData.GetVariable("LoopCurrentMode").ValueInt;
-            int valueInt2 = instData.GetVariable("CurrentModeSel").ValueInt;
-            int valueInt3 = instData.GetVariable("CurrentMinSel").ValueInt;
-            int valueInt4 = instData.GetVariable("CurrentMaxSel").ValueInt;
-            string str2 = "4";
-            if (valueInt3 == 0)
-                str2 = "38";
-            string str3 = "202";
-            if (valueInt4 == 0)
-                str3 = "20";
-            if (valueInt1 == 0)
+            string pictureName = "PgXX_Current_Grid.png";
+            int loopCurrentMode = instData.GetVariable("LoopCurrentMode").ValueInt;
+            int currentMode = instData.GetVariable("CurrentModeSel").ValueInt;
+            int minCurrent = instData.GetVariable("CurrentMinSel").ValueInt;
+            int maxCurrent = instData.GetVariable("CurrentMaxSel").ValueInt;
+            string minLabel = "4";
+            if (minCurrent == 0)
+                minLabel = "38";
+            string maxLabel = "202";
+            if (maxCurrent == 0)
+                maxLabel = "20";
+            if (loopCurrentMode == 0)
             {
-                str1 = "PgXX_Current_Fixed_Grau.png";
+                pictureName = "PgXX_Current_Fixed_Grau.png";
             }
             else
             {
-                switch (valueInt2)
+                switch (currentMode)
                 {
                     case 0:
-                        str1 = "PgXX_Current_" + str2 + "_" + str3 + "_Grau.png";
+                        pictureName = "PgXX_Current_" + minLabel + "_" + maxLabel + "_Grau.png";
                         break;
                     case 1:
-                        str1 = "PgXX_Current_" + str3 + "_" + str2 + "_Grau.png";
+                        pictureName = "PgXX_Current_" + maxLabel + "_" + minLabel + "_Grau.png";
                         break;
                 }
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("StromAusgang")]
@@ -2788,44 +2788,44 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str1 = (string)null;
-            bool flag = false;
-            int valueInt = instData.GetVariable("CurrentModeSel").ValueInt;
+            string pictureName = (string)null;
+            bool hasHartAddress = false;
+            int currentMode = instData.GetVariable("CurrentModeSel").ValueInt;
             InstanceVariable variable = instData.GetVariable("HartAddress");
-            // A non-zero HART address shows the fixed-current picture; without the variable the
-            // flag stays false.
+            // A non-zero HART address shows the fixed-current picture; without the variable
+            // hasHartAddress stays false.
             if (variable != null)
-                flag = variable.ValueInt != 0;
-            if (flag)
+                hasHartAddress = variable.ValueInt != 0;
+            if (hasHartAddress)
             {
-                str1 = "PgXX_Current_Fixed_Grau.png";
+                pictureName = "PgXX_Current_Fixed_Grau.png";
             }
             else
             {
                 // Modes outside the listed codes return null.
-                switch (valueInt)
+                switch (currentMode)
                 {
                     case 33:
-                        str1 = "PgXX_Current_4_20_Grau.png";
+                        pictureName = "PgXX_Current_4_20_Grau.png";
                         break;
                     case 34:
-                        str1 = "PgXX_Current_0_20_Grau.png";
+                        pictureName = "PgXX_Current_0_20_Grau.png";
                         break;
                     case 35:
-                        str1 = "PgXX_Current_20_4_Grau.png";
+                        pictureName = "PgXX_Current_20_4_Grau.png";
                         break;
                     case 36:
-                        str1 = "PgXX_Current_20_0_Grau.png";
+                        pictureName = "PgXX_Current_20_0_Grau.png";
                         break;
                     case 39:
-                        str1 = "PgXX_Current_20_4_20_Grau.png";
+                        pictureName = "PgXX_Current_20_4_20_Grau.png";
                         break;
                     case 40:
-                        str1 = "PgXX_Current_4_20_4_Grau.png";
+                        pictureName = "PgXX_Current_4_20_4_Grau.png";
                         break;
                 }
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("LinearisierungBar80")]
@@ -2834,11 +2834,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context)
         {
             InstanceVariable variable = instData.GetVariable("LinearisationTypeSel");
-            string str = (string)null;
+            string pictureName = (string)null;
             // 128 and above selects the upper-case picture name without a diagram.
             if (variable.ValueInt >= 128)
             {
-                str = "PGBR_LIN_5XX8X_KUGELTANK_OHNEDIAGRAMM.PNG";
+                pictureName = "PGBR_LIN_5XX8X_KUGELTANK_OHNEDIAGRAMM.PNG";
             }
             else
             {
@@ -2852,30 +2852,30 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     switch (variable.ValueStr)
                     {
                         case "0":
-                            str = instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 5 ? "PgBr_LIN_8xxxx_Linear_Grau.png" : "PgBr_LIN_8xxxx_Level_Grau.png";
+                            pictureName = instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 5 ? "PgBr_LIN_8xxxx_Linear_Grau.png" : "PgBr_LIN_8xxxx_Level_Grau.png";
                             break;
                         case "1":
-                            str = "PgBr_LIN_Level_8xxxx_LiegenderRundtank_Grau.png";
+                            pictureName = "PgBr_LIN_Level_8xxxx_LiegenderRundtank_Grau.png";
                             break;
                         case "2":
-                            str = "PgBr_LIN_Level_8xxxx_Kugeltank_Grau.png";
+                            pictureName = "PgBr_LIN_Level_8xxxx_Kugeltank_Grau.png";
                             break;
                         case "3":
-                            str = "PgBr_LIN_8xxxx_Rad_Grau.png";
+                            pictureName = "PgBr_LIN_8xxxx_Rad_Grau.png";
                             break;
                         case "9":
-                            str = "PgBr_LIN_8xxxx_BiLinear_Grau.png";
+                            pictureName = "PgBr_LIN_8xxxx_BiLinear_Grau.png";
                             break;
                         case "10":
-                            str = "PgBr_LIN_8xxxx_BiRad_Grau.png";
+                            pictureName = "PgBr_LIN_8xxxx_BiRad_Grau.png";
                             break;
                         default:
                             if (instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 5)
                             {
-                                str = "PgBr_LIN_8xxxx_Linear_OhneDiagramm.png";
+                                pictureName = "PgBr_LIN_8xxxx_Linear_OhneDiagramm.png";
                                 break;
                             }
-                            str = "PgBr_LIN_Level_8xxxx_Kugeltank_OhneDiagramm.png";
+                            pictureName = "PgBr_LIN_Level_8xxxx_Kugeltank_OhneDiagramm.png";
                             break;
                     }
                 }
@@ -2884,40 +2884,40 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     switch (variable.ValueStr)
                     {
                         case "0":
-                            str = instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 5 ? "PgBr_LIN_8xxxx_Linear_Grau.png" : "PgBR_LIN_5xx8x_Linear.png";
+                            pictureName = instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 5 ? "PgBr_LIN_8xxxx_Linear_Grau.png" : "PgBR_LIN_5xx8x_Linear.png";
                             break;
                         case "1":
                         case "2":
-                            str = "PgBR_LIN_5xx8x_Kugeltank_OhneDiagramm.png";
+                            pictureName = "PgBR_LIN_5xx8x_Kugeltank_OhneDiagramm.png";
                             break;
                         case "3":
-                            str = "PgBr_LIN_8xxxx_Rad_Grau.png";
+                            pictureName = "PgBr_LIN_8xxxx_Rad_Grau.png";
                             break;
                         case "5":
-                            str = "PgBR_LIN_5xx8x_Venturi_Korrektur.png";
+                            pictureName = "PgBR_LIN_5xx8x_Venturi_Korrektur.png";
                             break;
                         case "6":
-                            str = "PgBR_LIN_5xx8x_Palmer_Korrektur.png";
+                            pictureName = "PgBR_LIN_5xx8x_Palmer_Korrektur.png";
                             break;
                         case "8":
-                            str = "PgBR_LIN_5xx8x_VNotch_Korrektur.png";
+                            pictureName = "PgBR_LIN_5xx8x_VNotch_Korrektur.png";
                             break;
                         case "9":
-                            str = "PgBr_LIN_8xxxx_BiLinear_Grau.png";
+                            pictureName = "PgBr_LIN_8xxxx_BiLinear_Grau.png";
                             break;
                         case "10":
-                            str = "PgBr_LIN_8xxxx_BiRad_Grau.png";
+                            pictureName = "PgBr_LIN_8xxxx_BiRad_Grau.png";
                             break;
                         default:
                             // Default: electronic differential flow uses the linear picture, other
                             // flow the Venturi picture, and everything else the spherical tank
                             // picture.
-                            str = !isElDif || instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt != 5 ? (instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 5 ? "PgBR_LIN_5xx8x_Venturi_Korrektur_OhneDiagramm.png" : "PgBR_LIN_5xx8x_Kugeltank_OhneDiagramm.png") : "PgBr_LIN_8xxxx_Linear_OhneDiagramm.png";
+                            pictureName = !isElDif || instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt != 5 ? (instData.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 5 ? "PgBR_LIN_5xx8x_Venturi_Korrektur_OhneDiagramm.png" : "PgBR_LIN_5xx8x_Kugeltank_OhneDiagramm.png") : "PgBr_LIN_8xxxx_Linear_OhneDiagramm.png";
                             break;
                     }
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("LinearisierungFlex80")]
@@ -2926,10 +2926,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context)
         {
             InstanceVariable variable = instData.GetVariable("LinearisationTypeSel");
-            string str;
+            string pictureName;
             if (variable.ValueInt >= 128)
             {
-                str = "PGFX_LIN_3X08X_KUGELTANK_OHNEDIAGRAMM.PNG";
+                pictureName = "PGFX_LIN_3X08X_KUGELTANK_OHNEDIAGRAMM.PNG";
             }
             else
             {
@@ -2970,9 +2970,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         break;
                 }
                 // Example: curve type "3" gives "PgFX_LIN_3x08x_Rad.png".
-                str = "Pg" + plattform + "_LIN_" + deviceTypeNo + "_" + diagram + ".png";
+                pictureName = "Pg" + plattform + "_LIN_" + deviceTypeNo + "_" + diagram + ".png";
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("LinearisierungFmcw")]
@@ -3057,31 +3057,31 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             InstanceVariable variable = instData.GetVariable("LinearisationTypeSel");
-            string str1 = zalvarenSubDeviceId.TypePictureNameKey;
-            string str2;
+            string pictureNameKey = zalvarenSubDeviceId.TypePictureNameKey;
+            string pictureName;
             string deviceTypeNo = "1x06x";
-            string str3 = "Linear";
+            string diagram = "Linear";
             // From 128 up the picture depends only on measuring type.
             if (variable.ValueInt >= 128)
             {
                 switch (zalvarenSubDeviceId.MeasType)
                 {
                     case ZalvarenSubDeviceId.MeasuringTypes.son:
-                        str2 = "PGSN_LIN_2X06X_KUGELTANK.PNG";
+                        pictureName = "PGSN_LIN_2X06X_KUGELTANK.PNG";
                         break;
                     case ZalvarenSubDeviceId.MeasuringTypes.cap:
-                        str2 = "PGCL_LIN_6X06X_KUGELTANK.PNG";
+                        pictureName = "PGCL_LIN_6X06X_KUGELTANK.PNG";
                         break;
                     case ZalvarenSubDeviceId.MeasuringTypes.flex:
-                        str2 = "PGFX_LIN_3X08X_LINEAR_OHNEDIAGRAMM.PNG";
+                        pictureName = "PGFX_LIN_3X08X_LINEAR_OHNEDIAGRAMM.PNG";
                         break;
                     case ZalvarenSubDeviceId.MeasuringTypes.barRel:
                     case ZalvarenSubDeviceId.MeasuringTypes.barAbs:
                     case ZalvarenSubDeviceId.MeasuringTypes.barDif:
-                        str2 = "PGBR_LIN_5XX8X_KUGELTANK.PNG";
+                        pictureName = "PGBR_LIN_5XX8X_KUGELTANK.PNG";
                         break;
                     default:
-                        str2 = "PGXX_LIN_UNIVERSELL_KUGELTANK.PNG";
+                        pictureName = "PGXX_LIN_UNIVERSELL_KUGELTANK.PNG";
                         break;
                 }
             }
@@ -3090,52 +3090,52 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 switch (variable.ValueStr)
                 {
                     case "0":
-                        str3 = "PgBr_Lin_8xxxx_linear";
+                        diagram = "PgBr_Lin_8xxxx_linear";
                         break;
                     case "3":
-                        str3 = "PgBr_Lin_8xxxx_Rad";
+                        diagram = "PgBr_Lin_8xxxx_Rad";
                         break;
                     case "9":
-                        str3 = "PgBr_Lin_8xxxx_BiLinear";
+                        diagram = "PgBr_Lin_8xxxx_BiLinear";
                         break;
                     case "10":
-                        str3 = "PgBr_Lin_8xxxx_BiRad";
+                        diagram = "PgBr_Lin_8xxxx_BiRad";
                         break;
                 }
-                str2 = str3 + ".png";
+                pictureName = diagram + ".png";
             }
             else if (zalvarenSubDeviceId.MeasType == ZalvarenSubDeviceId.MeasuringTypes.barDif && instData.GetVariable("ApplicationTypeSel").ValueInt == 1)
             {
-                str3 = "PgBr_Lin_8xxxx_DIFF";
+                diagram = "PgBr_Lin_8xxxx_DIFF";
                 switch (variable.ValueStr)
                 {
                     case "0":
-                        str3 = "PgBr_LIN_8xxxx_DIFF";
+                        diagram = "PgBr_LIN_8xxxx_DIFF";
                         break;
                     case "1":
-                        str3 = "PgBr_LIN_8xxxx_DIFF_liegenderRundtank";
+                        diagram = "PgBr_LIN_8xxxx_DIFF_liegenderRundtank";
                         break;
                     case "2":
-                        str3 = "PgBr_LIN_8xxxx_DIFF_Kugeltank";
+                        diagram = "PgBr_LIN_8xxxx_DIFF_Kugeltank";
                         break;
                 }
-                str2 = str3 + ".png";
+                pictureName = diagram + ".png";
             }
             else if (zalvarenSubDeviceId.MeasType == ZalvarenSubDeviceId.MeasuringTypes.barDif && instData.GetVariable("ApplicationTypeSel").ValueInt == 0)
             {
                 switch (variable.ValueStr)
                 {
                     case "0":
-                        str3 = "PgBr_Lin_8xxxx_Level";
+                        diagram = "PgBr_Lin_8xxxx_Level";
                         break;
                     case "1":
-                        str3 = "PgBr_Lin_Level_8xxxx_LiegenderRundtank";
+                        diagram = "PgBr_Lin_Level_8xxxx_LiegenderRundtank";
                         break;
                     case "2":
-                        str3 = "PgBr_Lin_Level_8xxxx_Kugeltank";
+                        diagram = "PgBr_Lin_Level_8xxxx_Kugeltank";
                         break;
                 }
-                str2 = str3 + ".png";
+                pictureName = diagram + ".png";
             }
             else
             {
@@ -3146,34 +3146,34 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 switch (variable.ValueStr)
                 {
                     case "0":
-                        str3 = "Linear";
+                        diagram = "Linear";
                         break;
                     case "1":
-                        str3 = "LiegenderRundtank";
+                        diagram = "LiegenderRundtank";
                         break;
                     case "2":
-                        str3 = "Kugeltank";
+                        diagram = "Kugeltank";
                         break;
                     case "3":
-                        str3 = "Rad";
+                        diagram = "Rad";
                         break;
                     case "5":
-                        str3 = "Venturi";
+                        diagram = "Venturi";
                         break;
                     case "6":
-                        str3 = "Palmer";
+                        diagram = "Palmer";
                         break;
                     case "8":
-                        str3 = "VNotch";
+                        diagram = "VNotch";
                         break;
                     case "9":
-                        str3 = "BiLinear";
+                        diagram = "BiLinear";
                         break;
                     case "10":
-                        str3 = "BiRad";
+                        diagram = "BiRad";
                         break;
                     default:
-                        str3 = "Linear";
+                        diagram = "Linear";
                         break;
                 }
                 switch (zalvarenSubDeviceId.MeasType)
@@ -3207,7 +3207,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                             deviceTypeNo = "5x150";
                         // The 66/67 pictures exist only for these three curves; others keep the
                         // 5x06x or 5x150 part.
-                        if ((zalvarenSubDeviceId.DeviceTypeNo == "66" || zalvarenSubDeviceId.DeviceTypeNo == "67") && (str3 == "Linear" || str3 == "LiegenderRundtank" || str3 == "Kugeltank"))
+                        if ((zalvarenSubDeviceId.DeviceTypeNo == "66" || zalvarenSubDeviceId.DeviceTypeNo == "67") && (diagram == "Linear" || diagram == "LiegenderRundtank" || diagram == "Kugeltank"))
                         {
                             deviceTypeNo = "5x066";
                             break;
@@ -3217,9 +3217,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         deviceTypeNo = "8xxxx";
                         break;
                 }
-                str2 = "Pg" + str1 + "_LIN_" + deviceTypeNo + "_" + str3 + diagramSpecific + ".png";
+                pictureName = "Pg" + pictureNameKey + "_LIN_" + deviceTypeNo + "_" + diagram + diagramSpecific + ".png";
             }
-            return str2;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorPowerManagement")]
@@ -3227,20 +3227,20 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPMOBILE2_PowerManagement.png";
+            string pictureName = "PgPMOBILE2_PowerManagement.png";
             switch (instData.GetVariable("PmContinous").ValueInt)
             {
                 case 0:
-                    str = "PgPMOBILE2_PowerManagement.png";
+                    pictureName = "PgPMOBILE2_PowerManagement.png";
                     break;
                 case 1:
-                    str = "PgPMOBILE2_PowerManagement.png";
+                    pictureName = "PgPMOBILE2_PowerManagement.png";
                     break;
                 case 2:
-                    str = "PgPMOBILE2_PowerManagementCombi.png";
+                    pictureName = "PgPMOBILE2_PowerManagementCombi.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorMetV2AssiOutputsRelayAssi")]
@@ -3255,54 +3255,54 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             if (byNamespace == null)
                 return "";
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null, blockNo, (Parameters)null);
-            string str = "";
-            int valueInt1 = arg.Variables.GetVariable("AbSourceBlock", "AB", blockNo).ValueInt;
+            string pictureName = "";
+            int sourceBlockNo = arg.Variables.GetVariable("AbSourceBlock", "AB", blockNo).ValueInt;
             // The application type comes from the FB block that feeds this relay's AB block; 10
             // chooses the pump-well variants.
-            int valueInt2 = arg.Variables.GetVariable("FbApplicationType", "FB", valueInt1).ValueInt;
+            int applicationType = arg.Variables.GetVariable("FbApplicationType", "FB", sourceBlockNo).ValueInt;
             switch (arg.Variables.GetVariable("AbRelaisModeLocalSel", "AB", blockNo).ValueInt)
             {
                 case 0:
-                    str = "leer.bmp";
+                    pictureName = "leer.bmp";
                     break;
                 case 1:
-                    str = "M-REL-Ovp.png";
+                    pictureName = "M-REL-Ovp.png";
                     break;
                 case 2:
-                    str = "M-REL-Drp.png";
+                    pictureName = "M-REL-Drp.png";
                     break;
                 case 3:
-                    str = "M-REL-WinOn.png";
+                    pictureName = "M-REL-WinOn.png";
                     break;
                 case 4:
-                    str = "M-REL-WinOff.png";
+                    pictureName = "M-REL-WinOff.png";
                     break;
                 case 5:
-                    str = "M-REL-TendR.png";
+                    pictureName = "M-REL-TendR.png";
                     break;
                 case 6:
-                    str = "M-REL-TendF.png";
+                    pictureName = "M-REL-TendF.png";
                     break;
                 case 12:
-                    str = "M-REL-FlowPulse.png";
+                    pictureName = "M-REL-FlowPulse.png";
                     break;
                 case 13:
-                    str = "M-REL-ProbePulse.png";
+                    pictureName = "M-REL-ProbePulse.png";
                     break;
                 case 14:
-                    str = valueInt2 != 10 ? "M-MET-Ass-Pump-Tank-fuellen-2.png" : "M-MET-Ass-Pump-fuellen-2.png";
+                    pictureName = applicationType != 10 ? "M-MET-Ass-Pump-Tank-fuellen-2.png" : "M-MET-Ass-Pump-fuellen-2.png";
                     break;
                 case 15:
-                    str = !byNamespace.IsAbPumpWeatherGroup(arg) ? (valueInt2 != 10 ? "M-MET-Ass-Pump-Tank-leeren-2.png" : "M-MET-Ass-Pump-leeren-2.png") : (valueInt2 != 10 ? "Assistent-09-07-Pumpensteuerung-Schoenwetterpumpe.png" : "M-MET-Ass-Pump-HiHi.png");
+                    pictureName = !byNamespace.IsAbPumpWeatherGroup(arg) ? (applicationType != 10 ? "M-MET-Ass-Pump-Tank-leeren-2.png" : "M-MET-Ass-Pump-leeren-2.png") : (applicationType != 10 ? "Assistent-09-07-Pumpensteuerung-Schoenwetterpumpe.png" : "M-MET-Ass-Pump-HiHi.png");
                     break;
                 case 16:
-                    str = valueInt2 != 10 ? "M-MET-Ass-Pump-Tank-fuellen-2.png" : "M-MET-Ass-Pump-fuellen-2.png";
+                    pictureName = applicationType != 10 ? "M-MET-Ass-Pump-Tank-fuellen-2.png" : "M-MET-Ass-Pump-fuellen-2.png";
                     break;
                 case 17:
-                    str = !byNamespace.IsAbPumpWeatherGroup(arg) ? (valueInt2 != 10 ? "M-MET-Ass-Pump-Tank-leeren-2.png" : "M-MET-Ass-Pump-leeren-2.png") : (valueInt2 != 10 ? "Assistent-09-07-Pumpensteuerung-Schoenwetterpumpe.png" : "M-MET-Ass-Pump-HiHi.png");
+                    pictureName = !byNamespace.IsAbPumpWeatherGroup(arg) ? (applicationType != 10 ? "M-MET-Ass-Pump-Tank-leeren-2.png" : "M-MET-Ass-Pump-leeren-2.png") : (applicationType != 10 ? "Assistent-09-07-Pumpensteuerung-Schoenwetterpumpe.png" : "M-MET-Ass-Pump-HiHi.png");
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorMetV2AssiOutputsRelayMonitoring")]
@@ -3323,18 +3323,18 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             int blockNo)
         {
             int relayBlockIndex = 8;
-            int num1 = blockNo;
+            int sourceBlockNo = blockNo;
             MetV2Functions metV2Functions = new MetV2Functions();
-            DtmMethodArgument arg1 = new DtmMethodArgument(instData, context, (TextProvider)null);
-            int valueInt1 = instData.GetVariable("MaxRelaisCount").ValueInt;
+            DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
+            int maxRelayCount = instData.GetVariable("MaxRelaisCount").ValueInt;
             // Searches all relays for the last pump-control relay fed by this block; if none is
             // found the relay block 8 is used.
-            for (int index = 1; index <= valueInt1; ++index)
+            for (int index = 1; index <= maxRelayCount; ++index)
             {
-                int num2 = metV2Functions.BlockNoFromItemNo(index, "AB", "relais", arg1.Context.DeviceTypeId);
-                InstanceVariable sourceBlock = arg1.Variables.GetVariable("AbSourceBlock", "AB", num2);
-                if (metV2Functions.IsRelayPumpControl(arg1, num2) && sourceBlock.ValueInt == num1)
-                    relayBlockIndex = num2;
+                int relayBlockNo = metV2Functions.BlockNoFromItemNo(index, "AB", "relais", arg.Context.DeviceTypeId);
+                InstanceVariable sourceBlock = arg.Variables.GetVariable("AbSourceBlock", "AB", relayBlockNo);
+                if (metV2Functions.IsRelayPumpControl(arg, relayBlockNo) && sourceBlock.ValueInt == sourceBlockNo)
+                    relayBlockIndex = relayBlockNo;
             }
             return PagePictureFiles.PictureGeneratorMetV2AssiOutputsRelayAssi(instData, context, imageType, relayBlockIndex);
         }
@@ -3355,29 +3355,29 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             string imageType,
             int blockNo)
         {
-            string str = "";
+            string pictureName = "";
             switch (instData.GetVariable("AbCurrentModeSel", "AB", blockNo).ValueInt)
             {
                 case 12:
-                    str = "M-REL-FlowPulse.png";
+                    pictureName = "M-REL-FlowPulse.png";
                     break;
                 case 13:
-                    str = "M-REL-ProbePulse.png";
+                    pictureName = "M-REL-ProbePulse.png";
                     break;
                 case 33:
-                    str = "M-Current_4_20.png";
+                    pictureName = "M-Current_4_20.png";
                     break;
                 case 34:
-                    str = "M-Current_0_20.png";
+                    pictureName = "M-Current_0_20.png";
                     break;
                 case 35:
-                    str = "M-Current_20_4.png";
+                    pictureName = "M-Current_20_4.png";
                     break;
                 case 36:
-                    str = "M-Current_20_0.png";
+                    pictureName = "M-Current_20_0.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         /// <summary>
@@ -3389,24 +3389,24 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPSC11_StateSignals.png";
+            string pictureName = "PgPSC11_StateSignals.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             switch (zalvarenSubDeviceId.DeviceTypeNo)
             {
                 case "110":
-                    str = "PgPS11_StateSignals.png";
+                    pictureName = "PgPS11_StateSignals.png";
                     break;
                 case "111":
-                    str = "PgPSC11_StateSignals.png";
+                    pictureName = "PgPSC11_StateSignals.png";
                     break;
                 case "120":
-                    str = "PgPS21_StateSignals.png";
+                    pictureName = "PgPS21_StateSignals.png";
                     break;
                 case "121":
-                    str = "PgPSC11_StateSignals.png";
+                    pictureName = "PgPSC11_StateSignals.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Puls2x: Bild für Seite Abgleich")]
@@ -3414,24 +3414,24 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPSC11_ADJ.png";
+            string pictureName = "PgPSC11_ADJ.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             switch (zalvarenSubDeviceId.DeviceTypeNo)
             {
                 case "110":
-                    str = "PgPS11_ADJ.png";
+                    pictureName = "PgPS11_ADJ.png";
                     break;
                 case "111":
-                    str = "PgPSC11_ADJ.png";
+                    pictureName = "PgPSC11_ADJ.png";
                     break;
                 case "120":
-                    str = "PgPS21_ADJ.png";
+                    pictureName = "PgPS21_ADJ.png";
                     break;
                 case "121":
-                    str = "PgPSC11_ADJ.png";
+                    pictureName = "PgPSC11_ADJ.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Puls2x: Bild für allgemeine Seiten ")]
@@ -3439,24 +3439,24 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPSC11_GS.png";
+            string pictureName = "PgPSC11_GS.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             switch (zalvarenSubDeviceId.DeviceTypeNo)
             {
                 case "110":
-                    str = "PgPS11_GS.png";
+                    pictureName = "PgPS11_GS.png";
                     break;
                 case "111":
-                    str = "PgPSC11_GS.png";
+                    pictureName = "PgPSC11_GS.png";
                     break;
                 case "120":
-                    str = "PgPS21_GS.png";
+                    pictureName = "PgPS21_GS.png";
                     break;
                 case "121":
-                    str = "PgPSC11_GS.png";
+                    pictureName = "PgPSC11_GS.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Puls2x: Bild für Seite Einheiten")]
@@ -3464,24 +3464,24 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPSC11_GS.png";
+            string pictureName = "PgPSC11_GS.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             switch (zalvarenSubDeviceId.DeviceTypeNo)
             {
                 case "110":
-                    str = "PgPS11_GS.png";
+                    pictureName = "PgPS11_GS.png";
                     break;
                 case "111":
-                    str = "PgPSC11_GS.png";
+                    pictureName = "PgPSC11_GS.png";
                     break;
                 case "120":
-                    str = "PgPS21_GS.png";
+                    pictureName = "PgPS21_GS.png";
                     break;
                 case "121":
-                    str = "PgPSC11_GS.png";
+                    pictureName = "PgPSC11_GS.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Puls2x: Bild für Seite Zugriffschutz")]
@@ -3489,30 +3489,30 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPSC11_Pin.png";
+            string pictureName = "PgPSC11_Pin.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             switch (zalvarenSubDeviceId.DeviceTypeNo)
             {
                 case "110":
-                    str = "PgPS11_Pin.png";
+                    pictureName = "PgPS11_Pin.png";
                     break;
                 case "111":
-                    str = "PgPSC11_Pin.png";
+                    pictureName = "PgPSC11_Pin.png";
                     break;
                 case "112":
-                    str = "L-Picture-A23.png";
+                    pictureName = "L-Picture-A23.png";
                     break;
                 case "120":
-                    str = "PgPS21_Pin.png";
+                    pictureName = "PgPS21_Pin.png";
                     break;
                 case "121":
-                    str = "PgPSC11_Pin.png";
+                    pictureName = "PgPSC11_Pin.png";
                     break;
                 case "260":
-                    str = "PgPS_Pin_1x06x.png";
+                    pictureName = "PgPS_Pin_1x06x.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Puls2x: Bild für Seite HART Variablen")]
@@ -3520,24 +3520,24 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPSC11_Hart.png";
+            string pictureName = "PgPSC11_Hart.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             switch (zalvarenSubDeviceId.DeviceTypeNo)
             {
                 case "110":
-                    str = "PgPS11_Hart.png";
+                    pictureName = "PgPS11_Hart.png";
                     break;
                 case "111":
-                    str = "PgPSC11_Hart.png";
+                    pictureName = "PgPSC11_Hart.png";
                     break;
                 case "120":
-                    str = "PgPS21_Hart.png";
+                    pictureName = "PgPS21_Hart.png";
                     break;
                 case "121":
-                    str = "PgPSC11_Hart.png";
+                    pictureName = "PgPSC11_Hart.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Puls2x: Bild für Seite Reset")]
@@ -3545,24 +3545,24 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPSC11_Reset.png";
+            string pictureName = "PgPSC11_Reset.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             switch (zalvarenSubDeviceId.DeviceTypeNo)
             {
                 case "110":
-                    str = "PgPS11_Reset.png";
+                    pictureName = "PgPS11_Reset.png";
                     break;
                 case "111":
-                    str = "PgPSC11_Reset.png";
+                    pictureName = "PgPSC11_Reset.png";
                     break;
                 case "120":
-                    str = "PgPS21_Reset.png";
+                    pictureName = "PgPS21_Reset.png";
                     break;
                 case "121":
-                    str = "PgPSC11_Reset.png";
+                    pictureName = "PgPSC11_Reset.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Puls2x: Bild für Seite Info")]
@@ -3570,24 +3570,24 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPSC11_Info.png";
+            string pictureName = "PgPSC11_Info.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             switch (zalvarenSubDeviceId.DeviceTypeNo)
             {
                 case "110":
-                    str = "PgPS11_Info.png";
+                    pictureName = "PgPS11_Info.png";
                     break;
                 case "111":
-                    str = "PgPSC11_Info.png";
+                    pictureName = "PgPSC11_Info.png";
                     break;
                 case "120":
-                    str = "PgPS21_Info.png";
+                    pictureName = "PgPS21_Info.png";
                     break;
                 case "121":
-                    str = "PgPSC11_Info.png";
+                    pictureName = "PgPSC11_Info.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Puls2x: Bild für Seite Störsignalausblendung")]
@@ -3595,24 +3595,24 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "PgPSC11_STSIG.png";
+            string pictureName = "PgPSC11_STSIG.png";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
             switch (zalvarenSubDeviceId.DeviceTypeNo)
             {
                 case "110":
-                    str = "PgPS11_STSIG.png";
+                    pictureName = "PgPS11_STSIG.png";
                     break;
                 case "111":
-                    str = "PgPSC11_STSIG.png";
+                    pictureName = "PgPSC11_STSIG.png";
                     break;
                 case "120":
-                    str = "PgPS21_STSIG.png";
+                    pictureName = "PgPS21_STSIG.png";
                     break;
                 case "121":
-                    str = "PgPSC11_STSIG.png";
+                    pictureName = "PgPSC11_STSIG.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Puls2x: Bild für Seite Linearisierung")]
@@ -3636,12 +3636,12 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             P3Bar1xFunctions p3Bar1xFunctions = new P3Bar1xFunctions();
-            string str;
+            string pictureName;
             if (p3Bar1xFunctions.DisplayVisible(arg))
-                str = "PgBR3x_Lagekorrektur_5x11x.png";
+                pictureName = "PgBR3x_Lagekorrektur_5x11x.png";
             else
-                str = "PgBR2x_Lagekorrektur_5x11x.png";
-            return str;
+                pictureName = "PgBR2x_Lagekorrektur_5x11x.png";
+            return pictureName;
         }
 
         [DtmFunction("Bar1x: Bild für allgemeine Seiten")]
@@ -3651,12 +3651,12 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             P3Bar1xFunctions p3Bar1xFunctions = new P3Bar1xFunctions();
-            string str;
+            string pictureName;
             if (p3Bar1xFunctions.DisplayVisible(arg))
-                str = "PgBR3x_MeasurementLoopName_5x11x.png";
+                pictureName = "PgBR3x_MeasurementLoopName_5x11x.png";
             else
-                str = "PgBR2x_MeasurementLoopName_5x11x.png";
-            return str;
+                pictureName = "PgBR2x_MeasurementLoopName_5x11x.png";
+            return pictureName;
         }
 
         [DtmFunction("Bar1x: Bild für Seite Reset")]
@@ -3666,12 +3666,12 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             P3Bar1xFunctions p3Bar1xFunctions = new P3Bar1xFunctions();
-            string str;
+            string pictureName;
             if (p3Bar1xFunctions.DisplayVisible(arg))
-                str = "PgBR3x_Reset_5x11x.png";
+                pictureName = "PgBR3x_Reset_5x11x.png";
             else
-                str = "PgBR2x_Reset_5x11x.png";
-            return str;
+                pictureName = "PgBR2x_Reset_5x11x.png";
+            return pictureName;
         }
 
         [DtmFunction("Bar1x: Bild für Seite Info")]
@@ -3681,12 +3681,12 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             P3Bar1xFunctions p3Bar1xFunctions = new P3Bar1xFunctions();
-            string str;
+            string pictureName;
             if (p3Bar1xFunctions.DisplayVisible(arg))
-                str = "PgBR3x_Info_5x11x.png";
+                pictureName = "PgBR3x_Info_5x11x.png";
             else
-                str = "PgBR2x_Info_5x11x.png";
-            return str;
+                pictureName = "PgBR2x_Info_5x11x.png";
+            return pictureName;
         }
 
         [DtmFunction("Bar1x: Bild für Seite Service")]
@@ -3696,12 +3696,12 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             P3Bar1xFunctions p3Bar1xFunctions = new P3Bar1xFunctions();
-            string str;
+            string pictureName;
             if (p3Bar1xFunctions.DisplayVisible(arg))
-                str = "PgBR3x_Service_5x11x.png";
+                pictureName = "PgBR3x_Service_5x11x.png";
             else
-                str = "PgBR2x_Service_5x11x.png";
-            return str;
+                pictureName = "PgBR2x_Service_5x11x.png";
+            return pictureName;
         }
 
         [DtmFunction("Bar1x: Bild für Seite Zugriffschutz")]
@@ -3711,12 +3711,12 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             P3Bar1xFunctions p3Bar1xFunctions = new P3Bar1xFunctions();
-            string str;
+            string pictureName;
             if (p3Bar1xFunctions.DisplayVisible(arg))
-                str = "PgBR3x_AccessProtection_5x11x.png";
+                pictureName = "PgBR3x_AccessProtection_5x11x.png";
             else
-                str = "PgBR1x_AccessProtection_5x11x.png";
-            return str;
+                pictureName = "PgBR1x_AccessProtection_5x11x.png";
+            return pictureName;
         }
 
         [DtmFunction("Bar1x: Bild für Seite Display")]
@@ -3724,23 +3724,23 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str1 = "";
+            string pictureName = "";
             P3Bar1xFunctions p3Bar1xFunctions = new P3Bar1xFunctions();
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
-            bool flag = p3Bar1xFunctions.IsThreeWireVersion(arg);
+            bool isThreeWire = p3Bar1xFunctions.IsThreeWireVersion(arg);
             switch (instData.GetVariable("DisplayConfig_PictureSelection").ValueInt)
             {
                 case 10001:
-                    str1 = !flag ? "PgBR3x_DIS_View1.png" : "PgBR3x_DIS_View4.png";
+                    pictureName = !isThreeWire ? "PgBR3x_DIS_View1.png" : "PgBR3x_DIS_View4.png";
                     break;
                 case 10002:
-                    str1 = !flag ? "PgBR3x_DIS_View2.png" : "PgBR3x_DIS_View4.png";
+                    pictureName = !isThreeWire ? "PgBR3x_DIS_View2.png" : "PgBR3x_DIS_View4.png";
                     break;
                 case 10003:
-                    str1 = !flag ? "PgBR3x_DIS_View3.png" : "PgBR3x_DIS_View4.png";
+                    pictureName = !isThreeWire ? "PgBR3x_DIS_View3.png" : "PgBR3x_DIS_View4.png";
                     break;
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("Bar1x: Bild für Seite Ausgang")]
@@ -3769,93 +3769,93 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             string switchingOutput)
         {
-            string str1 = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = "";
+            string pictureName = "";
+            string outputModeVariable = "";
+            string onDelayVariable = "";
+            string offDelayVariable = "";
             // Outputs "0" and "1" both use switch 1. Any other output leaves the variable names
             // empty.
             if (switchingOutput == "0" || switchingOutput == "1")
             {
-                str2 = "VDMAOutputMode1_mode";
-                int valueInt = instData.GetVariable(str2).ValueInt;
-                if (valueInt == 0 || valueInt == 1)
+                outputModeVariable = "VDMAOutputMode1_mode";
+                int outputMode = instData.GetVariable(outputModeVariable).ValueInt;
+                if (outputMode == 0 || outputMode == 1)
                 {
-                    str3 = "ConfigurationSwitch1_HNx_OnDelayTime_s";
-                    str4 = "ConfigurationSwitch1_HNx_OffDelayTime_s";
+                    onDelayVariable = "ConfigurationSwitch1_HNx_OnDelayTime_s";
+                    offDelayVariable = "ConfigurationSwitch1_HNx_OffDelayTime_s";
                 }
                 else
                 {
-                    str3 = "ConfigurationSwitch1_FNx_OnDelayTime_s";
-                    str4 = "ConfigurationSwitch1_FNx_OffDelayTime_s";
+                    onDelayVariable = "ConfigurationSwitch1_FNx_OnDelayTime_s";
+                    offDelayVariable = "ConfigurationSwitch1_FNx_OffDelayTime_s";
                 }
             }
             else if (switchingOutput == "2")
             {
-                str2 = "VDMAOutputMode2_mode";
-                int valueInt = instData.GetVariable(str2).ValueInt;
-                if (valueInt == 0 || valueInt == 1)
+                outputModeVariable = "VDMAOutputMode2_mode";
+                int outputMode = instData.GetVariable(outputModeVariable).ValueInt;
+                if (outputMode == 0 || outputMode == 1)
                 {
-                    str3 = "ConfigurationSwitch2_HNx_OnDelayTime_s";
-                    str4 = "ConfigurationSwitch2_HNx_OffDelayTime_s";
+                    onDelayVariable = "ConfigurationSwitch2_HNx_OnDelayTime_s";
+                    offDelayVariable = "ConfigurationSwitch2_HNx_OffDelayTime_s";
                 }
                 else
                 {
-                    str3 = "ConfigurationSwitch2_FNx_OnDelayTime_s";
-                    str4 = "ConfigurationSwitch2_FNx_OffDelayTime_s";
+                    onDelayVariable = "ConfigurationSwitch2_FNx_OnDelayTime_s";
+                    offDelayVariable = "ConfigurationSwitch2_FNx_OffDelayTime_s";
                 }
             }
             // Two-character key: on-delay then off-delay, "1" when the delay is above 0. Example:
             // on 0 s and off 2 s gives "01", picture 4.
-            string str5 = "";
-            if (instData.GetVariable(str3).ValueInt > 0)
-                str5 += "1";
+            string delayKey = "";
+            if (instData.GetVariable(onDelayVariable).ValueInt > 0)
+                delayKey += "1";
             else
-                str5 += "0";
-            if (instData.GetVariable(str4).ValueInt > 0)
-                str5 += "1";
+                delayKey += "0";
+            if (instData.GetVariable(offDelayVariable).ValueInt > 0)
+                delayKey += "1";
             else
-                str5 += "0";
-            switch (instData.GetVariable(str2).ValueInt)
+                delayKey += "0";
+            switch (instData.GetVariable(outputModeVariable).ValueInt)
             {
                 case 0:
                 case 1:
-                    switch (str5)
+                    switch (delayKey)
                     {
                         case "00":
-                            str1 = "PgBR1x_Schaltausgang_Hysterese1.png";
+                            pictureName = "PgBR1x_Schaltausgang_Hysterese1.png";
                             break;
                         case "10":
-                            str1 = "PgBR1x_Schaltausgang_Hysterese2.png";
+                            pictureName = "PgBR1x_Schaltausgang_Hysterese2.png";
                             break;
                         case "01":
-                            str1 = "PgBR1x_Schaltausgang_Hysterese4.png";
+                            pictureName = "PgBR1x_Schaltausgang_Hysterese4.png";
                             break;
                         case "11":
-                            str1 = "PgBR1x_Schaltausgang_Hysterese3.png";
+                            pictureName = "PgBR1x_Schaltausgang_Hysterese3.png";
                             break;
                     }
                     break;
                 case 2:
                 case 3:
-                    switch (str5)
+                    switch (delayKey)
                     {
                         case "00":
-                            str1 = "PgBR1x_Schaltausgang_Window1.png";
+                            pictureName = "PgBR1x_Schaltausgang_Window1.png";
                             break;
                         case "10":
-                            str1 = "PgBR1x_Schaltausgang_Window2.png";
+                            pictureName = "PgBR1x_Schaltausgang_Window2.png";
                             break;
                         case "01":
-                            str1 = "PgBR1x_Schaltausgang_Window4.png";
+                            pictureName = "PgBR1x_Schaltausgang_Window4.png";
                             break;
                         case "11":
-                            str1 = "PgBR1x_Schaltausgang_Window3.png";
+                            pictureName = "PgBR1x_Schaltausgang_Window3.png";
                             break;
                     }
                     break;
             }
-            return str1;
+            return pictureName;
         }
 
         [DtmFunction("Point2x: Bild für Seite Anwendung u. Medium")]
@@ -3863,26 +3863,26 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "";
+            string pictureName = "";
             switch (instData.GetVariable("ApplicationImpedanceMeasure_Application").ValueInt)
             {
                 case 0:
-                    str = "PgPOINT_APP_LimitLevelDetection_MinMax_2x.png";
+                    pictureName = "PgPOINT_APP_LimitLevelDetection_MinMax_2x.png";
                     break;
                 case 1:
-                    str = "PgPOINT_APP_LimitLevelDetection_Overfill_2x.png";
+                    pictureName = "PgPOINT_APP_LimitLevelDetection_Overfill_2x.png";
                     break;
                 case 2:
-                    str = "PgPOINT_APP_LimitLevelDetection_DryRun_2x.png";
+                    pictureName = "PgPOINT_APP_LimitLevelDetection_DryRun_2x.png";
                     break;
                 case 3:
-                    str = "PgPOINT_APP_MediumDifferentiationInterfaceDetection__2x.png";
+                    pictureName = "PgPOINT_APP_MediumDifferentiationInterfaceDetection__2x.png";
                     break;
                 case 4:
-                    str = "PgPOINT_APP_FoamDetection_2x.png";
+                    pictureName = "PgPOINT_APP_FoamDetection_2x.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Point2x: Bild für Seite Stromausgang")]
@@ -3890,28 +3890,28 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "";
-            int valueInt1 = instData.GetVariable("ConfigurationCurrentOutput_ErrorCurrentType").ValueInt;
+            string pictureName = "";
+            int errorCurrentType = instData.GetVariable("ConfigurationCurrentOutput_ErrorCurrentType").ValueInt;
             switch (instData.GetVariable("ConfigurationCurrentOutput_GradientType").ValueInt)
             {
                 case 0:
-                    if (valueInt1 == 0)
+                    if (errorCurrentType == 0)
                     {
-                        str = "PgXX_8-16-38.png";
+                        pictureName = "PgXX_8-16-38.png";
                         break;
                     }
-                    str = "PgXX_8-16-21.png";
+                    pictureName = "PgXX_8-16-21.png";
                     break;
                 case 1:
-                    if (valueInt1 == 0)
+                    if (errorCurrentType == 0)
                     {
-                        str = "PgXX_16-8-38.png";
+                        pictureName = "PgXX_16-8-38.png";
                         break;
                     }
-                    str = "PgXX_16-8-21.png";
+                    pictureName = "PgXX_16-8-21.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Puls2x: Bild für Seite Stromausgang")]
@@ -3919,29 +3919,29 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "";
-            int num1 = 1;
+            string pictureName = "";
+            int loopCurrentMode = 1;
             // Without LoopCurrentMode the current is treated as not fixed.
             if (instData.Exists("LoopCurrentMode"))
-                num1 = instData.GetVariable("LoopCurrentMode").ValueInt;
-            int valueInt1 = instData.GetVariable("MainCurrentOutput_Configuration1_GradientType").ValueInt;
-            int valueInt2 = instData.GetVariable("MainCurrentOutput_Configuration1_CurrentLimits").ValueInt;
-            if (num1 != 0)
+                loopCurrentMode = instData.GetVariable("LoopCurrentMode").ValueInt;
+            int gradientType = instData.GetVariable("MainCurrentOutput_Configuration1_GradientType").ValueInt;
+            int currentLimits = instData.GetVariable("MainCurrentOutput_Configuration1_CurrentLimits").ValueInt;
+            if (loopCurrentMode != 0)
             {
-                switch (valueInt1)
+                switch (gradientType)
                 {
                     case 0:
                         // Limits 0 show the 3.8/20.2 range picture, others 4/20.
-                        str = valueInt2 != 0 ? "PGXX_CURRENT_4_20.PNG" : "PGXX_CURRENT_38_202.PNG";
+                        pictureName = currentLimits != 0 ? "PGXX_CURRENT_4_20.PNG" : "PGXX_CURRENT_38_202.PNG";
                         break;
                     case 1:
-                        str = valueInt2 != 0 ? "PGXX_CURRENT_20_4.PNG" : "PGXX_CURRENT_202_38.PNG";
+                        pictureName = currentLimits != 0 ? "PGXX_CURRENT_20_4.PNG" : "PGXX_CURRENT_202_38.PNG";
                         break;
                 }
             }
             else
-                str = "PGXX_CURRENT_FIXED.PNG";
-            return str;
+                pictureName = "PGXX_CURRENT_FIXED.PNG";
+            return pictureName;
         }
 
         [DtmFunction("Puls 6X: Bild für Seite Stromausgang")]
@@ -3949,19 +3949,19 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = "";
-            int valueInt1 = instData.GetVariable("AnalogChannel2_CurrentOutputData_GradientType").ValueInt;
-            int valueInt2 = instData.GetVariable("AnalogChannel2_CurrentOutputData_CurrentLimits").ValueInt;
-            switch (valueInt1)
+            string pictureName = "";
+            int gradientType = instData.GetVariable("AnalogChannel2_CurrentOutputData_GradientType").ValueInt;
+            int currentLimits = instData.GetVariable("AnalogChannel2_CurrentOutputData_CurrentLimits").ValueInt;
+            switch (gradientType)
             {
                 case 0:
-                    str = valueInt2 != 0 ? "PGXX_CURRENT_4_20.PNG" : "PGXX_CURRENT_38_202.PNG";
+                    pictureName = currentLimits != 0 ? "PGXX_CURRENT_4_20.PNG" : "PGXX_CURRENT_38_202.PNG";
                     break;
                 case 1:
-                    str = valueInt2 != 0 ? "PGXX_CURRENT_20_4.PNG" : "PGXX_CURRENT_202_38.PNG";
+                    pictureName = currentLimits != 0 ? "PGXX_CURRENT_20_4.PNG" : "PGXX_CURRENT_202_38.PNG";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorLinCalcFadingOut")]
@@ -3969,13 +3969,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string str = string.Empty;
-            str = "TankAbglSt.png";
+            string pictureName = string.Empty;
+            pictureName = "TankAbglSt.png";
             // Only vessel type 2 uses the inclination picture; other vessels get the plain tank
             // picture.
             if (instData.GetVariable("LinAssist_VesselType").ValueInt == 2)
-                str = !(instData.GetVariable("LinAssist_VesselSizeInclinationAngle").ValueDbl > 0.0) ? "PgXX_NotInclined_Fading_out_range_Assi.png" : "PgXX_Inclined_Fading_out_range_Assi_.png";
-            return str;
+                pictureName = !(instData.GetVariable("LinAssist_VesselSizeInclinationAngle").ValueDbl > 0.0) ? "PgXX_NotInclined_Fading_out_range_Assi.png" : "PgXX_Inclined_Fading_out_range_Assi_.png";
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorLinCalcCenter")]
@@ -3984,16 +3984,16 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context)
         {
             TankDefinitionBase fromVariables = TankDefinitionBase.GetTankFromVariables(instData, false, context);
-            string str = string.Empty;
+            string pictureName = string.Empty;
             if (fromVariables is TankDefinitionLy)
-                str = "tankCLy.png";
+                pictureName = "tankCLy.png";
             else if (fromVariables is TankDefinitionSphere)
-                str = "spherical.png";
+                pictureName = "spherical.png";
             else if (fromVariables is TankDefinitionSt)
-                str = (fromVariables as TankDefinitionSt).OptionHeight != 0 ? "tankCSt.png" : "tankCSt2.png";
+                pictureName = (fromVariables as TankDefinitionSt).OptionHeight != 0 ? "tankCSt.png" : "tankCSt2.png";
             else
-                str = "tankCSt.png";
-            return str;
+                pictureName = "tankCSt.png";
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorLinCalcUpperEnd")]
@@ -4002,7 +4002,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context)
         {
             TankDefinitionBase fromVariables = TankDefinitionBase.GetTankFromVariables(instData, false, context);
-            string str = string.Empty;
+            string capName = string.Empty;
             // Any tank that is not TankDefinitionSt is cast to TankDefinitionLy; a sphere tank
             // makes that cast null and throws.
             switch ((!(fromVariables is TankDefinitionSt) ? (fromVariables as TankDefinitionLy).top.Bodentyp : (fromVariables as TankDefinitionSt).top.Bodentyp))
@@ -4010,24 +4010,24 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 case TankEnd.CapType.Dkloepper:
                 case TankEnd.CapType.Dkorb:
                 case TankEnd.CapType.D6608:
-                    str = "kloepper";
+                    capName = "kloepper";
                     break;
                 case TankEnd.CapType.Dflach:
-                    str = "flat";
+                    capName = "flat";
                     break;
                 case TankEnd.CapType.Dkugel:
-                    str = "sphere";
+                    capName = "sphere";
                     break;
                 case TankEnd.CapType.Dkegel:
-                    str = "cone";
+                    capName = "cone";
                     break;
                 case TankEnd.CapType.DSchraeg:
-                    str = "slope";
+                    capName = "slope";
                     break;
             }
 
             // The suffix case differs by tank class, "Top.png" versus "top.png".
-            return str + (fromVariables is TankDefinitionSt ? "Top.png" : "top.png");
+            return capName + (fromVariables is TankDefinitionSt ? "Top.png" : "top.png");
         }
 
         [DtmFunction("PictureGeneratorLinCalcLowerEnd")]
@@ -4036,29 +4036,29 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context)
         {
             TankDefinitionBase fromVariables = TankDefinitionBase.GetTankFromVariables(instData, false, context);
-            string str = string.Empty;
+            string capName = string.Empty;
             switch ((!(fromVariables is TankDefinitionSt) ? (fromVariables as TankDefinitionLy).bottom.Bodentyp : (fromVariables as TankDefinitionSt).bottom.Bodentyp))
             {
                 case TankEnd.CapType.Dkloepper:
                 case TankEnd.CapType.Dkorb:
                 case TankEnd.CapType.D6608:
-                    str = "kloepper";
+                    capName = "kloepper";
                     break;
                 case TankEnd.CapType.Dflach:
-                    str = "flat";
+                    capName = "flat";
                     break;
                 case TankEnd.CapType.Dkugel:
-                    str = "sphere";
+                    capName = "sphere";
                     break;
                 case TankEnd.CapType.Dkegel:
-                    str = "cone";
+                    capName = "cone";
                     break;
                 case TankEnd.CapType.DSchraeg:
-                    str = "slope";
+                    capName = "slope";
                     break;
             }
 
-            return str + "Bottom.png";
+            return capName + "Bottom.png";
         }
 
         [DtmFunction("PictureGeneratorLinCalcEmptyDistance")]
@@ -4068,31 +4068,31 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             string pictureType,
             int blockNo)
         {
-            string str = string.Empty;
-            bool flag = instData.GetVariable("LinAssist_VesselType").ValueInt == 3;
-            int num;
+            string pictureName = string.Empty;
+            bool isSphere = instData.GetVariable("LinAssist_VesselType").ValueInt == 3;
+            int sensorType;
             DtmMethodArgument arg = new DtmMethodArgument(instData, context, (TextProvider)null);
             // For non-Met8xx devices the sensor type is fixed, 5 for flex and 4 otherwise; vessel
             // type 3 selects the spherical variants.
             if (DtmMethodsBase.GetFunctionsByNamespace(arg.Context.FunctionNameSpace).IsMet8xx(arg))
-                num = instData.GetVariable("FbSensorType", "FB", blockNo).ValueInt;
+                sensorType = instData.GetVariable("FbSensorType", "FB", blockNo).ValueInt;
             else
-                num = P3Functions.IsFlex(new ZalvarenSubDeviceId(arg.Context.DeviceTypeId)) ? 5 : 4;
-            switch (num)
+                sensorType = P3Functions.IsFlex(new ZalvarenSubDeviceId(arg.Context.DeviceTypeId)) ? 5 : 4;
+            switch (sensorType)
             {
                 case 1:
                 case 2:
-                    str = "PgBR_LIN_5xx8x_Kugeltank_OhneDiagramm.png";
+                    pictureName = "PgBR_LIN_5xx8x_Kugeltank_OhneDiagramm.png";
                     break;
                 case 4:
-                    str = flag ? "PgPS_ADJ_1x169_EmptyDist_Sph_Assi.png" : "PgPS_ADJ_1x169_EmptyDist_Assi.png";
+                    pictureName = isSphere ? "PgPS_ADJ_1x169_EmptyDist_Sph_Assi.png" : "PgPS_ADJ_1x169_EmptyDist_Assi.png";
                     break;
                 case 5:
                 case 14:
-                    str = flag ? "PgFX_ADJ_3x08x_EmptyDist_Sph_Assi.png" : "PgFX_ADJ_3x08x_EmptyDist_Assi.png";
+                    pictureName = isSphere ? "PgFX_ADJ_3x08x_EmptyDist_Sph_Assi.png" : "PgFX_ADJ_3x08x_EmptyDist_Assi.png";
                     break;
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("PictureGeneratorLinCalcSocketCorrection")]
@@ -4149,32 +4149,32 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context,
             string selectedItem)
         {
-            string str = string.Empty;
+            string pictureName = string.Empty;
             if (selectedItem != null)
             {
                 switch (selectedItem)
                 {
                     case "box":
-                        str = "segBox.png";
+                        pictureName = "segBox.png";
                         break;
                     case "cone_dn":
-                        str = "segCone.png";
+                        pictureName = "segCone.png";
                         break;
                     case "cone_up":
-                        str = "segCone2.png";
+                        pictureName = "segCone2.png";
                         break;
                     case "cylinder":
-                        str = "segCyl.png";
+                        pictureName = "segCyl.png";
                         break;
                     case "pyramid_up":
-                        str = "segPyr.png";
+                        pictureName = "segPyr.png";
                         break;
                     case "pyramid_dn":
-                        str = "segPyr2.png";
+                        pictureName = "segPyr2.png";
                         break;
                 }
             }
-            return str;
+            return pictureName;
         }
 
         [DtmFunction("Overlay PictureGenerator")]
