@@ -32,8 +32,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             // Generators are found by reflection on this class, so a generator's method name is
             // its public key; renaming one breaks every page that names it.
             TypeInfo typeInfo = PagePictureFiles.instance.GetType().GetTypeInfo();
-            overlayPictures = (OverlayPictureSource[])null;
-            overlayLabels = (PictureLabelInfos)null;
+            overlayPictures = null;
+            overlayLabels = null;
             string name = pictureGenerator;
             // The selector key starts at index 24, right after the 24-character prefix; the length
             // test requires at least two characters of key.
@@ -54,13 +54,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             useDynamicPictureGenerator = PagePictureFiles.UseDynamicPictureGenerator(name, instData);
             IEnumerable<MethodInfo> declaredMethods = typeInfo.GetDeclaredMethods(name);
             if (declaredMethods == null)
-                return (string)null;
+                return null;
             // The first overload whose parameters take the arguments below (a prefix of this list)
             // is used, so overloads with other parameter types are never chosen.
             Type[] argumentTypes = { typeof(InstanceVariables), typeof(DtmContext), typeof(string), typeof(int), typeof(List<OverlayPictureSource>), typeof(string), typeof(PictureLabelInfos), typeof(bool) };
-            MethodInfo methodInfo = declaredMethods.FirstOrDefault<MethodInfo>(m => m.GetParameters().All(p => p.Position < argumentTypes.Length && p.ParameterType == argumentTypes[p.Position]));
-            if ((object)methodInfo == null)
-                return (string)null;
+            MethodInfo methodInfo = declaredMethods.FirstOrDefault(m => m.GetParameters().All(p => p.Position < argumentTypes.Length && p.ParameterType == argumentTypes[p.Position]));
+            if (methodInfo == null)
+                return null;
             // The argument list is chosen by parameter count alone, so a generator must take its
             // parameters in exactly this order: instance data, context, picture type, block index,
             // overlay list, generator id, labels, assistant mode. Counts 5 and 6 are not supported
@@ -68,7 +68,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             ParameterInfo[] parameters = methodInfo.GetParameters();
             if (parameters.Length == 1)
             {
-                object[] arguments = new object[1]{ (object) instData };
+                object[] arguments = new object[1]{ instData };
                 try
                 {
                     // Any exception from the generator is swallowed and the call falls through to
@@ -83,8 +83,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 object[] arguments = new object[2]
                 {
-          (object) instData,
-          (object) context
+          instData,
+          context
                 };
                 try
                 {
@@ -98,9 +98,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 object[] arguments = new object[3]
                 {
-          (object) instData,
-          (object) context,
-          (object) pictureType
+          instData,
+          context,
+          pictureType
                 };
                 try
                 {
@@ -114,10 +114,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             {
                 object[] arguments = new object[4]
                 {
-          (object) instData,
-          (object) context,
-          (object) pictureType,
-          (object) blockIndex
+          instData,
+          context,
+          pictureType,
+          blockIndex
                 };
                 try
                 {
@@ -136,13 +136,13 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 PictureLabelInfos pictureLabelInfos = new PictureLabelInfos();
                 object[] arguments = new object[7]
                 {
-          (object) instData,
-          (object) context,
-          (object) pictureType,
-          (object) blockIndex,
-          (object) overlayPictureSourceList,
-          (object) pictureGenerator,
-          (object) pictureLabelInfos
+          instData,
+          context,
+          pictureType,
+          blockIndex,
+          overlayPictureSourceList,
+          pictureGenerator,
+          pictureLabelInfos
                 };
                 try
                 {
@@ -161,14 +161,14 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 PictureLabelInfos pictureLabelInfos = new PictureLabelInfos();
                 object[] arguments = new object[8]
                 {
-          (object) instData,
-          (object) context,
-          (object) pictureType,
-          (object) blockIndex,
-          (object) overlayPictureSourceList,
-          (object) pictureGenerator,
-          (object) pictureLabelInfos,
-          (object) assistantMode
+          instData,
+          context,
+          pictureType,
+          blockIndex,
+          overlayPictureSourceList,
+          pictureGenerator,
+          pictureLabelInfos,
+          assistantMode
                 };
                 try
                 {
@@ -181,7 +181,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 {
                 }
             }
-            return (string)null;
+            return null;
         }
 
         /// <summary>
@@ -215,7 +215,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             int blockNo)
         {
-            string overlayId = (string)null;
+            string overlayId = null;
             int typeCode;
             // Checked with Exists first because the FB block may not be present for this block
             // number; then "Adjustment" is the fallback.
@@ -1837,7 +1837,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             // "None" returns an empty name; any other type returns null, which leaves the picture
             // to the dynamic generator.
-            return pictureType == "None" ? string.Empty : (string)null;
+            return pictureType == "None" ? string.Empty : null;
         }
 
         [DtmFunction("PictureGeneratorTracLin")]
@@ -1846,7 +1846,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context,
             string pictureType)
         {
-            return pictureType == "None" ? string.Empty : (string)null;
+            return pictureType == "None" ? string.Empty : null;
         }
 
         [DtmFunction("DynamicLinearisationCurve")]
@@ -1855,7 +1855,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context,
             string pictureType)
         {
-            return pictureType == "None" ? string.Empty : (string)null;
+            return pictureType == "None" ? string.Empty : null;
         }
 
         [DtmFunction("PictureGeneratorProTracAdjPoint")]
@@ -2788,7 +2788,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             InstanceVariables instData,
             DtmContext context)
         {
-            string pictureName = (string)null;
+            string pictureName = null;
             bool hasHartAddress = false;
             int currentMode = instData.GetVariable("CurrentModeSel").ValueInt;
             InstanceVariable variable = instData.GetVariable("HartAddress");
@@ -2834,7 +2834,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             DtmContext context)
         {
             InstanceVariable variable = instData.GetVariable("LinearisationTypeSel");
-            string pictureName = (string)null;
+            string pictureName = null;
             // 128 and above selects the upper-case picture name without a diagram.
             if (variable.ValueInt >= 128)
             {
