@@ -1781,8 +1781,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             string pictureName = "PgPRO_ADJ_Level.png";
             string fiberExtension = "";
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
-            ProTracFunctions proTracFunctions = new ProTracFunctions();
-            string dtmStandardPicExt = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
+            string dtmStandardPicExt = new ProTracFunctions().GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
             // Only the "_Fiber" extension is kept for the weigh-scale pictures; other extensions
             // are dropped for them.
             if (dtmStandardPicExt == "_Fiber")
@@ -1883,8 +1882,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     break;
             }
             ZalvarenSubDeviceId zalvarenSubDeviceId = new ZalvarenSubDeviceId(instData.GetVariable("SubDeviceType").ValueStr);
-            ProTracFunctions proTracFunctions = new ProTracFunctions();
-            string dtmStandardPicExt = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
+            string dtmStandardPicExt = new ProTracFunctions().GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
             return "PgPRO_ADJ_" + modePart + "Point" + dtmStandardPicExt + ".png";
         }
 
@@ -2433,8 +2431,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             switch (selectedItem)
             {
                 case "xRayAlarm":
-                    ProTracFunctions proTracFunctions = new ProTracFunctions();
-                    picExtension = proTracFunctions.GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
+                    picExtension = new ProTracFunctions().GetStandardPicExtFromDevType(zalvarenSubDeviceId.DeviceTypeNo);
                     pictureName = "PgPRO_ADJ_XRay" + picExtension + ".png";
                     break;
                 case "vaporCompensation":
