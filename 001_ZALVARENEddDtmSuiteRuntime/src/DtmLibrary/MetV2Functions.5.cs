@@ -9,7 +9,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             // Starts false and is only ever set to true, never reset. The result is true as soon
             // as any of the three trend channels differs from the assistant defaults.
-            bool value = false;
+            bool changed = false;
             for (int i = 0; i < 3; i++)
             {
                 // The application type is read from arg.BlockNo, not from i, so the same answer
@@ -20,37 +20,37 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     switch (i)
                     {
                         case 0:
-                            value = ((arg.Variables.GetVariable("TrendSourceBlock", "TB", i).ValueInt == 1) ? value : true);
-                            value = ((arg.Variables.GetVariable("TrendValueSel", "TB", i).ValueInt == 3) ? value : true);
-                            value = ((arg.Variables.GetVariable("TrendSamplerateSel", "TB", i).ValueInt == 900) ? value : true);
+                            changed = ((arg.Variables.GetVariable("TrendSourceBlock", "TB", i).ValueInt == 1) ? changed : true);
+                            changed = ((arg.Variables.GetVariable("TrendValueSel", "TB", i).ValueInt == 3) ? changed : true);
+                            changed = ((arg.Variables.GetVariable("TrendSamplerateSel", "TB", i).ValueInt == 900) ? changed : true);
                             break;
                         case 1:
-                            value = ((arg.Variables.GetVariable("TrendSourceBlock", "TB", i).ValueInt == 2) ? value : true);
-                            value = ((arg.Variables.GetVariable("TrendValueSel", "TB", i).ValueInt == 3) ? value : true);
-                            value = ((arg.Variables.GetVariable("TrendSamplerateSel", "TB", i).ValueInt == 60) ? value : true);
+                            changed = ((arg.Variables.GetVariable("TrendSourceBlock", "TB", i).ValueInt == 2) ? changed : true);
+                            changed = ((arg.Variables.GetVariable("TrendValueSel", "TB", i).ValueInt == 3) ? changed : true);
+                            changed = ((arg.Variables.GetVariable("TrendSamplerateSel", "TB", i).ValueInt == 60) ? changed : true);
                             break;
                         case 2:
-                            value = ((arg.Variables.GetVariable("TrendSourceBlock", "TB", i).ValueInt == 2) ? value : true);
-                            value = ((arg.Variables.GetVariable("TrendValueSel", "TB", i).ValueInt == 19) ? value : true);
-                            value = ((arg.Variables.GetVariable("TrendSamplerateSel", "TB", i).ValueInt == 60) ? value : true);
+                            changed = ((arg.Variables.GetVariable("TrendSourceBlock", "TB", i).ValueInt == 2) ? changed : true);
+                            changed = ((arg.Variables.GetVariable("TrendValueSel", "TB", i).ValueInt == 19) ? changed : true);
+                            changed = ((arg.Variables.GetVariable("TrendSamplerateSel", "TB", i).ValueInt == 60) ? changed : true);
                             break;
                     }
                 }
                 // These defaults apply to every channel, whatever the application type.
-                value = ((arg.Variables.GetVariable("TrendActive", "TB", i).ValueInt == 1) ? value : true);
-                value = ((arg.Variables.GetVariable("TrendModeSel", "TB", i).ValueInt == 0) ? value : true);
-                value = ((arg.Variables.GetVariable("TrendSourceType", "TB", i).ValueInt == 2) ? value : true);
-                value = ((arg.Variables.GetVariable("TrendTriggerDifference", "TB", i).ValueInt == 1) ? value : true);
-                value = ((arg.Variables.GetVariable("TrendStartConditionSel", "TB", i).ValueInt == 0) ? value : true);
-                value = ((arg.Variables.GetVariable("TrendStartConditionThreshold", "TB", i).ValueInt == 0) ? value : true);
-                value = ((arg.Variables.GetVariable("TrendStartConditionEnabled", "TB", i).ValueInt == 0) ? value : true);
-                value = ((arg.Variables.GetVariable("TrendStopConditionSel", "TB", i).ValueInt == 0) ? value : true);
-                value = ((arg.Variables.GetVariable("TrendStopConditionThreshold", "TB", i).ValueInt == 0) ? value : true);
-                value = ((arg.Variables.GetVariable("TrendStopConditionEnabled", "TB", i).ValueInt == 0) ? value : true);
-                value = ((arg.Variables.GetVariable("TrendStopIfFull", "TB", i).ValueInt == 0) ? value : true);
-                value = ((arg.Variables.GetVariable("TrendMaxMemory", "TB", i).ValueInt == 33) ? value : true);
+                changed = ((arg.Variables.GetVariable("TrendActive", "TB", i).ValueInt == 1) ? changed : true);
+                changed = ((arg.Variables.GetVariable("TrendModeSel", "TB", i).ValueInt == 0) ? changed : true);
+                changed = ((arg.Variables.GetVariable("TrendSourceType", "TB", i).ValueInt == 2) ? changed : true);
+                changed = ((arg.Variables.GetVariable("TrendTriggerDifference", "TB", i).ValueInt == 1) ? changed : true);
+                changed = ((arg.Variables.GetVariable("TrendStartConditionSel", "TB", i).ValueInt == 0) ? changed : true);
+                changed = ((arg.Variables.GetVariable("TrendStartConditionThreshold", "TB", i).ValueInt == 0) ? changed : true);
+                changed = ((arg.Variables.GetVariable("TrendStartConditionEnabled", "TB", i).ValueInt == 0) ? changed : true);
+                changed = ((arg.Variables.GetVariable("TrendStopConditionSel", "TB", i).ValueInt == 0) ? changed : true);
+                changed = ((arg.Variables.GetVariable("TrendStopConditionThreshold", "TB", i).ValueInt == 0) ? changed : true);
+                changed = ((arg.Variables.GetVariable("TrendStopConditionEnabled", "TB", i).ValueInt == 0) ? changed : true);
+                changed = ((arg.Variables.GetVariable("TrendStopIfFull", "TB", i).ValueInt == 0) ? changed : true);
+                changed = ((arg.Variables.GetVariable("TrendMaxMemory", "TB", i).ValueInt == 33) ? changed : true);
             }
-            return value;
+            return changed;
         }
 
         [DtmFunction("Prüft, ob die Lin-Kurve von einer anderen Messstelle übernommen werden kann")]
@@ -59,18 +59,18 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public bool CheckForLinearizationCopyMst(DtmMethodArgument arg)
         {
             // Block 3 never copies. Block 1 looks at block 2, and every other block looks at block
-            // 1. For example, BlockNo 1 gives num 2 and num2 129, so the result is true only when
+            // 1. For example, BlockNo 1 gives sourceBlockNo 2 and expectedLinType 129, so the result is true only when
             // block 2 has linearisation type 129.
             if (arg.BlockNo != 3)
             {
-                int num = 1;
+                int sourceBlockNo = 1;
                 if (arg.BlockNo == 1)
                 {
-                    num = 2;
+                    sourceBlockNo = 2;
                 }
-                int num2 = 127 + num;
-                int valueInt = arg.Variables.GetVariable("FbLinearisationTypeSel", "FB", num).ValueInt;
-                if (num2 == valueInt)
+                int expectedLinType = 127 + sourceBlockNo;
+                int linearisationType = arg.Variables.GetVariable("FbLinearisationTypeSel", "FB", sourceBlockNo).ValueInt;
+                if (expectedLinType == linearisationType)
                 {
                     return true;
                 }
@@ -122,39 +122,39 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         [UsedFunctions("IsRelayPumpControl")]
         public void PostPageOutputsRelayPump(DtmMethodArgument arg)
         {
-            // ItemNo must be numeric; int.Parse throws otherwise. num is the block of the relay
+            // ItemNo must be numeric; int.Parse throws otherwise. editedBlockNo is the block of the relay
             // edited on the page and serves as the source for all copies.
-            int num = int.Parse(arg.WizardData.ItemNo);
-            int valueInt = arg.Variables.GetVariable("AbSourceBlock", "AB", num).ValueInt;
+            int editedBlockNo = int.Parse(arg.WizardData.ItemNo);
+            int sourceBlock = arg.Variables.GetVariable("AbSourceBlock", "AB", editedBlockNo).ValueInt;
             // Read before the loop because the loop also rewrites AbPumpWeatherActive on the
-            // source block itself when num2 equals num. Reading it inside the loop could see an
+            // source block itself when relayBlockNo equals editedBlockNo. Reading it inside the loop could see an
             // already cleared flag.
-            int valueInt2 = arg.Variables.GetVariable("AbPumpWeatherActive", "AB", num).ValueInt;
-            int valueInt3 = arg.Variables.GetVariable("MaxRelaisCount").ValueInt;
-            // i is the relay item number (1..MaxRelaisCount) and num2 is its block number. Only
+            int editedWeatherActive = arg.Variables.GetVariable("AbPumpWeatherActive", "AB", editedBlockNo).ValueInt;
+            int maxRelayCount = arg.Variables.GetVariable("MaxRelaisCount").ValueInt;
+            // i is the relay item number (1..MaxRelaisCount) and relayBlockNo is its block number. Only
             // pump-control relays fed by the same source block as the edited relay are touched.
-            for (int i = 1; i <= valueInt3; i++)
+            for (int i = 1; i <= maxRelayCount; i++)
             {
-                int num2 = BlockNoFromItemNo(i, "AB", "relais", arg.Context.DeviceTypeId);
-                if (IsRelayPumpControl(arg, num2) && arg.Variables.GetVariable("AbSourceBlock", "AB", num2).ValueInt == valueInt)
+                int relayBlockNo = BlockNoFromItemNo(i, "AB", "relais", arg.Context.DeviceTypeId);
+                if (IsRelayPumpControl(arg, relayBlockNo) && arg.Variables.GetVariable("AbSourceBlock", "AB", relayBlockNo).ValueInt == sourceBlock)
                 {
-                    arg.Variables.GetVariable("AbRelaisModeSel", "AB", num2).SetOfflineValue(arg.Variables.GetVariable("AbRelaisModeLocalSel", "AB", num).ValueInt);
-                    arg.Variables.GetVariable("AbRelaisGroup", "AB", num2).SetOfflineValue(arg.Variables.GetVariable("AbRelaisGroup", "AB", num).ValueInt);
-                    int num3 = 0;
+                    arg.Variables.GetVariable("AbRelaisModeSel", "AB", relayBlockNo).SetOfflineValue(arg.Variables.GetVariable("AbRelaisModeLocalSel", "AB", editedBlockNo).ValueInt);
+                    arg.Variables.GetVariable("AbRelaisGroup", "AB", relayBlockNo).SetOfflineValue(arg.Variables.GetVariable("AbRelaisGroup", "AB", editedBlockNo).ValueInt);
+                    int weatherActive = 0;
                     // AbPumpWeatherRelay holds an item number, not a block number, so it is
                     // compared with i. Every other matching relay has its fair-weather flag
                     // cleared, leaving at most one relay marked per source.
-                    if (valueInt2 == 1 && arg.Variables.GetVariable("AbPumpWeatherRelay").ValueInt == i)
+                    if (editedWeatherActive == 1 && arg.Variables.GetVariable("AbPumpWeatherRelay").ValueInt == i)
                     {
-                        num3 = 1;
+                        weatherActive = 1;
                     }
-                    arg.Variables.GetVariable("AbPumpWeatherActive", "AB", num2).SetOfflineValue(num3);
+                    arg.Variables.GetVariable("AbPumpWeatherActive", "AB", relayBlockNo).SetOfflineValue(weatherActive);
                     // The source relay is skipped here, so its own local mode and operation mode
                     // are not rewritten from themselves.
-                    if (num2 != num && IsRelayPumpControl(arg, num2))
+                    if (relayBlockNo != editedBlockNo && IsRelayPumpControl(arg, relayBlockNo))
                     {
-                        arg.Variables.GetVariable("AbRelaisModeLocalSel", "AB", num2).SetOfflineValue(arg.Variables.GetVariable("AbRelaisModeLocalSel", "AB", num).ValueInt);
-                        arg.Variables.GetVariable("AbRelaisOperationMode", "AB", num2).SetOfflineValue(arg.Variables.GetVariable("AbRelaisOperationMode", "AB", num).ValueInt);
+                        arg.Variables.GetVariable("AbRelaisModeLocalSel", "AB", relayBlockNo).SetOfflineValue(arg.Variables.GetVariable("AbRelaisModeLocalSel", "AB", editedBlockNo).ValueInt);
+                        arg.Variables.GetVariable("AbRelaisOperationMode", "AB", relayBlockNo).SetOfflineValue(arg.Variables.GetVariable("AbRelaisOperationMode", "AB", editedBlockNo).ValueInt);
                     }
                 }
             }
@@ -167,22 +167,22 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             // The edited relay is the source. The loop below excludes it and only writes to other
             // pump-control relays that share its source block.
-            int num = int.Parse(arg.WizardData.ItemNo);
-            int valueInt = arg.Variables.GetVariable("AbSourceBlock", "AB", num).ValueInt;
-            int valueInt2 = arg.Variables.GetVariable("MaxRelaisCount").ValueInt;
-            for (int i = 1; i <= valueInt2; i++)
+            int editedBlockNo = int.Parse(arg.WizardData.ItemNo);
+            int sourceBlock = arg.Variables.GetVariable("AbSourceBlock", "AB", editedBlockNo).ValueInt;
+            int maxRelayCount = arg.Variables.GetVariable("MaxRelaisCount").ValueInt;
+            for (int i = 1; i <= maxRelayCount; i++)
             {
-                int num2 = BlockNoFromItemNo(i, "AB", "relais", arg.Context.DeviceTypeId);
-                if (num2 != num && IsRelayPumpControl(arg, num2) && arg.Variables.GetVariable("AbSourceBlock", "AB", num2).ValueInt == valueInt)
+                int relayBlockNo = BlockNoFromItemNo(i, "AB", "relais", arg.Context.DeviceTypeId);
+                if (relayBlockNo != editedBlockNo && IsRelayPumpControl(arg, relayBlockNo) && arg.Variables.GetVariable("AbSourceBlock", "AB", relayBlockNo).ValueInt == sourceBlock)
                 {
-                    arg.Variables.GetVariable("AbPumpSwitchingForce", "AB", num2).SetOfflineValue(arg.Variables.GetVariable("AbPumpSwitchingForce", "AB", num).ValueInt);
+                    arg.Variables.GetVariable("AbPumpSwitchingForce", "AB", relayBlockNo).SetOfflineValue(arg.Variables.GetVariable("AbPumpSwitchingForce", "AB", editedBlockNo).ValueInt);
                     // The switching force time is copied as a double, while the other monitoring
                     // values are copied as integers.
-                    arg.Variables.GetVariable("AbPumpSwitchingForceTime", "AB", num2).SetOfflineValue(arg.Variables.GetVariable("AbPumpSwitchingForceTime", "AB", num).ValueDbl);
-                    arg.Variables.GetVariable("AbPumpMonitoringActive", "AB", num2).SetOfflineValue(arg.Variables.GetVariable("AbPumpMonitoringActive", "AB", num).ValueInt);
-                    arg.Variables.GetVariable("AbPumpMonitoringDevice", "AB", num2).SetOfflineValue(arg.Variables.GetVariable("AbPumpMonitoringDevice", "AB", num).ValueInt);
-                    arg.Variables.GetVariable("AbPumpMonitoringTime", "AB", num2).SetOfflineValue(arg.Variables.GetVariable("AbPumpMonitoringTime", "AB", num).ValueInt);
-                    arg.Variables.GetVariable("AbFalseSignalFunctionSel", "AB", num2).SetOfflineValue(arg.Variables.GetVariable("AbFalseSignalFunctionSel", "AB", num).ValueInt);
+                    arg.Variables.GetVariable("AbPumpSwitchingForceTime", "AB", relayBlockNo).SetOfflineValue(arg.Variables.GetVariable("AbPumpSwitchingForceTime", "AB", editedBlockNo).ValueDbl);
+                    arg.Variables.GetVariable("AbPumpMonitoringActive", "AB", relayBlockNo).SetOfflineValue(arg.Variables.GetVariable("AbPumpMonitoringActive", "AB", editedBlockNo).ValueInt);
+                    arg.Variables.GetVariable("AbPumpMonitoringDevice", "AB", relayBlockNo).SetOfflineValue(arg.Variables.GetVariable("AbPumpMonitoringDevice", "AB", editedBlockNo).ValueInt);
+                    arg.Variables.GetVariable("AbPumpMonitoringTime", "AB", relayBlockNo).SetOfflineValue(arg.Variables.GetVariable("AbPumpMonitoringTime", "AB", editedBlockNo).ValueInt);
+                    arg.Variables.GetVariable("AbFalseSignalFunctionSel", "AB", relayBlockNo).SetOfflineValue(arg.Variables.GetVariable("AbFalseSignalFunctionSel", "AB", editedBlockNo).ValueInt);
                 }
             }
         }
@@ -221,27 +221,27 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 case 10:
                     {
                         arg.Variables.GetVariable("FbScalingUnitSel", "FB", measurementLoopNo).SetOfflineValue(arg.Variables.GetVariable("FbUnitSel", "FB", measurementLoopNo).ValueDbl);
-                        double valueDbl = arg.Variables.GetVariable("FbAdjustMinPhysical", "FB", measurementLoopNo).ValueDbl;
-                        double valueDbl2 = arg.Variables.GetVariable("FbAdjustMaxPhysical", "FB", measurementLoopNo).ValueDbl;
+                        double adjustMin = arg.Variables.GetVariable("FbAdjustMinPhysical", "FB", measurementLoopNo).ValueDbl;
+                        double adjustMax = arg.Variables.GetVariable("FbAdjustMaxPhysical", "FB", measurementLoopNo).ValueDbl;
                         // The scaling minimum is always 0. The maximum depends on the sensor type:
                         // with min 0.2 and max 4.0, sensor type 1 gives 4.2 and any other type
                         // gives -3.8.
-                        double setpoint = 0.0;
-                        double setpoint2 = arg.Variables.GetVariable("FbAdjustMinPhysical", "FB", measurementLoopNo).ValueDbl;
+                        double scalingMin = 0.0;
+                        double scalingMax = arg.Variables.GetVariable("FbAdjustMinPhysical", "FB", measurementLoopNo).ValueDbl;
                         if (arg.Variables.GetVariable("FbSensorType", "FB", measurementLoopNo).ValueInt == 1)
                         {
-                            setpoint2 = valueDbl2 + valueDbl;
+                            scalingMax = adjustMax + adjustMin;
                         }
                         else
                         {
-                            setpoint2 = valueDbl - valueDbl2;
+                            scalingMax = adjustMin - adjustMax;
                         }
-                        arg.Variables.GetVariable("FbScalingMax", "FB", measurementLoopNo).SetOfflineValue(setpoint2);
-                        arg.Variables.GetVariable("FbScalingMin", "FB", measurementLoopNo).SetOfflineValue(setpoint);
+                        arg.Variables.GetVariable("FbScalingMax", "FB", measurementLoopNo).SetOfflineValue(scalingMax);
+                        arg.Variables.GetVariable("FbScalingMin", "FB", measurementLoopNo).SetOfflineValue(scalingMin);
                         // A new argument bound to the measurement loop is built, so the unit group
                         // is set for that loop rather than for arg.BlockNo.
-                        DtmMethodArgument arg2 = new DtmMethodArgument(arg.Variables, arg.Context, arg.Dictionary, measurementLoopNo);
-                        SetScalingUnitGroupSelMET(arg2);
+                        DtmMethodArgument loopArg = new DtmMethodArgument(arg.Variables, arg.Context, arg.Dictionary, measurementLoopNo);
+                        SetScalingUnitGroupSelMET(loopArg);
                         break;
                     }
                 case 136:
@@ -271,23 +271,23 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             // Modes 15 and 17 mark the pump relays whose switching points this page edits. The
             // page has only one set of local values, so when several relays match, the last one in
             // the list decides what the page shows.
-            int[] array = MetAssistentV2Functions.PumpRelaisAbList(arg);
-            for (int i = 0; i < array.Length; i++)
+            int[] pumpRelayBlockNos = MetAssistentV2Functions.PumpRelaisAbList(arg);
+            for (int i = 0; i < pumpRelayBlockNos.Length; i++)
             {
-                if (arg.Variables.GetVariable("AbRelaisModeSel", "AB", array[i]).ValueInt == 15 || arg.Variables.GetVariable("AbRelaisModeSel", "AB", array[i]).ValueInt == 17)
+                if (arg.Variables.GetVariable("AbRelaisModeSel", "AB", pumpRelayBlockNos[i]).ValueInt == 15 || arg.Variables.GetVariable("AbRelaisModeSel", "AB", pumpRelayBlockNos[i]).ValueInt == 17)
                 {
-                    arg.Variables.GetVariable("AbValueSelLocal").SetOfflineValue(arg.Variables.GetVariable("AbValueSel", "AB", array[i]).ValueInt);
-                    arg.Variables.GetVariable("AbLowerThresholdLocal").SetOfflineValue(arg.Variables.GetVariable("AbLowerThreshold", "AB", array[i]).ValueDbl);
+                    arg.Variables.GetVariable("AbValueSelLocal").SetOfflineValue(arg.Variables.GetVariable("AbValueSel", "AB", pumpRelayBlockNos[i]).ValueInt);
+                    arg.Variables.GetVariable("AbLowerThresholdLocal").SetOfflineValue(arg.Variables.GetVariable("AbLowerThreshold", "AB", pumpRelayBlockNos[i]).ValueDbl);
                     // The upper threshold goes into one of two local values, depending on whether
                     // this relay is the fair-weather pump. The post-page handler reads them back
                     // the same way, so each relay keeps its own kind of upper threshold.
-                    if (arg.Variables.GetVariable("AbPumpWeatherActive", "AB", array[i]).ValueInt == 1)
+                    if (arg.Variables.GetVariable("AbPumpWeatherActive", "AB", pumpRelayBlockNos[i]).ValueInt == 1)
                     {
-                        arg.Variables.GetVariable("AbUpperThresholdWeatherLocal").SetOfflineValue(arg.Variables.GetVariable("AbUpperThreshold", "AB", array[i]).ValueDbl);
+                        arg.Variables.GetVariable("AbUpperThresholdWeatherLocal").SetOfflineValue(arg.Variables.GetVariable("AbUpperThreshold", "AB", pumpRelayBlockNos[i]).ValueDbl);
                     }
                     else
                     {
-                        arg.Variables.GetVariable("AbUpperThresholdLocal").SetOfflineValue(arg.Variables.GetVariable("AbUpperThreshold", "AB", array[i]).ValueDbl);
+                        arg.Variables.GetVariable("AbUpperThresholdLocal").SetOfflineValue(arg.Variables.GetVariable("AbUpperThreshold", "AB", pumpRelayBlockNos[i]).ValueDbl);
                     }
                 }
             }
@@ -301,14 +301,14 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             // Marks the edited relay as fair-weather pump if any pump-control relay already has
             // the flag, and stores that relay's item number i for the comparison on the post page.
             // If more than one relay carries the flag, the last one wins.
-            int num = int.Parse(arg.WizardData.ItemNo);
-            int valueInt = arg.Variables.GetVariable("MaxRelaisCount").ValueInt;
-            for (int i = 1; i <= valueInt; i++)
+            int editedBlockNo = int.Parse(arg.WizardData.ItemNo);
+            int maxRelayCount = arg.Variables.GetVariable("MaxRelaisCount").ValueInt;
+            for (int i = 1; i <= maxRelayCount; i++)
             {
-                int num2 = BlockNoFromItemNo(i, "AB", "relais", arg.Context.DeviceTypeId);
-                if (IsRelayPumpControl(arg, num2) && arg.Variables.GetVariable("AbPumpWeatherActive", "AB", num2).ValueInt == 1)
+                int relayBlockNo = BlockNoFromItemNo(i, "AB", "relais", arg.Context.DeviceTypeId);
+                if (IsRelayPumpControl(arg, relayBlockNo) && arg.Variables.GetVariable("AbPumpWeatherActive", "AB", relayBlockNo).ValueInt == 1)
                 {
-                    arg.Variables.GetVariable("AbPumpWeatherActive", "AB", num).ValueInt = 1;
+                    arg.Variables.GetVariable("AbPumpWeatherActive", "AB", editedBlockNo).ValueInt = 1;
                     arg.Variables.GetVariable("AbPumpWeatherRelay").ValueInt = i;
                 }
             }
@@ -322,41 +322,41 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             // Relays 1 to 4 use blocks 8 to 11. They are checked from 4 down to 1, so the
             // lowest-numbered visible relay supplies the value. If none is visible, the value is
             // 1.
-            int valueInt = 1;
+            int valueSel = 1;
             if (Relay4SwitchingPointVisible1(arg))
             {
-                valueInt = arg.Variables.GetVariable("AbValueSel", "AB", 11).ValueInt;
+                valueSel = arg.Variables.GetVariable("AbValueSel", "AB", 11).ValueInt;
             }
             if (Relay3SwitchingPointVisible1(arg))
             {
-                valueInt = arg.Variables.GetVariable("AbValueSel", "AB", 10).ValueInt;
+                valueSel = arg.Variables.GetVariable("AbValueSel", "AB", 10).ValueInt;
             }
             if (Relay2SwitchingPointVisible1(arg))
             {
-                valueInt = arg.Variables.GetVariable("AbValueSel", "AB", 9).ValueInt;
+                valueSel = arg.Variables.GetVariable("AbValueSel", "AB", 9).ValueInt;
             }
             if (Relay1SwitchingPointVisible1(arg))
             {
-                valueInt = arg.Variables.GetVariable("AbValueSel", "AB", 8).ValueInt;
+                valueSel = arg.Variables.GetVariable("AbValueSel", "AB", 8).ValueInt;
             }
-            arg.Variables.GetVariable("AbValueSelLocal").ValueInt = valueInt;
+            arg.Variables.GetVariable("AbValueSelLocal").ValueInt = valueSel;
             // Writing the chosen value back to every visible relay makes them agree before the
             // page opens.
             if (Relay1SwitchingPointVisible1(arg))
             {
-                arg.Variables.GetVariable("AbValueSel", "AB", 8).ValueInt = valueInt;
+                arg.Variables.GetVariable("AbValueSel", "AB", 8).ValueInt = valueSel;
             }
             if (Relay2SwitchingPointVisible1(arg))
             {
-                arg.Variables.GetVariable("AbValueSel", "AB", 9).ValueInt = valueInt;
+                arg.Variables.GetVariable("AbValueSel", "AB", 9).ValueInt = valueSel;
             }
             if (Relay3SwitchingPointVisible1(arg))
             {
-                arg.Variables.GetVariable("AbValueSel", "AB", 10).ValueInt = valueInt;
+                arg.Variables.GetVariable("AbValueSel", "AB", 10).ValueInt = valueSel;
             }
             if (Relay4SwitchingPointVisible1(arg))
             {
-                arg.Variables.GetVariable("AbValueSel", "AB", 11).ValueInt = valueInt;
+                arg.Variables.GetVariable("AbValueSel", "AB", 11).ValueInt = valueSel;
             }
             ChangeAbUnitValue(arg, 1);
         }
@@ -368,40 +368,40 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         {
             // Same rule as switching point 1: the lowest visible relay among blocks 8 to 11 wins,
             // and the default is 1.
-            int valueInt = 1;
+            int valueSel = 1;
             if (Relay4SwitchingPointVisible2(arg))
             {
-                valueInt = arg.Variables.GetVariable("AbValueSel", "AB", 11).ValueInt;
+                valueSel = arg.Variables.GetVariable("AbValueSel", "AB", 11).ValueInt;
             }
             if (Relay3SwitchingPointVisible2(arg))
             {
-                valueInt = arg.Variables.GetVariable("AbValueSel", "AB", 10).ValueInt;
+                valueSel = arg.Variables.GetVariable("AbValueSel", "AB", 10).ValueInt;
             }
             if (Relay2SwitchingPointVisible2(arg))
             {
-                valueInt = arg.Variables.GetVariable("AbValueSel", "AB", 9).ValueInt;
+                valueSel = arg.Variables.GetVariable("AbValueSel", "AB", 9).ValueInt;
             }
             if (Relay1SwitchingPointVisible2(arg))
             {
-                valueInt = arg.Variables.GetVariable("AbValueSel", "AB", 8).ValueInt;
+                valueSel = arg.Variables.GetVariable("AbValueSel", "AB", 8).ValueInt;
             }
-            arg.Variables.GetVariable("AbValueSelLocal").ValueInt = valueInt;
+            arg.Variables.GetVariable("AbValueSelLocal").ValueInt = valueSel;
             // Aligns all visible relays to the chosen value.
             if (Relay1SwitchingPointVisible2(arg))
             {
-                arg.Variables.GetVariable("AbValueSel", "AB", 8).ValueInt = valueInt;
+                arg.Variables.GetVariable("AbValueSel", "AB", 8).ValueInt = valueSel;
             }
             if (Relay2SwitchingPointVisible2(arg))
             {
-                arg.Variables.GetVariable("AbValueSel", "AB", 9).ValueInt = valueInt;
+                arg.Variables.GetVariable("AbValueSel", "AB", 9).ValueInt = valueSel;
             }
             if (Relay3SwitchingPointVisible2(arg))
             {
-                arg.Variables.GetVariable("AbValueSel", "AB", 10).ValueInt = valueInt;
+                arg.Variables.GetVariable("AbValueSel", "AB", 10).ValueInt = valueSel;
             }
             if (Relay4SwitchingPointVisible2(arg))
             {
-                arg.Variables.GetVariable("AbValueSel", "AB", 11).ValueInt = valueInt;
+                arg.Variables.GetVariable("AbValueSel", "AB", 11).ValueInt = valueSel;
             }
             ChangeAbUnitValue(arg, 2);
         }
@@ -414,20 +414,20 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             // Writes the same local value selection and lower threshold to every relay in mode 15
             // or 17, so after this page all of them share those values. Only the upper threshold
             // still depends on the fair-weather flag.
-            int[] array = MetAssistentV2Functions.PumpRelaisAbList(arg);
-            for (int i = 0; i < array.Length; i++)
+            int[] pumpRelayBlockNos = MetAssistentV2Functions.PumpRelaisAbList(arg);
+            for (int i = 0; i < pumpRelayBlockNos.Length; i++)
             {
-                if (arg.Variables.GetVariable("AbRelaisModeSel", "AB", array[i]).ValueInt == 15 || arg.Variables.GetVariable("AbRelaisModeSel", "AB", array[i]).ValueInt == 17)
+                if (arg.Variables.GetVariable("AbRelaisModeSel", "AB", pumpRelayBlockNos[i]).ValueInt == 15 || arg.Variables.GetVariable("AbRelaisModeSel", "AB", pumpRelayBlockNos[i]).ValueInt == 17)
                 {
-                    arg.Variables.GetVariable("AbValueSel", "AB", array[i]).SetOfflineValue(arg.Variables.GetVariable("AbValueSelLocal").ValueInt);
-                    arg.Variables.GetVariable("AbLowerThreshold", "AB", array[i]).SetOfflineValue(arg.Variables.GetVariable("AbLowerThresholdLocal").ValueDbl);
-                    if (arg.Variables.GetVariable("AbPumpWeatherActive", "AB", array[i]).ValueInt == 1)
+                    arg.Variables.GetVariable("AbValueSel", "AB", pumpRelayBlockNos[i]).SetOfflineValue(arg.Variables.GetVariable("AbValueSelLocal").ValueInt);
+                    arg.Variables.GetVariable("AbLowerThreshold", "AB", pumpRelayBlockNos[i]).SetOfflineValue(arg.Variables.GetVariable("AbLowerThresholdLocal").ValueDbl);
+                    if (arg.Variables.GetVariable("AbPumpWeatherActive", "AB", pumpRelayBlockNos[i]).ValueInt == 1)
                     {
-                        arg.Variables.GetVariable("AbUpperThreshold", "AB", array[i]).SetOfflineValue(arg.Variables.GetVariable("AbUpperThresholdWeatherLocal").ValueDbl);
+                        arg.Variables.GetVariable("AbUpperThreshold", "AB", pumpRelayBlockNos[i]).SetOfflineValue(arg.Variables.GetVariable("AbUpperThresholdWeatherLocal").ValueDbl);
                     }
                     else
                     {
-                        arg.Variables.GetVariable("AbUpperThreshold", "AB", array[i]).SetOfflineValue(arg.Variables.GetVariable("AbUpperThresholdLocal").ValueDbl);
+                        arg.Variables.GetVariable("AbUpperThreshold", "AB", pumpRelayBlockNos[i]).SetOfflineValue(arg.Variables.GetVariable("AbUpperThresholdLocal").ValueDbl);
                     }
                 }
             }

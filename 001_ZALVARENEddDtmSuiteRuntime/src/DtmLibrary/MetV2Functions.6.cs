@@ -120,10 +120,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
      
     public void PostEditLinAssistAdjustUnit(DtmMethodArgument arg)
     {
-      int value = arg.Variables.GetVariable("LinAssist_AdjustUnit").ValueInt;
+      int adjustUnit = arg.Variables.GetVariable("LinAssist_AdjustUnit").ValueInt;
       // The local unit is copied into the function block so that parameters depending on FbUnitSel
       // see the new unit.
-      arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).SetOfflineValue((object) value);
+      arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).SetOfflineValue((object) adjustUnit);
     }
   
     [DtmFunction("Nach einer Änderung der Behälterform, müssen alle Lin.-Parameter auf Default gesetzt werden")]
@@ -186,27 +186,27 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       arg.Variables.GetVariable("LinAssist_FadingOutH2").ValueDbl = unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_FadingOutH2").ValueDbl, sourceUnit, targetUnit);
       // Segment dimensions are converted after the vessel dimensions. An empty segment string ends
       // here with only those converted.
-      string valueStr = arg.Variables.GetVariable("LinAssist_Segments").ValueStr;
-      if (string.IsNullOrEmpty(valueStr))
+      string segments = arg.Variables.GetVariable("LinAssist_Segments").ValueStr;
+      if (string.IsNullOrEmpty(segments))
         return;
-      TankDefinitionSegment tankDefinitionSegment1 = (TankDefinitionSegment) null;
+      TankDefinitionSegment tankDefinition = (TankDefinitionSegment) null;
       try
       {
         // Tries the LinCurveDefinition form first, then the plain TankDefinitionSegment form. The
         // "as" cast gives null when the result is not a TankDefinitionSegment. Any deserialization
         // exception is swallowed, which leaves null and ends the method below.
-        tankDefinitionSegment1 = GenericSerialization.DeSerializeObjectFromString(valueStr, typeof (LinCurveDefinition)) as TankDefinitionSegment ?? GenericSerialization.DeSerializeObjectFromString(valueStr, typeof (TankDefinitionSegment)) as TankDefinitionSegment;
+        tankDefinition = GenericSerialization.DeSerializeObjectFromString(segments, typeof (LinCurveDefinition)) as TankDefinitionSegment ?? GenericSerialization.DeSerializeObjectFromString(segments, typeof (TankDefinitionSegment)) as TankDefinitionSegment;
       }
       catch
       {
       }
       // When neither form parses, the segment string stays as it was, but the scalar dimensions
       // above are already converted.
-      if (tankDefinitionSegment1 == null)
+      if (tankDefinition == null)
         return;
       // Height is converted for every segment. The type tests below then convert the extra widths
       // and diameters of each shape, and a segment matches at most one of them.
-      foreach (TankSegment tankSegment in tankDefinitionSegment1.Items)
+      foreach (TankSegment tankSegment in tankDefinition.Items)
       {
         tankSegment.Height = unitList.ConvertUnit(tankSegment.Height, sourceUnit, targetUnit);
         TankSegmentBox tankSegmentBox = tankSegment as TankSegmentBox;
@@ -235,7 +235,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       }
       // The converted definition is serialized back, so the stored string holds the new unit from
       // here on.
-      arg.Variables.GetVariable("LinAssist_Segments").ValueStr = GenericSerialization.SerializeObjectToString((object) tankDefinitionSegment1);
+      arg.Variables.GetVariable("LinAssist_Segments").ValueStr = GenericSerialization.SerializeObjectToString((object) tankDefinition);
     }
     
     [DtmFunction("Gerinnetyp anhand des ausgewählten Linearisierungstyps vorbelegen")]
@@ -259,14 +259,14 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
           break;
         case 4:
           arg.Variables.GetVariable("LinAssist_Flow_OpenChannelType").ValueInt = 9;
-          int unitCodeFromHart1 = UnitList.GetUnitCodeFromHart(45, arg.Context);
-          int unitCodeFromHart2 = UnitList.GetUnitCodeFromHart(49, arg.Context);
-          int unitCodeFromHart3 = UnitList.GetUnitCodeFromHart(48, arg.Context);
+          int unitM = UnitList.GetUnitCodeFromHart(45, arg.Context);
+          int unitMm = UnitList.GetUnitCodeFromHart(49, arg.Context);
+          int unitCm = UnitList.GetUnitCodeFromHart(48, arg.Context);
           // The block's unit is read here, so this case needs the FB block variables to exist.
-          int valueInt = arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).ValueInt;
+          int adjustmentUnit = arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).ValueInt;
           // If the adjustment unit equals any of these three converted codes, the flow unit is
           // taken from HART code 24; every other unit gets HART code 26.
-          if (valueInt == unitCodeFromHart1 || valueInt == unitCodeFromHart3 || valueInt == unitCodeFromHart2)
+          if (adjustmentUnit == unitM || adjustmentUnit == unitCm || adjustmentUnit == unitMm)
           {
             arg.Variables.GetVariable("LinAssist_Flow_IscoFlowUnit").ValueInt = UnitList.GetUnitCodeFromHart(24, arg.Context);
             break;
@@ -302,38 +302,38 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       if (arg.AssistantMode)
       {
         int sourceUnit = int.Parse(arg.PostEditOldValue);
-        int valueInt = arg.Variables.GetVariable("FbScalingUnitSel", "FB", arg.BlockNo).ValueInt;
+        int targetUnit = arg.Variables.GetVariable("FbScalingUnitSel", "FB", arg.BlockNo).ValueInt;
         // An unchanged unit returns at once, which also skips ChangeAbUnitValue and the totalizer
         // updates.
-        if (sourceUnit == valueInt)
+        if (sourceUnit == targetUnit)
           return;
         // The conversion uses the HART table, so both codes are treated as HART unit codes.
         UnitList unitList = new UnitList(UnitList.Table.HART);
-        double physicalValue1 = arg.Variables.GetVariable("FbScalingMin", "FB", arg.BlockNo).ValueDbl;
-        arg.Variables.GetVariable("FbScalingMin", "FB", arg.BlockNo).SetOfflineValue((object) unitList.ConvertUnit(physicalValue1, sourceUnit, valueInt));
-        double physicalValue2 = arg.Variables.GetVariable("FbScalingMax", "FB", arg.BlockNo).ValueDbl;
-        arg.Variables.GetVariable("FbScalingMax", "FB", arg.BlockNo).SetOfflineValue((object) unitList.ConvertUnit(physicalValue2, sourceUnit, valueInt));
+        double scalingMin = arg.Variables.GetVariable("FbScalingMin", "FB", arg.BlockNo).ValueDbl;
+        arg.Variables.GetVariable("FbScalingMin", "FB", arg.BlockNo).SetOfflineValue((object) unitList.ConvertUnit(scalingMin, sourceUnit, targetUnit));
+        double scalingMax = arg.Variables.GetVariable("FbScalingMax", "FB", arg.BlockNo).ValueDbl;
+        arg.Variables.GetVariable("FbScalingMax", "FB", arg.BlockNo).SetOfflineValue((object) unitList.ConvertUnit(scalingMax, sourceUnit, targetUnit));
       }
       ChangeAbUnitValue(arg, arg.BlockNo);
-      int valueInt1 = arg.Variables.GetVariable("FbScalingUnitSel", "FB", arg.BlockNo).ValueInt;
+      int scalingUnit = arg.Variables.GetVariable("FbScalingUnitSel", "FB", arg.BlockNo).ValueInt;
       // Totalizer units are touched only while the totalizer is visible.
       if (!FbTotalizerVisible(arg))
         return;
-      InstanceVariable instanceVariable = arg.Variables.GetVariable("FbTotalizerUnitSel", "FB", arg.BlockNo);
-      int totalizerUnit1 = ChangeTotalizerUnit(valueInt1);
+      InstanceVariable totalizerUnitSel = arg.Variables.GetVariable("FbTotalizerUnitSel", "FB", arg.BlockNo);
+      int totalizerUnit1 = ChangeTotalizerUnit(scalingUnit);
       // A result of 0 means no matching totalizer unit, so the unit and the pulse factor keep
       // their values. A new unit resets the pulse factor to "1".
       if (totalizerUnit1 != 0)
       {
-        instanceVariable.SetOfflineValue((object) totalizerUnit1);
+        totalizerUnitSel.SetOfflineValue((object) totalizerUnit1);
         arg.Variables.GetVariable("FbTotalizerPulseFactor", "FB", arg.BlockNo).SetOfflineValue((object) "1");
       }
-      instanceVariable = arg.Variables.GetVariable("FbTotalizer2UnitSel", "FB", arg.BlockNo);
+      totalizerUnitSel = arg.Variables.GetVariable("FbTotalizer2UnitSel", "FB", arg.BlockNo);
       // The second totalizer follows the same scaling unit as the first.
-      int totalizerUnit2 = ChangeTotalizerUnit(valueInt1);
+      int totalizerUnit2 = ChangeTotalizerUnit(scalingUnit);
       if (totalizerUnit2 == 0)
         return;
-      instanceVariable.SetOfflineValue((object) totalizerUnit2);
+      totalizerUnitSel.SetOfflineValue((object) totalizerUnit2);
       arg.Variables.GetVariable("FbTotalizer2PulseFactor", "FB", arg.BlockNo).SetOfflineValue((object) "1");
     }
     
@@ -380,18 +380,18 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     [UsedFunctions("SkalierungMasseinheit,ChangeSkalUnit")]
     public override void PostEditScalingUnitGroup(DtmMethodArgument arg)
     {
-      SelectionList selectionList = SkalierungMasseinheit(arg);
+      SelectionList scalingUnits = SkalierungMasseinheit(arg);
       // A block number above 0 addresses the FB scaling unit, and 0 addresses the device-level
       // one. Either way the first entry of the unit list becomes the default, so an empty list
       // throws here.
       if (arg.BlockNo > 0)
       {
-        arg.Variables.GetVariable("FbScalingUnitSel", "FB", arg.BlockNo).ValueInt = selectionList.Items[0].NumValue;
+        arg.Variables.GetVariable("FbScalingUnitSel", "FB", arg.BlockNo).ValueInt = scalingUnits.Items[0].NumValue;
         arg.Variables.GetVariable("FbScalingUnitSel", "FB", arg.BlockNo).SetOfflineChanged();
       }
       else
       {
-        arg.Variables.GetVariable("ScalingUnitSel").ValueInt = selectionList.Items[0].NumValue;
+        arg.Variables.GetVariable("ScalingUnitSel").ValueInt = scalingUnits.Items[0].NumValue;
         arg.Variables.GetVariable("ScalingUnitSel").SetOfflineChanged();
       }
       // ChangeSkalUnit runs after the new unit is stored, so it sees the new value.
@@ -407,11 +407,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       // Only blocks 8 to 11 carry the forced switching time; all other blocks are ignored.
       if (arg.BlockNo < 8 || arg.BlockNo > 11)
         return;
-      InstanceVariable instanceVariable = arg.Variables.GetVariable("AbPumpSwitchingForce", "AB", arg.BlockNo);
-      if (instanceVariable == null)
+      InstanceVariable switchingForce = arg.Variables.GetVariable("AbPumpSwitchingForce", "AB", arg.BlockNo);
+      if (switchingForce == null)
         return;
       // Turning the force off clears the time, and turning it on presets 3600.
-      if (instanceVariable.ValueInt == 0)
+      if (switchingForce.ValueInt == 0)
       {
         arg.Variables.GetVariable("AbPumpSwitchingForceTime", "AB", arg.BlockNo).ValueInt = 0;
         arg.Variables.GetVariable("AbPumpSwitchingForceTime", "AB", arg.BlockNo).SetOfflineChanged();
@@ -428,18 +428,18 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     [UsedFunctions("")]
     public void PostEditSimulationGroup(DtmMethodArgument arg)
     {
-      int num1 = 10000;
-      int num2 = 20000;
-      int num3 = 30000;
-      int valueInt = arg.Variables.GetVariable("SimulationGroup").ValueInt;
+      int firstGroupBase = 10000;
+      int secondGroupBase = 20000;
+      int thirdGroupBase = 30000;
+      int simulationGroup = arg.Variables.GetVariable("SimulationGroup").ValueInt;
       // The bounds are exclusive, e.g. 20001 gives 20000, while exactly 10000, 20000 or 30000
       // gives 0.
-      if (valueInt > num1 && valueInt < num2)
-        arg.Variables.GetVariable("SimulationVariable").ValueInt = num1;
-      else if (valueInt > num2 && valueInt < num3)
-        arg.Variables.GetVariable("SimulationVariable").ValueInt = num2;
-      else if (valueInt > num3)
-        arg.Variables.GetVariable("SimulationVariable").ValueInt = num3;
+      if (simulationGroup > firstGroupBase && simulationGroup < secondGroupBase)
+        arg.Variables.GetVariable("SimulationVariable").ValueInt = firstGroupBase;
+      else if (simulationGroup > secondGroupBase && simulationGroup < thirdGroupBase)
+        arg.Variables.GetVariable("SimulationVariable").ValueInt = secondGroupBase;
+      else if (simulationGroup > thirdGroupBase)
+        arg.Variables.GetVariable("SimulationVariable").ValueInt = thirdGroupBase;
       else
         arg.Variables.GetVariable("SimulationVariable").ValueInt = 0;
     }
@@ -450,17 +450,17 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     public void PostEditColourSelectionRelay(DtmMethodArgument arg)
     {
       // Starts from the stored bits, so bits beyond MaxRelaisCount keep their value.
-      ByteArray byteArray = new ByteArray(arg.Variables.GetVariable("ColourBaseRelaySelection").ValueStr);
+      ByteArray relaySelection = new ByteArray(arg.Variables.GetVariable("ColourBaseRelaySelection").ValueStr);
       // Relay n maps to bit n-1, e.g. relay 1 to bit 0.
       for (int index = 1; index <= arg.Variables.GetVariable("MaxRelaisCount").ValueInt; ++index)
       {
         string name = "ColourSelectionRelay" + index.ToString();
         if (arg.Variables.GetVariable(name).ValueInt == 1)
-          byteArray.SetBit(index - 1, true);
+          relaySelection.SetBit(index - 1, true);
         else
-          byteArray.SetBit(index - 1, false);
+          relaySelection.SetBit(index - 1, false);
       }
-      arg.Variables.GetVariable("ColourBaseRelaySelection").SetOfflineValue(byteArray.StringValue);
+      arg.Variables.GetVariable("ColourBaseRelaySelection").SetOfflineValue(relaySelection.StringValue);
     }
 
     [DtmFunction("Auswahl Blinken für Betriebszustände u. Fehlerstatus")]
@@ -469,30 +469,30 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     public void PostEditColourSelectionBlinking(DtmMethodArgument arg)
     {
       string name = "";
-      int valueInt = arg.Variables.GetVariable("ColourSelectionBlinking").ValueInt;
+      int blinkingBits = arg.Variables.GetVariable("ColourSelectionBlinking").ValueInt;
       // Ranges 1 to 4 use bits 0 to 3. Bits 4 and 5 are never changed here.
       for (int index = 1; index <= 4; ++index)
       {
         name = "ColourSelectionBlinkingRange" + index.ToString();
         if (arg.Variables.GetVariable(name).ValueInt == 1)
-          valueInt |= 1 << index - 1;
+          blinkingBits |= 1 << index - 1;
         else
-          valueInt &= ~(1 << index - 1);
+          blinkingBits &= ~(1 << index - 1);
       }
       name = "ColourSelectionBlinkingState";
       // Bit 6 (64) holds the state flag, and -65 is ~64, which clears only that bit.
       if (arg.Variables.GetVariable(name).ValueInt == 1)
-        valueInt |= 64;
+        blinkingBits |= 64;
       else
-        valueInt &= -65;
+        blinkingBits &= -65;
       // Bit 7 (128) follows the relay selection when signalisation is 50, and the range-end
       // selection otherwise.
       name = arg.Variables.GetVariable("ColourBaseSignalisation").ValueInt == 50 ? "ColourSelectionBlinkingRelais" : "ColourSelectionBlinkingRangeEnd";
       if (arg.Variables.GetVariable(name).ValueInt == 1)
-        valueInt |= 128;
+        blinkingBits |= 128;
       else
-        valueInt &= -129;
-      arg.Variables.GetVariable("ColourSelectionBlinking").SetOfflineValue(valueInt);
+        blinkingBits &= -129;
+      arg.Variables.GetVariable("ColourSelectionBlinking").SetOfflineValue(blinkingBits);
     }
 
     [DtmFunction("")]
@@ -524,12 +524,12 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         return;
       // Expects "red:green:blue". Any other number of parts leaves the three colour values
       // unchanged.
-      string[] strArray = arg.Variables.GetVariable("ColorConfigurationDeviceState").ValueStr.Split(':');
-      if (strArray.Length != 3)
+      string[] rgbParts = arg.Variables.GetVariable("ColorConfigurationDeviceState").ValueStr.Split(':');
+      if (rgbParts.Length != 3)
         return;
-      arg.Variables.GetVariable("ColourRgbValueState_Red").SetOfflineValue((object) strArray[0]);
-      arg.Variables.GetVariable("ColourRgbValueState_Green").SetOfflineValue((object) strArray[1]);
-      arg.Variables.GetVariable("ColourRgbValueState_Blue").SetOfflineValue((object) strArray[2]);
+      arg.Variables.GetVariable("ColourRgbValueState_Red").SetOfflineValue((object) rgbParts[0]);
+      arg.Variables.GetVariable("ColourRgbValueState_Green").SetOfflineValue((object) rgbParts[1]);
+      arg.Variables.GetVariable("ColourRgbValueState_Blue").SetOfflineValue((object) rgbParts[2]);
     }
 
     [DtmFunction("Farbring-RGB Werte in virt. Variablen kopieren (Störung)")]
@@ -553,12 +553,12 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         return;
       // Expects "red:green:blue". Any other number of parts leaves the range-end colour values
       // unchanged.
-      string[] strArray = arg.Variables.GetVariable("ColorConfigurationRelais").ValueStr.Split(':');
-      if (strArray.Length != 3)
+      string[] rgbParts = arg.Variables.GetVariable("ColorConfigurationRelais").ValueStr.Split(':');
+      if (rgbParts.Length != 3)
         return;
-      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Red").SetOfflineValue((object) strArray[0]);
-      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Green").SetOfflineValue((object) strArray[1]);
-      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Blue").SetOfflineValue((object) strArray[2]);
+      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Red").SetOfflineValue((object) rgbParts[0]);
+      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Green").SetOfflineValue((object) rgbParts[1]);
+      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Blue").SetOfflineValue((object) rgbParts[2]);
     }
 
     [DtmFunction("Farbring-RGB Werte in virt. Variablen kopieren (Relais)")]
@@ -577,10 +577,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     [UsedFunctions("")]
     public void PrePageAdjustmentUnit(DtmMethodArgument arg)
     {
-      int valueInt = arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).ValueInt;
+      int blockUnit = arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).ValueInt;
       new UnitList(arg.Context.TypeData.UnitTableSelection);
       // A pressure unit is replaced by unit 45 before the page is built.
-      if (UnitConversionTable.IsPressureUnit(valueInt))
+      if (UnitConversionTable.IsPressureUnit(blockUnit))
       {
         arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).ValueInt = 45;
         arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).Status = InstanceVariables.InstanceDataStatusTypes.validModified;
@@ -595,9 +595,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     [UsedFunctions("")]
     public void PrePageLinAssistAdjustmentUnit(DtmMethodArgument arg)
     {
-      int valueInt = arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).ValueInt;
+      int blockUnit = arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).ValueInt;
       new UnitList(arg.Context.TypeData.UnitTableSelection);
-      if (UnitConversionTable.IsPressureUnit(valueInt))
+      if (UnitConversionTable.IsPressureUnit(blockUnit))
       {
         arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).ValueInt = 45;
         arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).Status = InstanceVariables.InstanceDataStatusTypes.validModified;
