@@ -123,7 +123,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       int adjustUnit = arg.Variables.GetVariable("LinAssist_AdjustUnit").ValueInt;
       // The local unit is copied into the function block so that parameters depending on FbUnitSel
       // see the new unit.
-      arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).SetOfflineValue((object) adjustUnit);
+      arg.Variables.GetVariable("FbUnitSel", "FB", arg.BlockNo).SetOfflineValue(adjustUnit);
     }
   
     [DtmFunction("Nach einer Änderung der Behälterform, müssen alle Lin.-Parameter auf Default gesetzt werden")]
@@ -133,23 +133,23 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     {
       // Every linearisation dimension returns to its default after a vessel type change. Defaults
       // are passed as text.
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_AdjustUnit", "45");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_OptVesselSize", "0");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_VesselSizeInnerDiameter", "1");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_VesselSizeCylindricalPart", "1");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_VesselSizeInclinationAngle", "0");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_VesselSizeInnerHeight", "1");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_EmptyDistance", "1");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_UpperEndSeries", "0");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_UpperEndWallThk", "0");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_UpperFlangeHeightH1", "0");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_UpperConeD", "0.5");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_UpperSphereConeL", "0.5");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_LowerEndSeries", "0");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_LowerEndWallThk", "0");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_LowerFlangeHeightH1", "0");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_LowerConeD", "0.5");
-      SetParameterToDefaultValue((DtmMethodArgument) arg, "LinAssist_LowerSphereConeL", "0.5");
+      SetParameterToDefaultValue(arg, "LinAssist_AdjustUnit", "45");
+      SetParameterToDefaultValue(arg, "LinAssist_OptVesselSize", "0");
+      SetParameterToDefaultValue(arg, "LinAssist_VesselSizeInnerDiameter", "1");
+      SetParameterToDefaultValue(arg, "LinAssist_VesselSizeCylindricalPart", "1");
+      SetParameterToDefaultValue(arg, "LinAssist_VesselSizeInclinationAngle", "0");
+      SetParameterToDefaultValue(arg, "LinAssist_VesselSizeInnerHeight", "1");
+      SetParameterToDefaultValue(arg, "LinAssist_EmptyDistance", "1");
+      SetParameterToDefaultValue(arg, "LinAssist_UpperEndSeries", "0");
+      SetParameterToDefaultValue(arg, "LinAssist_UpperEndWallThk", "0");
+      SetParameterToDefaultValue(arg, "LinAssist_UpperFlangeHeightH1", "0");
+      SetParameterToDefaultValue(arg, "LinAssist_UpperConeD", "0.5");
+      SetParameterToDefaultValue(arg, "LinAssist_UpperSphereConeL", "0.5");
+      SetParameterToDefaultValue(arg, "LinAssist_LowerEndSeries", "0");
+      SetParameterToDefaultValue(arg, "LinAssist_LowerEndWallThk", "0");
+      SetParameterToDefaultValue(arg, "LinAssist_LowerFlangeHeightH1", "0");
+      SetParameterToDefaultValue(arg, "LinAssist_LowerConeD", "0.5");
+      SetParameterToDefaultValue(arg, "LinAssist_LowerSphereConeL", "0.5");
     }
 
 
@@ -170,10 +170,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       // With "?.", a missing variable skips the whole call, including the inner GetVariable read.
       // The four socket and empty-distance values are therefore optional, while the other
       // dimensions must exist.
-      arg.Variables.GetVariable("LinAssist_EmptyDistance")?.SetOfflineValue((object) unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_EmptyDistance").ValueDbl, sourceUnit, targetUnit));
-      arg.Variables.GetVariable("LinAssist_SocketCorrection")?.SetOfflineValue((object) unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_SocketCorrection").ValueDbl, sourceUnit, targetUnit));
-      arg.Variables.GetVariable("LinAssist_SocketLength")?.SetOfflineValue((object) unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_SocketLength").ValueDbl, sourceUnit, targetUnit));
-      arg.Variables.GetVariable("LinAssist_SocketPosition")?.SetOfflineValue((object) unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_SocketPosition").ValueDbl, sourceUnit, targetUnit));
+      arg.Variables.GetVariable("LinAssist_EmptyDistance")?.SetOfflineValue(unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_EmptyDistance").ValueDbl, sourceUnit, targetUnit));
+      arg.Variables.GetVariable("LinAssist_SocketCorrection")?.SetOfflineValue(unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_SocketCorrection").ValueDbl, sourceUnit, targetUnit));
+      arg.Variables.GetVariable("LinAssist_SocketLength")?.SetOfflineValue(unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_SocketLength").ValueDbl, sourceUnit, targetUnit));
+      arg.Variables.GetVariable("LinAssist_SocketPosition")?.SetOfflineValue(unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_SocketPosition").ValueDbl, sourceUnit, targetUnit));
       arg.Variables.GetVariable("LinAssist_UpperConeD").ValueDbl = unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_UpperConeD").ValueDbl, sourceUnit, targetUnit);
       arg.Variables.GetVariable("LinAssist_UpperSphereConeL").ValueDbl = unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_UpperSphereConeL").ValueDbl, sourceUnit, targetUnit);
       arg.Variables.GetVariable("LinAssist_UpperEndWallThk").ValueDbl = unitList.ConvertUnit(arg.Variables.GetVariable("LinAssist_UpperEndWallThk").ValueDbl, sourceUnit, targetUnit);
@@ -189,7 +189,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       string segments = arg.Variables.GetVariable("LinAssist_Segments").ValueStr;
       if (string.IsNullOrEmpty(segments))
         return;
-      TankDefinitionSegment tankDefinition = (TankDefinitionSegment) null;
+      TankDefinitionSegment tankDefinition = null;
       try
       {
         // Tries the LinCurveDefinition form first, then the plain TankDefinitionSegment form. The
@@ -235,7 +235,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       }
       // The converted definition is serialized back, so the stored string holds the new unit from
       // here on.
-      arg.Variables.GetVariable("LinAssist_Segments").ValueStr = GenericSerialization.SerializeObjectToString((object) tankDefinition);
+      arg.Variables.GetVariable("LinAssist_Segments").ValueStr = GenericSerialization.SerializeObjectToString(tankDefinition);
     }
     
     [DtmFunction("Gerinnetyp anhand des ausgewählten Linearisierungstyps vorbelegen")]
@@ -310,9 +310,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         // The conversion uses the HART table, so both codes are treated as HART unit codes.
         UnitList unitList = new UnitList(UnitList.Table.HART);
         double scalingMin = arg.Variables.GetVariable("FbScalingMin", "FB", arg.BlockNo).ValueDbl;
-        arg.Variables.GetVariable("FbScalingMin", "FB", arg.BlockNo).SetOfflineValue((object) unitList.ConvertUnit(scalingMin, sourceUnit, targetUnit));
+        arg.Variables.GetVariable("FbScalingMin", "FB", arg.BlockNo).SetOfflineValue(unitList.ConvertUnit(scalingMin, sourceUnit, targetUnit));
         double scalingMax = arg.Variables.GetVariable("FbScalingMax", "FB", arg.BlockNo).ValueDbl;
-        arg.Variables.GetVariable("FbScalingMax", "FB", arg.BlockNo).SetOfflineValue((object) unitList.ConvertUnit(scalingMax, sourceUnit, targetUnit));
+        arg.Variables.GetVariable("FbScalingMax", "FB", arg.BlockNo).SetOfflineValue(unitList.ConvertUnit(scalingMax, sourceUnit, targetUnit));
       }
       ChangeAbUnitValue(arg, arg.BlockNo);
       int scalingUnit = arg.Variables.GetVariable("FbScalingUnitSel", "FB", arg.BlockNo).ValueInt;
@@ -325,16 +325,16 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       // their values. A new unit resets the pulse factor to "1".
       if (totalizerUnit1 != 0)
       {
-        totalizerUnitSel.SetOfflineValue((object) totalizerUnit1);
-        arg.Variables.GetVariable("FbTotalizerPulseFactor", "FB", arg.BlockNo).SetOfflineValue((object) "1");
+        totalizerUnitSel.SetOfflineValue(totalizerUnit1);
+        arg.Variables.GetVariable("FbTotalizerPulseFactor", "FB", arg.BlockNo).SetOfflineValue("1");
       }
       totalizerUnitSel = arg.Variables.GetVariable("FbTotalizer2UnitSel", "FB", arg.BlockNo);
       // The second totalizer follows the same scaling unit as the first.
       int totalizerUnit2 = ChangeTotalizerUnit(scalingUnit);
       if (totalizerUnit2 == 0)
         return;
-      totalizerUnitSel.SetOfflineValue((object) totalizerUnit2);
-      arg.Variables.GetVariable("FbTotalizer2PulseFactor", "FB", arg.BlockNo).SetOfflineValue((object) "1");
+      totalizerUnitSel.SetOfflineValue(totalizerUnit2);
+      arg.Variables.GetVariable("FbTotalizer2PulseFactor", "FB", arg.BlockNo).SetOfflineValue("1");
     }
     
     [DtmFunction("Entweder Zeitraster oder Messwertdifferenz muss ausgewählt sein")]
@@ -347,7 +347,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       // Clearing one of them sets the other to 1.
       if (arg.Variables.GetVariable("DeviceTrendAssist_Samplerate").ValueInt != 0)
         return;
-      arg.Variables.GetVariable("DeviceTrendAssist_Difference").SetOfflineValue((object) 1);
+      arg.Variables.GetVariable("DeviceTrendAssist_Difference").SetOfflineValue(1);
     }
     
     [DtmFunction("Entweder Zeitraster oder Messwertdifferenz muss ausgewählt sein")]
@@ -357,7 +357,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
     {
       if (arg.Variables.GetVariable("DeviceTrendAssist_Difference").ValueInt != 0)
         return;
-      arg.Variables.GetVariable("DeviceTrendAssist_Samplerate").SetOfflineValue((object) 1);
+      arg.Variables.GetVariable("DeviceTrendAssist_Samplerate").SetOfflineValue(1);
     }
     
     [DtmFunction("Datenlogger im Assistent aktivieren")]
@@ -527,9 +527,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       string[] rgbParts = arg.Variables.GetVariable("ColorConfigurationDeviceState").ValueStr.Split(':');
       if (rgbParts.Length != 3)
         return;
-      arg.Variables.GetVariable("ColourRgbValueState_Red").SetOfflineValue((object) rgbParts[0]);
-      arg.Variables.GetVariable("ColourRgbValueState_Green").SetOfflineValue((object) rgbParts[1]);
-      arg.Variables.GetVariable("ColourRgbValueState_Blue").SetOfflineValue((object) rgbParts[2]);
+      arg.Variables.GetVariable("ColourRgbValueState_Red").SetOfflineValue(rgbParts[0]);
+      arg.Variables.GetVariable("ColourRgbValueState_Green").SetOfflineValue(rgbParts[1]);
+      arg.Variables.GetVariable("ColourRgbValueState_Blue").SetOfflineValue(rgbParts[2]);
     }
 
     [DtmFunction("Farbring-RGB Werte in virt. Variablen kopieren (Störung)")]
@@ -541,7 +541,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         return;
       // Rebuilds the same "red:green:blue" text from the three parts after a read, mirroring the
       // split in the edit handler.
-      arg.Variables.GetVariable("ColorConfigurationDeviceState").SetOnlineValue((object) (arg.Variables.GetVariable("ColourRgbValueState_Red").ValueStr + ":" + arg.Variables.GetVariable("ColourRgbValueState_Green").ValueStr + ":" + arg.Variables.GetVariable("ColourRgbValueState_Blue").ValueStr));
+      arg.Variables.GetVariable("ColorConfigurationDeviceState").SetOnlineValue(arg.Variables.GetVariable("ColourRgbValueState_Red").ValueStr + ":" + arg.Variables.GetVariable("ColourRgbValueState_Green").ValueStr + ":" + arg.Variables.GetVariable("ColourRgbValueState_Blue").ValueStr);
     }
     
     [DtmFunction("Post Edit für die Leuchtringfarbenauswahl (Relais)")]
@@ -556,9 +556,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       string[] rgbParts = arg.Variables.GetVariable("ColorConfigurationRelais").ValueStr.Split(':');
       if (rgbParts.Length != 3)
         return;
-      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Red").SetOfflineValue((object) rgbParts[0]);
-      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Green").SetOfflineValue((object) rgbParts[1]);
-      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Blue").SetOfflineValue((object) rgbParts[2]);
+      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Red").SetOfflineValue(rgbParts[0]);
+      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Green").SetOfflineValue(rgbParts[1]);
+      arg.Variables.GetVariable("ColourRgbValueRangeEnd_Blue").SetOfflineValue(rgbParts[2]);
     }
 
     [DtmFunction("Farbring-RGB Werte in virt. Variablen kopieren (Relais)")]
@@ -569,7 +569,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
       if (!arg.Variables.Exists("ColorConfigurationRelais"))
         return;
       // Joins the three range-end parts with ":" in the order the edit handler splits them.
-      arg.Variables.GetVariable("ColorConfigurationRelais").SetOnlineValue((object) (arg.Variables.GetVariable("ColourRgbValueRangeEnd_Red").ValueStr + ":" + arg.Variables.GetVariable("ColourRgbValueRangeEnd_Green").ValueStr + ":" + arg.Variables.GetVariable("ColourRgbValueRangeEnd_Blue").ValueStr));
+      arg.Variables.GetVariable("ColorConfigurationRelais").SetOnlineValue(arg.Variables.GetVariable("ColourRgbValueRangeEnd_Red").ValueStr + ":" + arg.Variables.GetVariable("ColourRgbValueRangeEnd_Green").ValueStr + ":" + arg.Variables.GetVariable("ColourRgbValueRangeEnd_Blue").ValueStr);
     }
     
     [DtmFunction("Vor dem Aufbau der Seite den FB-Parameter 'FbUnitSel' in den lokalen Parameter 'AdjustmentUnit' schreiben")]
