@@ -278,8 +278,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
           break;
         case 6:
           // The channel type depends on the block, e.g. block 1 gives 128 and block 2 gives 129.
-          int num = 127 + arg.BlockNo;
-          arg.Variables.GetVariable("LinAssist_Flow_OpenChannelType").ValueInt = num;
+          arg.Variables.GetVariable("LinAssist_Flow_OpenChannelType").ValueInt = 127 + arg.BlockNo;
           break;
       }
     }
