@@ -1325,11 +1325,11 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             // protection (0) and every other mode selects density monitoring (2).
             if (arg.Variables.GetVariable("ConfigurationOutputMode_Mode").ValueInt == 3)
             {
-                arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").SetOfflineValue(0);
+                arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").SetOfflineValue((int)MinMaxSwitchMode.DryRunProtection);
             }
             else
             {
-                arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").SetOfflineValue(2);
+                arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").SetOfflineValue((int)MinMaxSwitchMode.DensityMonitoring);
             }   
         }
 
@@ -1734,7 +1734,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         [UsedFunctions("")]
         public bool FrequencyLimitsVisible(DtmMethodArgument arg)
         {
-            return arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueInt == 2;
+            return arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueInt == (int)MinMaxSwitchMode.DensityMonitoring;
         }
 
         [DtmFunction("Seite Inbetriebnahme Sichtbarkeit Note bei Anwendung Trockenlaufschutz/Überfüllsicherung")]
@@ -1742,7 +1742,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         [UsedFunctions("")]
         public bool MinMaxSwitchNoteVisible(DtmMethodArgument arg)
         {
-            return arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueInt != 2;
+            return arg.Variables.GetVariable("MinMaxSwitch_SwitchSetting").ValueInt != (int)MinMaxSwitchMode.DensityMonitoring;
         }
 
         [DtmFunction("Neuer Zugriffschutz ohne übertragen des Geräteentsperrcodes")]
