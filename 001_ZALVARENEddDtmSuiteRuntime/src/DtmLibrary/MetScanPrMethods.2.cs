@@ -716,8 +716,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                         selectionList.Items.Add(new SelctionListItem((int)MeasurementSelection.Diff, arg.Dictionary.Text(key)));
                     }
                 }
-                else if (arg.Variables.GetVariable("EbSensorTypeSel", VariableType.Eb, 1).ValueInt == 13
-                    && arg.Variables.GetVariable("EbSensorTypeSel", VariableType.Eb, 2).ValueInt == 13)
+                else if (arg.Variables.GetVariable("EbSensorTypeSel", VariableType.Eb, 1).ValueInt == (int)BlockDefFB.SensorTypes.HART
+                    && arg.Variables.GetVariable("EbSensorTypeSel", VariableType.Eb, 2).ValueInt == (int)BlockDefFB.SensorTypes.HART)
                 {
                     selectionList.Items.Add(new SelctionListItem((int)MeasurementSelection.Diff, arg.Dictionary.Text("3804")));
                 }

@@ -40,8 +40,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 {
                     // Fill quantity is offered only for FB block 1 of type 8 with the totalizer
                     // enabled.
-                    if (arg.Variables.GetVariable("FbType", "FB", 1).ValueInt == 8 &&
-                        arg.Variables.GetVariable("FbTotalizerEnabled", "FB", 1).ValueInt == 1)
+                    if (arg.Variables.GetVariable("FbType", "FB", 1).ValueInt == (int)BlockDefFB.FbApplications.Flow &&
+                        arg.Variables.GetVariable("FbTotalizerEnabled", "FB", 1).ValueInt == (int)BlockDefFB.DisplayViews.ShowContent)
                     {
                         result.Items.Add(new SelctionListItem(19, arg.Dictionary.Text("karl_sId_130522_080040"))); //Füllmenge
                     }                    
@@ -52,8 +52,8 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     // addition to the device type.
                     if (IsCompatibleVersion("V", arg.Variables))
                     {
-                        if (arg.Variables.GetVariable("FbType", "FB", 1).ValueInt == 8 &&
-                            arg.Variables.GetVariable("FbTotalizer2Enabled", "FB", 1).ValueInt == 1)
+                        if (arg.Variables.GetVariable("FbType", "FB", 1).ValueInt == (int)BlockDefFB.FbApplications.Flow &&
+                            arg.Variables.GetVariable("FbTotalizer2Enabled", "FB", 1).ValueInt == (int)BlockDefFB.DisplayViews.ShowContent)
                         {
                             result.Items.Add(new SelctionListItem(20,
                                 arg.Dictionary
@@ -354,10 +354,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                     {
                         // Here the variable is not checked for null, unlike the other relay-mode
                         // checks.
-                        if (arg.Variables.GetVariable("AbRelaisModeSel", "AB", arg.BlockNo).ValueInt == 14 ||
-                            arg.Variables.GetVariable("AbRelaisModeSel", "AB", arg.BlockNo).ValueInt == 15 ||
-                            arg.Variables.GetVariable("AbRelaisModeSel", "AB", arg.BlockNo).ValueInt == 16 ||
-                            arg.Variables.GetVariable("AbRelaisModeSel", "AB", arg.BlockNo).ValueInt == 17)
+                        if (arg.Variables.GetVariable("AbRelaisModeSel", "AB", arg.BlockNo).ValueInt == (int)BlockDefAB.RelaisModes.Pumpensteuerung ||
+                            arg.Variables.GetVariable("AbRelaisModeSel", "AB", arg.BlockNo).ValueInt == (int)BlockDefAB.RelaisModes.PumpensteuerungMitReinigung ||
+                            arg.Variables.GetVariable("AbRelaisModeSel", "AB", arg.BlockNo).ValueInt == (int)BlockDefAB.RelaisModes.PumpensteuerungInvertiert ||
+                            arg.Variables.GetVariable("AbRelaisModeSel", "AB", arg.BlockNo).ValueInt == (int)BlockDefAB.RelaisModes.PumpensteuerungMitReinigungInvertiert)
                         {
                             return true;
                         }

@@ -66,7 +66,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                                 case BlockDefFB.SensorTypes.Bar:
                                     // When ApplicationSel is 2, only Level is offered. Otherwise
                                     // Distance comes first, then Level.
-                                    if (arg.Variables.GetVariable("ApplicationSel").ValueInt == 2)
+                                    if (arg.Variables.GetVariable("ApplicationSel").ValueInt == (int)BlockDefFB.FbApplicationTypes.Pressuremplication)
                                     {
                                         selList.Items.Add(new SelctionListItem(((int)BlockDefFB.FbApplications.Level).ToString(), arg.Dictionary.Text("2913")));
                                     }
@@ -1071,7 +1071,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 {
                     case (int)BlockDefFB.FbMixingValueSelections.Physical:
                         //skip standard settings due to fusion-fb specific measurement assistant (FbApplication to SensorType per block no. 1(evil solution 2.0k)
-                        if (arg.Variables.GetVariable("ApplicationSel").ValueInt == 2)
+                        if (arg.Variables.GetVariable("ApplicationSel").ValueInt == (int)BlockDefFB.FbApplicationTypes.Pressuremplication)
                         {
                             units = FbUnitListPhys(arg, (int)BlockDefFB.FbApplications.Distance, (int)arg.Variables.GetVariable("FbSensorType", "FB", 1).ValueInt); //Kana1
                         }
