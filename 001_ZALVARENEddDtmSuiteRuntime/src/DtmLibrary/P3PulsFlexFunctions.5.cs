@@ -195,7 +195,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             bool flag = false;
             // Groups 6 to 14 each match exactly one raw code, and that code equals the item value
             // shown for the group in ProbeTypeListAll.
-            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == 1)
+            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == (int)ProbeTypesFlex.Rod_dia_8mm_hygienic)
             {
                 flag = true;
             }
@@ -207,7 +207,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public virtual bool IsProbeTypeGroup7(DtmMethodArgument arg)
         {
             bool flag = false;
-            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == 2)
+            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == (int)ProbeTypesFlex.Rod_dia_10mm_coated)
             {
                 flag = true;
             }
@@ -219,7 +219,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public virtual bool IsProbeTypeGroup8(DtmMethodArgument arg)
         {
             bool flag = false;
-            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == 3)
+            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == (int)ProbeTypesFlex.Rod_dia_12mm)
             {
                 flag = true;
             }
@@ -231,7 +231,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public virtual bool IsProbeTypeGroup9(DtmMethodArgument arg)
         {
             bool flag = false;
-            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == 113)
+            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == (int)ProbeTypesFlex.Cable_dia_4mm_coated_GW)
             {
                 flag = true;
             }
@@ -243,7 +243,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public virtual bool IsProbeTypeGroup10(DtmMethodArgument arg)
         {
             bool flag = false;
-            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == 200)
+            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == (int)ProbeTypesFlex.Coax_dia_21x8mm)
             {
                 flag = true;
             }
@@ -255,7 +255,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public virtual bool IsProbeTypeGroup11(DtmMethodArgument arg)
         {
             bool flag = false;
-            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == 201)
+            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == (int)ProbeTypesFlex.Coax_dia_42x16mm)
             {
                 flag = true;
             }
@@ -267,7 +267,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public virtual bool IsProbeTypeGroup12(DtmMethodArgument arg)
         {
             bool flag = false;
-            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == 202)
+            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == (int)ProbeTypesFlex.Coax_dia_42x16mm_HT)
             {
                 flag = true;
             }
@@ -279,7 +279,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public virtual bool IsProbeTypeGroup13(DtmMethodArgument arg)
         {
             bool flag = false;
-            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == 203)
+            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == (int)ProbeTypesFlex.Coax_dia_42x16mm_HT_Ref)
             {
                 flag = true;
             }
@@ -291,7 +291,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         public virtual bool IsProbeTypeGroup14(DtmMethodArgument arg)
         {
             bool flag = false;
-            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == 204)
+            if (arg.Variables.GetVariable("ProbeFlex_Type").ValueInt == (int)ProbeTypesFlex.Coax_dia_21x6mm_HT)
             {
                 flag = true;
             }

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using ZALVAREN.EddDtmSuite.Runtime.DeviceDescription;
+using ZALVAREN.EddDtmSuite.Runtime.DtmLibrary.BufferedData;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
@@ -66,14 +67,14 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             // and 3, cable and rod probes with reference only for type 3.
             if (ProbeTypeCoaxRef(arg)) //ProbeFlex_Type = 203
             {
-                if (arg.Variables.GetVariable("ApplicationTypeLiquids").ValueInt == 2 || arg.Variables.GetVariable("ApplicationTypeLiquids").ValueInt == 3)
+                if (arg.Variables.GetVariable("ApplicationTypeLiquids").ValueInt == (int)MethodLibraryEnums.Level2ApplicationType.BuildUp || arg.Variables.GetVariable("ApplicationTypeLiquids").ValueInt == (int)MethodLibraryEnums.Level2ApplicationType.VeryFine)
                 {
                     isEnabled = false;
                 }
             }
             if (ProbeTypeCableRef(arg)) //ProbeFlex_Type = 104, 105, 110, 111, 6
             {
-                if (arg.Variables.GetVariable("ApplicationTypeLiquids").ValueInt == 3)
+                if (arg.Variables.GetVariable("ApplicationTypeLiquids").ValueInt == (int)MethodLibraryEnums.Level2ApplicationType.VeryFine)
                 {
                     isEnabled = false;
                 }

@@ -322,7 +322,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
                 {
                     // Only medium type 0 is examined. Any other medium type is never an interface
                     // application.
-                    if (iv_mt.ValueInt == 0)
+                    if (iv_mt.ValueInt == (int)InstanceVariables.MediumTypeList.Liquid)
                     {
                         // This variable is read without a null check. It is expected whenever
                         // MediumType exists on a Flex type.
