@@ -6,6 +6,7 @@
 #endregion
 
 using System;
+using ZALVAREN.EddDtmSuite.Runtime.BlockCommunication;
 using ZALVAREN.EddDtmSuite.Runtime.Variables;
 
 namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
@@ -1619,7 +1620,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         [UsedFunctions("")]
         public bool IsPressureApplication(DtmMethodArgument arg)
         {
-            return arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 0;
+            return arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == (int)Application.Pressure;
         }
 
         [DtmFunctionAttribute("Differenzdruckmessung")]
@@ -1627,14 +1628,14 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         [UsedFunctions("")]
         public bool IsDiffPressureApplication(DtmMethodArgument arg)
         {
-            return arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 1;
+            return arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == (int)Application.DiffPressure;
         }
 
         [DtmFunctionAttribute("Füllstandmessung")]
         [UsedVariables("ApplicationConfigPressure_ActiveApplication")]
         public bool IsLevelApplication(DtmMethodArgument arg)
         {
-            return arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 2;
+            return arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == (int)Application.Level;
         }
 
         [DtmFunctionAttribute("Dichtemessung")]
@@ -1642,7 +1643,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         [UsedFunctions("")]
         public bool IsDensityApplication(DtmMethodArgument arg)
         {
-            return arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 3;
+            return arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == (int)Application.Density;
         }
 
         [DtmFunctionAttribute("Trennschichtmessung")]
@@ -1650,7 +1651,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
         [UsedFunctions("")]
         public bool IsInterfaceApplication(DtmMethodArgument arg)
         {
-            return arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == 4;
+            return arg.Variables.GetVariable("ApplicationConfigPressure_ActiveApplication").ValueInt == (int)Application.Interface;
         }
 
         [DtmFunctionAttribute("Durchflussmessung:Massflow")]
