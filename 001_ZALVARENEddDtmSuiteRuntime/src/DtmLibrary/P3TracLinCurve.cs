@@ -308,7 +308,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary
             P3TracFunctions p3Tracfunctions = new P3TracFunctions();
             // Application value 1 adds no density variables; every other application value adds
             // them, including weigh scale, not only density.
-            if (arg.Variables.GetVariable("Measurement_Application_ApplicationSelect").ValueInt != 1)
+            if (arg.Variables.GetVariable("Measurement_Application_ApplicationSelect").ValueInt != (int)P3TracFunctions.Applications.level)
             {
                 usedVariables.Add("Density_CalculatedAbsorptionCoefficient_Value");
                 usedVariables.Add("SourceDecay_RadiationSource_Type");
