@@ -29,9 +29,9 @@ namespace FlowLinearisation.Flume
         protected const double gravitationalAccelaration = 9.807;
         protected const int numberOfLinearisationPoints = 33;
 
-        protected float[,] linTable = new float[33, 2];
+        protected float[,] linTable = new float[numberOfLinearisationPoints, 2];
         protected CoefficientApproachData data;
-        protected double[,] dischargeTable = new double[33, 2];
+        protected double[,] dischargeTable = new double[numberOfLinearisationPoints, 2];
 
         protected FlumeBase()
         {

@@ -18,9 +18,9 @@ namespace FlowLinearisation.Flume
         protected const double gravitationalAccelaration = 9.807;
         protected const int numberOfLinearisationPoints = 33;
 
-        protected float[,] linTable = new float[33, 2];
+        protected float[,] linTable = new float[numberOfLinearisationPoints, 2];
         protected CoefficientApproachDataUFlume data;
-        protected double[,] dischargeTable = new double[33, 2];
+        protected double[,] dischargeTable = new double[numberOfLinearisationPoints, 2];
         public double[,] DischargeTable
         {
             get { return dischargeTable; }
