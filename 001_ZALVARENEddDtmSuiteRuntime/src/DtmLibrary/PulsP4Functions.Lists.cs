@@ -290,16 +290,16 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary {
             // The offset labels are literal strings and are not localised through the dictionary.
             tempList.Items.AddExt(new SelctionListItem(1, "UTC-12:00h"), null, null);
             tempList.Items.AddExt(new SelctionListItem(2, "UTC-11:00h"), null, null);
-            tempList.Items.AddExt(new SelctionListItem(3, "UTC-09:30h"), null, null);
-            tempList.Items.AddExt(new SelctionListItem(4, "UTC-09:00h"), null, null);
-            tempList.Items.AddExt(new SelctionListItem(5, "UTC-08:00h"), null, null);
-            tempList.Items.AddExt(new SelctionListItem(6, "UTC-07:00h"), null, null);
-            tempList.Items.AddExt(new SelctionListItem(7, "UTC-06:00h"), null, null);
-            tempList.Items.AddExt(new SelctionListItem(8, "UTC-05:00h"), null, null);
-            tempList.Items.AddExt(new SelctionListItem(9, "UTC-04:00h"), null, null);
-            tempList.Items.AddExt(new SelctionListItem(10, "UTC-03:30h"), null, null);
-            tempList.Items.AddExt(new SelctionListItem(11, "UTC-03:00h"), null, null);
-            tempList.Items.AddExt(new SelctionListItem(12, "UTC-02:30h"), null, null);
+            tempList.Items.AddExt(new SelctionListItem(3, "UTC-10:00h"), null, null);
+            tempList.Items.AddExt(new SelctionListItem(4, "UTC-09:30h"), null, null);
+            tempList.Items.AddExt(new SelctionListItem(5, "UTC-09:00h"), null, null);
+            tempList.Items.AddExt(new SelctionListItem(6, "UTC-08:00h"), null, null);
+            tempList.Items.AddExt(new SelctionListItem(7, "UTC-07:00h"), null, null);
+            tempList.Items.AddExt(new SelctionListItem(8, "UTC-06:00h"), null, null);
+            tempList.Items.AddExt(new SelctionListItem(9, "UTC-05:00h"), null, null);
+            tempList.Items.AddExt(new SelctionListItem(10, "UTC-04:00h"), null, null);
+            tempList.Items.AddExt(new SelctionListItem(11, "UTC-03:30h"), null, null);
+            tempList.Items.AddExt(new SelctionListItem(12, "UTC-03:00h"), null, null);
             tempList.Items.AddExt(new SelctionListItem(13, "UTC-02:00h"), null, null);
             tempList.Items.AddExt(new SelctionListItem(14, "UTC-01:00h"), null, null);
             tempList.Items.AddExt(new SelctionListItem(15, "UTC-00:00h"), null, null);
