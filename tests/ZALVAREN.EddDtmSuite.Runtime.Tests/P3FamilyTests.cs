@@ -129,6 +129,27 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.Equal(expected, After(ns, "13260", "PostEditSimulationMeasuredValueSelection", SimulationSet + ";Simulation_MeasuredValueSelection=" + selection, "Simulation_Unit,Simulation_Value"));
         }
 
+        [Theory]
+        [InlineData("SimulationLevel", "Simulation_Value")]
+        [InlineData("SimulationSwitchingState1", "Simulation_ValueList")]
+        public void SimulationStateFromTheDeviceTakesItsValueWhateverTheLocale(string simulation, string valueName)
+        {
+            var arg = Arg("P3", "31181", SimulationSet + ";Simulation_MeasuredValueSelection=0");
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                ((P3Functions)DtmMethodsBase.GetFunctionsByNamespace("P3")).GetSimulationState(arg,
+                    "<Simulation><Value simuActive=\"1\" simuName=\"" + simulation + "\" simuValue=\"2.5\"/></Simulation>");
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal(2.5, arg.Variables.GetVariable(valueName).ValueDbl);
+            Assert.Equal(1, arg.Variables.GetVariable("Simulation_Active").ValueInt);
+        }
+
         [Fact]
         public void SimulationFormatFollowsTheUnit()
         {
@@ -251,7 +272,10 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             var clock = XDocument.Parse((string)Call(ns, "GetSpecificDataRealTimeClock", arg)).Root;
             Assert.InRange(double.Parse((string)clock.Attribute("ActualTimeDifference"), CultureInfo.InvariantCulture), 3590, 3601);
             Assert.Equal("1", (string)clock.Attribute("TimeFormat"));
-            Assert.Equal("UTC-00:00h", ((SelectionList)Call(ns, "TimeZoneList", arg)).Items.Cast<SelctionListItem>().Single(i => i.Name == "15").Label);
+            var zones = ((SelectionList)Call(ns, "TimeZoneList", arg)).Items.Cast<SelctionListItem>().ToDictionary(i => i.Name, i => i.Label);
+            // Each whole and part hour from UTC-12 to UTC+14 has its value: -10:00 (Hawaii) too.
+            Assert.Equal("UTC-10:00h UTC-09:30h UTC-02:00h UTC-00:00h", zones["3"] + " " + zones["4"] + " " + zones["13"] + " " + zones["15"]);
+            Assert.Equal(38, zones.Count - 1);
         }
 
         [Theory]

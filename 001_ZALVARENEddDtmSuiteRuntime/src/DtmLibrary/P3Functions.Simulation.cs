@@ -162,9 +162,9 @@ namespace ZALVAREN.EddDtmSuite.Runtime.DtmLibrary {
             // Their value goes to Simulation_ValueList, while Simulation_Value stays at the 0 set
             // above.
             if (xEl.GetAttribute("simuName") == "SimulationSwitchingState1" || xEl.GetAttribute("simuName") == "SimulationSwitchingState2")
-              arg.Variables.GetVariable("Simulation_ValueList").SetOnlineValue(double.Parse(xEl.GetAttribute("simuValue")));
+              arg.Variables.GetVariable("Simulation_ValueList").SetOnlineValue(double.Parse(xEl.GetAttribute("simuValue"), System.Globalization.CultureInfo.InvariantCulture));
             else
-              arg.Variables.GetVariable("Simulation_Value").SetOnlineValue(double.Parse(xEl.GetAttribute("simuValue")));
+              arg.Variables.GetVariable("Simulation_Value").SetOnlineValue(double.Parse(xEl.GetAttribute("simuValue"), System.Globalization.CultureInfo.InvariantCulture));
             break;
           }
         }
