@@ -273,7 +273,7 @@ namespace ZALVAREN.EddDtmSuite.Runtime.Tests
             Assert.InRange(double.Parse((string)clock.Attribute("ActualTimeDifference"), CultureInfo.InvariantCulture), 3590, 3601);
             Assert.Equal("1", (string)clock.Attribute("TimeFormat"));
             var zones = ((SelectionList)Call(ns, "TimeZoneList", arg)).Items.Cast<SelctionListItem>().ToDictionary(i => i.Name, i => i.Label);
-            // Each whole and part hour from UTC-12 to UTC+14 has its value: -10:00 (Hawaii) too.
+            // Value 0 and the 38 standard offsets from UTC-12 to UTC+14, UTC-10:00 (Hawaii) among them.
             Assert.Equal("UTC-10:00h UTC-09:30h UTC-02:00h UTC-00:00h", zones["3"] + " " + zones["4"] + " " + zones["13"] + " " + zones["15"]);
             Assert.Equal(38, zones.Count - 1);
         }
